@@ -210,18 +210,18 @@ namespace HIDSP15
             {
                 // An info box with this title already on screen means no second one is opened. In
                 // that case toolStripMenuItemSize also keeps its current visibility.
-                IntPtr handle = FindWindow(null, "Syvebex Info.");
+                IntPtr handle = Win32Api.FindWindow(null, "Syvebex Info.");
                 this.StartKiller3(250);
                 if (handle == IntPtr.Zero)
                 {
                     if (mode == 0)
                     {
-                        this.UserPenTouchBoxOK("Syvebex Info.", this.PenModeStr, this.OKStr, this.CancelStr, false, this.Language, EDIGeneric);
+                        UserPenTouchBoxOK("Syvebex Info.", this.PenModeStr, this.OKStr, this.CancelStr, false, this.Language, EDIGeneric);
                         this.toolStripMenuItemSize.Visible = false;
                     }
                     else
                     {
-                        this.UserPenTouchBoxOK("Syvebex Info.", this.TouchModeStr, this.OKStr, this.CancelStr, false, this.Language, EDIGeneric);
+                        UserPenTouchBoxOK("Syvebex Info.", this.TouchModeStr, this.OKStr, this.CancelStr, false, this.Language, EDIGeneric);
                         this.toolStripMenuItemSize.Visible = true;
                     }
                 }

@@ -346,7 +346,7 @@ namespace HIDSP15
                         StartKiller3(500);
                         UserProcessBoxOK("Anto Info.", ProcessStr, OKStr, CancelStr, true, Language, EDIGeneric);
 
-                        ImagePhotoMode(PhotoMode: true);
+                        ImagePhotoMode(true);
                         Thread.Sleep(300);
                         // The first connection attempt is used only when the state is idle.
                         // Otherwise, or on failure, it disconnects, waits CmdTimeout * 5 and
@@ -437,7 +437,7 @@ namespace HIDSP15
 
                         UserProcessBoxOK("Anto Info.", ProcessStr, OKStr, CancelStr, true, Language, EDIGeneric);
 
-                        ImagePhotoMode(PhotoMode: true);
+                        ImagePhotoMode(true);
                         Thread.Sleep(500);
                         if (UVCConnect() && MaskOrCalibration == 0)
                         {
@@ -488,7 +488,7 @@ namespace HIDSP15
                                 // Here photo mode is left before disconnecting, the reverse of the
                                 // FPGA version 4 failure path, and the pen or touch mode is not
                                 // reapplied.
-                                ImagePhotoMode(PhotoMode: false);
+                                ImagePhotoMode(false);
 
                                 disconnectButton_Click(null, null);
                                 UserResetBoxFail("Info.", Msg_UVCERROR, OKStr, CancelStr, false, Language);

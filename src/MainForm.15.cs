@@ -9,14 +9,6 @@ using System.Linq;
 
 using AForge.Video;
 using AForge.Video.DirectShow;
-using HID.Example;
-using TROBFL;
-using ICKey;
-
-
-using DShowNET;
-
-using UVCExtension;
 
 using System.Security.Principal;
 

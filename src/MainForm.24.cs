@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using SWord = System.Management.ManagementBaseObject;
 using System.Management;
-using NtUsb;
 
 namespace HIDSP15
 {

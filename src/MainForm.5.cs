@@ -835,7 +835,7 @@ namespace HIDSP15
 
             // Traditional Chinese uses the named font at 11 pt. Every other language uses Arial
             // 10.
-            if (Langindex != (int)Language.LangChineseTrad)
+            if (Langindex != (int)LanguageMode.TChinese)
             {
                 label2.Font = new Font(FontStr, 10);
                 label3.Font = new Font(FontStr, 10);
@@ -922,7 +922,7 @@ namespace HIDSP15
             FontFamily family = new FontFamily("Arial");
             Font Verfont = new Font(family, 10);
 
-            if (Langindex != (int)Language.LangChineseTrad)
+            if (Langindex != (int)LanguageMode.TChinese)
             {
                 label2.Font = new Font(FontStr, 10);
                 label3.Font = new Font(FontStr, 10);

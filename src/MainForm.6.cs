@@ -10,8 +10,6 @@ using AForge.Imaging;
 
 using HIDSP15.Properties;
 
-using CommonClass;
-
 namespace HIDSP15
 {
     public partial class MainForm : Form

@@ -10,7 +10,6 @@ using AForge;
 using System.Reflection.Emit;
 using System.Threading;
 using System.Management;
-using OTMessageTool;
 using Microsoft.VisualBasic;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;

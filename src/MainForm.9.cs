@@ -134,7 +134,7 @@ namespace HIDSP15
                 if (num11 == 0)
                 {
                     System.Windows.Forms.Cursor.Show();
-                    if (this.UserResetBoxFail("Info.", this.Msg_UVCERROR, this.OKStr, this.CancelStr, false, this.Language) == DialogResult.OK)
+                    if (UserResetBoxFail("Info.", this.Msg_UVCERROR, this.OKStr, this.CancelStr, false, this.Language) == DialogResult.OK)
                     {//exit
                         this.WindowState = FormWindowState.Minimized;
                         this.disconnectButton_Click(null, null);
@@ -194,7 +194,7 @@ namespace HIDSP15
                 // The wait box is closed automatically after 4000 ms, presumably by a timer. The
                 // box itself is what is shown while the pattern frames are taken.
                 StartKiller3(4000);
-                this.UserProcessBoxOK("Anto Info.", this.WaitStr, this.OKStr, this.CancelStr, false, this.Language, this.EDIGeneric);
+                UserProcessBoxOK("Anto Info.", this.WaitStr, this.OKStr, this.CancelStr, false, this.Language, this.EDIGeneric);
                 // "S" shows the nine-point pattern. Two frames are taken one delay apart and only
                 // the second is kept, so the camera has time to settle on the new image.
                 SendKeys.SendWait("S");
@@ -834,7 +834,7 @@ namespace HIDSP15
                         }
                         this.TopMost = false;
                         this.StartKiller3(1500);
-                        this.UserResetBoxOK("Anto Info.", this.AutoFinishStr, this.OKStr, this.CancelStr, false, this.Language);
+                        UserResetBoxOK("Anto Info.", this.AutoFinishStr, this.OKStr, this.CancelStr, false, this.Language);
                     }
                     else
                     {
@@ -845,11 +845,11 @@ namespace HIDSP15
                         // OK sets RedoCaliflag so the caller can run calibration again.
                         if (SimpleCalibrationMode)
                         {
-                            result1 = this.UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
+                            result1 = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
                         }
                         else
                         {
-                            result1 = this.UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
+                            result1 = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
                         }
                         if (result1 == DialogResult.OK)
                         {

@@ -315,7 +315,7 @@ namespace HIDSP15
                 // array reference is stored, not a copy of its bytes. The method returns right
                 // after, and when the window does exist it simply ends, so nothing else runs for
                 // this report either way.
-                IntPtr wp = FindWindow(null, "Anto Info.");
+                IntPtr wp = Win32Api.FindWindow(null, "Anto Info.");
                 if (wp == IntPtr.Zero)
                 {
                     if ((buffer[2] == 0x05) && (buffer[4] == 0x01))
@@ -431,8 +431,8 @@ namespace HIDSP15
                     {
                         if (MouseorPoint)
                         {
-                            IntPtr wwp = FindWindow(null, "Dual Pen White Board");
-                            SendMessage(wwp, WM_AP, IntPtr.Zero, IntPtr.Zero);
+                            IntPtr wwp = Win32Api.FindWindow(null, "Dual Pen White Board");
+                            Win32Api.SendMessage(wwp, WM_AP, IntPtr.Zero, IntPtr.Zero);
                         }
                         return;
                     }
@@ -769,7 +769,7 @@ namespace HIDSP15
             IntPtr ptrCopyData = Marshal.StringToHGlobalAnsi(pos);
             // The window is looked up by title on every call. If none exists, FindWindow returns
             // IntPtr.Zero and the message reaches no window.
-            IntPtr HWND = FindWindow(null, "Dual Pen White Board");
+            IntPtr HWND = Win32Api.FindWindow(null, "Dual Pen White Board");
 
             COPYDATASTRUCT cData;
             cData = new COPYDATASTRUCT();
@@ -790,7 +790,7 @@ namespace HIDSP15
             string pos = "2," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString();
 
             IntPtr ptrCopyData = Marshal.StringToHGlobalAnsi(pos);
-            IntPtr HWND = FindWindow(null, "Dual Pen White Board");
+            IntPtr HWND = Win32Api.FindWindow(null, "Dual Pen White Board");
 
             COPYDATASTRUCT cData;
             cData = new COPYDATASTRUCT();
@@ -808,7 +808,7 @@ namespace HIDSP15
             string pos = "3," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString();
 
             IntPtr ptrCopyData = Marshal.StringToHGlobalAnsi(pos);
-            IntPtr HWND = FindWindow(null, "Dual Pen White Board");
+            IntPtr HWND = Win32Api.FindWindow(null, "Dual Pen White Board");
             COPYDATASTRUCT cData;
             cData = new COPYDATASTRUCT();
             cData.dwData = (IntPtr)0;
@@ -824,7 +824,7 @@ namespace HIDSP15
             string pos = "4," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString() + "," + Newpoint4.X.ToString() + "," + Newpoint4.Y.ToString();
 
             IntPtr ptrCopyData = Marshal.StringToHGlobalAnsi(pos);
-            IntPtr HWND = FindWindow(null, "Dual Pen White Board");
+            IntPtr HWND = Win32Api.FindWindow(null, "Dual Pen White Board");
 
             COPYDATASTRUCT cData;
             cData = new COPYDATASTRUCT();
@@ -843,7 +843,7 @@ namespace HIDSP15
             string pos = "5," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString() + "," + Newpoint4.X.ToString() + "," + Newpoint4.Y.ToString() + "," + Newpoint5.X.ToString() + "," + Newpoint5.Y.ToString();
 
             IntPtr ptrCopyData = Marshal.StringToHGlobalAnsi(pos);
-            IntPtr HWND = FindWindow(null, "Dual Pen White Board");
+            IntPtr HWND = Win32Api.FindWindow(null, "Dual Pen White Board");
 
             COPYDATASTRUCT cData;
             cData = new COPYDATASTRUCT();

@@ -199,7 +199,7 @@ namespace HIDSP15
                     int GainFix = 10;
                     if (SPType == 15)
                     {
-                        DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, out UndistX, out UndistY);
+                        DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
                     }
                     // The values stay in full units here. The bounding box below divides them by
                     // 16.
@@ -371,11 +371,11 @@ namespace HIDSP15
                 int GainFix = 10;
                 if (SPType == 15)
                 {
-                    DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, out UndistX, out UndistY);
+                    DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
                 }
                 else
                 {
-                    DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, out UndistX, out UndistY);
+                    DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
                 }
                 // The corners are scaled to 16-pixel units so the polygon matches the grid points
                 // tested at j * 8, i * 8.
@@ -689,7 +689,7 @@ namespace HIDSP15
 
         private void KillMessageBox()
         {
-            IntPtr ptr = FindWindow(null, "Anto Info.");
+            IntPtr ptr = Win32Api.FindWindow(null, "Anto Info.");
             if (ptr != IntPtr.Zero)
             {
                 const int WM_CLOSE = 0x0010;
