@@ -155,6 +155,7 @@ namespace HIDSP15
             // 
             // PasswordForm
             // 
+            this.AcceptButton = this.button1;
             this.ClientSize = new System.Drawing.Size(510, 406);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.buttonFdefault);

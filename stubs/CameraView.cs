@@ -43,6 +43,14 @@ namespace HIDSP15
             return new Size(640, 480);
         }
 
+        // The camera looks at the projected screen from beside it, so the screen fills the width of
+        // the frame but only the rows 100..380 of 480 (the code's detection bands are 60..380 for a
+        // desktop and 100..420 for a ceiling mounting); the rest of the view is dark.
+        public static Rectangle ScreenArea(Size size)
+        {
+            return new Rectangle(0, size.Height * 5 / 24, size.Width, size.Height * 7 / 12);
+        }
+
         public static Bitmap Capture(Size size)
         {
             Rectangle screen = Screen.PrimaryScreen.Bounds;
@@ -62,7 +70,7 @@ namespace HIDSP15
                 {
                     using (Graphics g = Graphics.FromImage(frame))
                     {
-                        g.DrawImage(shot, new Rectangle(Point.Empty, size));
+                        g.DrawImage(shot, ScreenArea(size));
                     }
                 }
                 XDestroyImage(image);

@@ -134,6 +134,8 @@ namespace HIDSP15
             {
                 return false;
             }
+            // An output report takes a couple of USB frames to reach the device.
+            Thread.Sleep(2);
             byte[] request = new byte[65];
             Array.Copy(report, request, Math.Min(report.Length, request.Length));
             // The camera is looked at before the bus is locked: capturing the screen takes a while.
@@ -323,8 +325,9 @@ namespace HIDSP15
             if (kind == 0x01)
             {
                 Size frame = CameraView.FrameSize(Model);
-                px = (x - screen.Left) * frame.Width * 16 / screen.Width;
-                py = (y - screen.Top) * frame.Height * 16 / screen.Height;
+                Rectangle area = CameraView.ScreenArea(frame);
+                px = (area.X * 16) + ((x - screen.Left) * area.Width * 16 / screen.Width);
+                py = (area.Y * 16) + ((y - screen.Top) * area.Height * 16 / screen.Height);
             }
             else
             {

@@ -2,7 +2,11 @@
 // own forms as the windows that can be found by title or handle, window messages posted to a
 // form's WndProc, and system-wide hot keys. A hot key is a passive key grab on the root window of
 // the X display, held by a connection of its own and watched by a thread of its own; each press
-// reaches the registered window as WM_HOTKEY with the id in WParam.
+// reaches the registered window as WM_HOTKEY with the id in WParam. The display runs without a
+// window manager, so bringing a form to the foreground does that manager's part: the form's
+// top-level X window is raised, given the input focus and named the active window on the root
+// window (_NET_ACTIVE_WINDOW), which is where the forms' toolkit learns which of its forms is
+// active.
 namespace HIDSP15
 {
     using System;
@@ -99,6 +103,85 @@ namespace HIDSP15
         }
 
         /// <summary>
+        /// Makes the form with the window handle hWnd the foreground window with the keyboard
+        /// focus, as soon as its window is on the screen (a form that is still loading is shown
+        /// first). Returns at once.
+        /// </summary>
+        public static void SetForeground(IntPtr hWnd)
+        {
+            Thread thread = new Thread(delegate() { Foreground(hWnd); });
+            thread.IsBackground = true;
+            thread.Name = "Foreground";
+            thread.Start();
+        }
+
+        private static readonly object foregroundLock = new object();
+        private static IntPtr foregroundDisplay;
+
+        /// <summary>
+        /// Waits up to two seconds for the top-level X window holding the window handle to be
+        /// viewable, then raises it, focuses it and sets it as _NET_ACTIVE_WINDOW of the root.
+        /// </summary>
+        private static void Foreground(IntPtr handle)
+        {
+            lock (foregroundLock)
+            {
+                if (foregroundDisplay == IntPtr.Zero)
+                {
+                    foregroundDisplay = XOpenDisplay(IntPtr.Zero);
+                    if (foregroundDisplay == IntPtr.Zero)
+                    {
+                        return;
+                    }
+                }
+                IntPtr display = foregroundDisplay;
+                IntPtr root = XDefaultRootWindow(display);
+                IntPtr top = handle;
+                while (true)
+                {
+                    IntPtr treeRoot, parent, children;
+                    int count;
+                    if (XQueryTree(display, top, out treeRoot, out parent, out children, out count) == 0)
+                    {
+                        return;
+                    }
+                    if (children != IntPtr.Zero)
+                    {
+                        XFree(children);
+                    }
+                    if (parent == root || parent == IntPtr.Zero)
+                    {
+                        break;
+                    }
+                    top = parent;
+                }
+                XWindowAttributes attributes = new XWindowAttributes();
+                for (int i = 0; i < 100; i++)
+                {
+                    if (XGetWindowAttributes(display, top, ref attributes) == 0)
+                    {
+                        return;
+                    }
+                    if (attributes.map_state == IsViewable)
+                    {
+                        break;
+                    }
+                    Thread.Sleep(20);
+                }
+                if (attributes.map_state != IsViewable)
+                {
+                    return;
+                }
+                XRaiseWindow(display, top);
+                XSetInputFocus(display, top, RevertToParent, IntPtr.Zero);
+                IntPtr activeWindow = XInternAtom(display, "_NET_ACTIVE_WINDOW", false);
+                IntPtr[] data = { top };
+                XChangeProperty(display, root, activeWindow, XA_WINDOW, 32, PropModeReplace, data, 1);
+                XSync(display, false);
+            }
+        }
+
+        /// <summary>
         /// Grabs the key vk with the modifiers (MOD_ALT 1, MOD_CONTROL 2, MOD_SHIFT 4, MOD_WIN 8) on
         /// the whole display for hWnd under id. Fails when this program already holds that key
         /// combination, when vk has no key here, or when the display cannot be opened.
@@ -155,10 +238,11 @@ namespace HIDSP15
                     XCloseDisplay(display);
                     return false;
                 }
-                // The grab must also hold with CapsLock and NumLock on.
+                // The grab must also hold with CapsLock and NumLock on. The keyboard stays frozen
+                // from the press until the listener lets it go, so no key that follows is lost.
                 foreach (uint locks in LockCombinations)
                 {
-                    XGrabKey(display, grab.Keycode, mask | locks, grab.Root, false, GrabModeAsync, GrabModeAsync);
+                    XGrabKey(display, grab.Keycode, mask | locks, grab.Root, false, GrabModeAsync, GrabModeSync);
                 }
                 XSync(display, false);
                 hotKeys.Add(grab);
@@ -243,6 +327,10 @@ namespace HIDSP15
                         XNextEvent(Display, xevent);
                         if (Marshal.ReadInt32(xevent) == KeyPress)
                         {
+                            // Only the press is the hot key's: the keyboard is let go at once, so
+                            // the releases of the key and its modifiers reach the focused window.
+                            XUngrabKeyboard(Display, IntPtr.Zero);
+                            XSync(Display, false);
                             Post(FormFromHandle(HWnd), WM_HOTKEY, (IntPtr)Id, IntPtr.Zero);
                         }
                     }
@@ -267,7 +355,27 @@ namespace HIDSP15
         private const uint Mod2Mask = 1 << 4;
         private const uint Mod4Mask = 1 << 6;
         private static readonly uint[] LockCombinations = { 0, LockMask, Mod2Mask, LockMask | Mod2Mask };
+        private const int GrabModeSync = 0;
         private const int GrabModeAsync = 1;
+        private const int IsViewable = 2;
+        private const int RevertToParent = 2;
+        private const int PropModeReplace = 0;
+        private static readonly IntPtr XA_WINDOW = (IntPtr)33;
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct XWindowAttributes
+        {
+            public int x, y, width, height, border_width, depth;
+            public IntPtr visual, root;
+            public int c_class, bit_gravity, win_gravity, backing_store;
+            public IntPtr backing_planes, backing_pixel;
+            public int save_under;
+            public IntPtr colormap;
+            public int map_installed, map_state;
+            public IntPtr all_event_masks, your_event_mask, do_not_propagate_mask;
+            public int override_redirect;
+            public IntPtr screen;
+        }
         private const int KeyPress = 2;
         private static readonly int XEventSize = 24 * IntPtr.Size; // XEvent is a union padded to 24 longs
 
@@ -290,6 +398,9 @@ namespace HIDSP15
         private static extern int XUngrabKey(IntPtr display, int keycode, uint modifiers, IntPtr grabWindow);
 
         [DllImport("libX11.so.6")]
+        private static extern int XUngrabKeyboard(IntPtr display, IntPtr time);
+
+        [DllImport("libX11.so.6")]
         private static extern int XSync(IntPtr display, bool discard);
 
         [DllImport("libX11.so.6")]
@@ -297,5 +408,26 @@ namespace HIDSP15
 
         [DllImport("libX11.so.6")]
         private static extern int XNextEvent(IntPtr display, IntPtr xevent);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFree(IntPtr data);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, ref XWindowAttributes attributes);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XRaiseWindow(IntPtr display, IntPtr window);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr display, string atomName, bool onlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int elements);
     }
 }

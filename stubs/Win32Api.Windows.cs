@@ -70,7 +70,8 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// Activates the form with this handle; false when there is no such window.
+        /// Makes the form with this handle the foreground window with the keyboard focus (see
+        /// StandInWindows.SetForeground); false when there is no such window.
         /// </summary>
         public static bool SetForegroundWindow(IntPtr hWnd)
         {
@@ -79,14 +80,7 @@ namespace HIDSP15
             {
                 return false;
             }
-            if (form.InvokeRequired)
-            {
-                form.BeginInvoke(new MethodInvoker(form.Activate));
-            }
-            else
-            {
-                form.Activate();
-            }
+            StandInWindows.SetForeground(hWnd);
             return true;
         }
 
