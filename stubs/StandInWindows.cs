@@ -66,8 +66,7 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// The first open form whose title is title, else null. Each title is read on its form's
-        /// UI thread.
+        /// The first open form whose title is title, else null.
         /// </summary>
         public static Form FormByTitle(string title)
         {
@@ -83,9 +82,9 @@ namespace HIDSP15
                 {
                     continue;
                 }
-                Func<string> text = delegate { return form.Text; };
-                string formTitle = form.InvokeRequired ? (string)form.Invoke(text) : text();
-                if (formTitle == title)
+                // The title is read as it stands: a form whose thread has ended (a box shown from a
+                // worker thread that was aborted) can no longer be asked on its own thread.
+                if (form.Text == title)
                 {
                     return form;
                 }
