@@ -26,6 +26,7 @@ namespace HIDSP15.Tests
             File.WriteAllText(TouchFile, "");
             Environment.SetEnvironmentVariable("HIDSP15_TOUCHES", TouchFile);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
         }
 
         public MainForm Form { get; private set; }
@@ -44,7 +45,8 @@ namespace HIDSP15.Tests
             ui.IsBackground = true;
             ui.Start();
             Assert.True(ready.Wait(60000), "the main window did not show");
-            Settle();
+            // The start-up ends with a parameter save a second after the window shows.
+            Settle(2000);
         }
 
         /// <summary>Runs code on the UI thread and waits for it.</summary>

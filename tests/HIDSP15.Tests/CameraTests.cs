@@ -1,0 +1,202 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AForge.Video.DirectShow;
+using Xunit;
+
+namespace HIDSP15.Tests
+{
+    [Collection("program")]
+    public class CameraTests
+    {
+        private readonly ProgramHost app;
+
+        public CameraTests(ProgramHost app)
+        {
+            this.app = app;
+            MaskCamSteps.AfterStartUp(app);
+        }
+
+        [Fact]
+        public void LiveViewShowsTheCameraFramesAndTheirRate()
+        {
+            Connect();
+            try
+            {
+                Image first = app.Ui(() => Picture.Image);
+                MaskCamSteps.Until(app, () => Picture.Image != first && Picture.Image.Size == new Size(640, 480), "a new frame");
+                MaskCamSteps.Until(app, () => Regex.IsMatch(app.Get<Label>("label14").Text, "^[1-9][0-9]* FPS$"), "the frame rate");
+            }
+            finally
+            {
+                Disconnect();
+            }
+            Assert.Equal("UVC OFF >>", app.Msg);
+            Assert.Equal("裝置停止中", app.Text("label14"));
+            Assert.Equal(Color.Green.ToArgb(), app.Ui(() => ((Bitmap)Picture.Image).GetPixel(320, 240).ToArgb()));
+        }
+
+        [Fact]
+        public void SnapshotSavesThePictureShownToTheChosenFile()
+        {
+            Connect();
+            MaskCamSteps.Until(app, () => Picture.Image != null && Picture.Image.Size == new Size(640, 480), "a frame");
+            Disconnect();
+            string file = Path.Combine(ProgramHost.Home, "snapshot.png");
+            File.Delete(file);
+
+            app.Post(() => app.Call("buttonSnapShot_Click", null, EventArgs.Empty));
+            Form dialog = app.WaitForm(f => f.GetType().Name == "DialogForm");
+            Assert.NotNull(dialog);
+            app.Ui(() =>
+            {
+                var name = Controls(dialog).OfType<ComboBox>().First(c => Regex.IsMatch(c.Text, "^[0-9]{9,12}$"));
+                name.Text = file;
+                Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            });
+            MaskCamSteps.Until(app, () => File.Exists(file) && !dialog.Visible, "the saved file");
+
+            using (var saved = new Bitmap(file))
+            {
+                Assert.Equal(new Size(640, 480), saved.Size);
+                Assert.Equal(Color.Green.ToArgb(), saved.GetPixel(320, 240).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void SnapshotWithoutAPictureSaysTheViewerIsStopped()
+        {
+            Image shown = app.Ui(() => Picture.Image);
+            try
+            {
+                app.Ui(() => Picture.Image = null);
+                app.Call("buttonSnapShot_Click", null, EventArgs.Empty);
+                Assert.Equal("UVC Live Viewer >> 裝置停止中", app.Msg);
+                Assert.Null(app.WaitForm(f => f.GetType().Name == "DialogForm", 500));
+            }
+            finally
+            {
+                app.Ui(() => Picture.Image = shown);
+            }
+        }
+
+        [Fact]
+        public void ConnectWithoutTheDevicesCameraSaysNoDeviceFound()
+        {
+            string camera = app.Get<string>("USBUVCDevicePID");
+            try
+            {
+                // the camera id as the service dialog may leave it: no camera on the bus carries it
+                app.Set("USBUVCDevicePID", "vid_1c4d&pid_ffff&mi_03");
+                app.Set("videoDevice", null);
+                app.Post(() => app.Call("connectButton_Click", null, EventArgs.Empty));
+                Form box = app.WaitForm(f => Controls(f).Any(c => c is Label && c.Text == "No TouchDriver+ devices found."));
+                Assert.NotNull(box);
+                app.Ui(() => box.Close());
+                Assert.False(app.Ui(() => app.Get<System.Windows.Forms.Timer>("timer1").Enabled));
+                Assert.Null(app.Get<VideoCaptureDevice>("videoDevice"));
+            }
+            finally
+            {
+                app.Set("USBUVCDevicePID", camera);
+            }
+        }
+
+        [Fact]
+        public void FullPreviewShowsTheSensorImageOverHid()
+        {
+            app.Ui(() => Picture.Image = null);
+            app.Call("buttonfullPreview_Click", null, EventArgs.Empty);
+            DropBoxOfAbortedWorker();
+            Assert.Equal("Full Preview >> Done ", app.Msg);
+            var image = app.Ui(() => new Bitmap(Picture.Image));
+            Assert.Equal(new Size(1280, 480), image.Size);
+            // the grey of what the camera sees: the screen, with the program's window on it
+            Assert.Contains(Enumerable.Range(0, 48).SelectMany(y => Enumerable.Range(0, 64).Select(x => image.GetPixel(x * 10, y * 10))), p => p.R > 0);
+            Assert.All(Enumerable.Range(0, 48).Select(y => image.GetPixel(y * 13, y * 10)), p => Assert.True(p.R == p.G && p.G == p.B));
+
+            app.Call("buttonRetuenP_Click", null, EventArgs.Empty);
+            Assert.Equal("Stop Full Preview >> Done ", app.Msg);
+
+            app.Ui(() => Picture.Image = null);
+            app.Call("buttonquickPreview_Click", null, EventArgs.Empty);
+            Assert.Equal("Full Preview >> Done ", app.Msg);
+            Assert.NotNull(app.Ui(() => Picture.Image));
+            MaskCamSteps.Until(app, () => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Anto Info."), "the process box to close");
+        }
+
+        [Fact]
+        public void TroubleViewerShowsTheLiveCameraViewUntilClosed()
+        {
+            decimal exposure = app.Ui(() => app.Get<NumericUpDown>("numericexposure").Value);
+            decimal digital = app.Ui(() => app.Get<NumericUpDown>("numericDigital").Value);
+            TroubleViewerForm viewer = null;
+            try
+            {
+                app.Post(() => app.Call("pictureBoxS6_Click", null, EventArgs.Empty));
+                viewer = (TroubleViewerForm)app.WaitForm(f => f is TroubleViewerForm, 20000);
+                Assert.NotNull(viewer);
+                MaskCamSteps.Until(app, () => viewer.picturePreviewBox.Image != null && viewer.picturePreviewBox.Image.Size == new Size(640, 480), "a camera frame in the viewer");
+                Assert.Equal(app.Get<string>("VeiwerStr"), app.Ui(() => viewer.label1.Text));
+                Assert.False(app.Ui(() => app.Get<Control>("comboBoxS5").Enabled));
+
+                app.Post(() => viewer.buttonCancel.PerformClick());
+                MaskCamSteps.Until(app, () => viewer.IsDisposed || !viewer.Visible, "the viewer to close");
+                Assert.True(app.Ui(() => app.Get<Control>("comboBoxS5").Enabled));
+                Assert.Null(app.Get<VideoCaptureDevice>("videoDevice"));
+                // driver-free mode comes back a second after photo mode ends
+                MaskCamSteps.Until(app, () => app.Get<CheckBox>("checkBoxDriver").Checked, "driver-free mode back");
+            }
+            finally
+            {
+                if (viewer != null && app.Ui(() => viewer.Visible))
+                {
+                    app.Ui(() => viewer.buttonCancel.PerformClick());
+                }
+                app.Ui(() => app.Get<NumericUpDown>("numericexposure").Value = exposure);
+                app.Ui(() => app.Get<NumericUpDown>("numericDigital").Value = digital);
+            }
+        }
+
+        /// <summary>
+        /// The full preview's worker shows its elapsed time in a message box of its own thread (MainForm.23.cs:450), and
+        /// the handler aborts that thread (MainForm.4.cs:727). The box's form stays among the open forms with no thread
+        /// to run it, where anything that asks the open forms for their titles on their own threads waits for ever.
+        /// </summary>
+        private void DropBoxOfAbortedWorker()
+        {
+            app.Settle(200);
+            app.Ui(() =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToArray())
+                {
+                    box.Dispose();
+                }
+            });
+        }
+
+        private PictureBox Picture => app.Get<PictureBox>("pictureBox1");
+
+        private void Connect()
+        {
+            app.Call("connectButton_Click", null, EventArgs.Empty);
+            Assert.Equal("UVC ON >>", app.Msg);
+            Assert.True(app.Ui(() => app.Get<VideoCaptureDevice>("videoDevice").IsRunning));
+        }
+
+        /// <summary>Disconnect only with a camera running: without one the handler ends the program.</summary>
+        private void Disconnect()
+        {
+            if (app.Ui(() => app.Get<VideoCaptureDevice>("videoDevice")?.IsRunning == true))
+            {
+                app.Call("disconnectButton_Click", null, EventArgs.Empty);
+            }
+        }
+
+        private static Control[] Controls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c))).ToArray();
+    }
+}
