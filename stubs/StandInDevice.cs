@@ -135,7 +135,7 @@ namespace HIDSP15
                 return false;
             }
             // An output report takes a few USB frames to reach the device.
-            Thread.Sleep(5);
+            Thread.Sleep(8);
             byte[] request = new byte[65];
             Array.Copy(report, request, Math.Min(report.Length, request.Length));
             // The camera is looked at before the bus is locked: capturing the screen takes a while.
