@@ -17,7 +17,6 @@ namespace HIDSP15.Tests
         public CameraTests(ProgramHost app)
         {
             this.app = app;
-            MaskCamSteps.AfterStartUp(app);
         }
 
         [Fact]

@@ -15,7 +15,6 @@ namespace HIDSP15.Tests
         public DeviceActionTests(ProgramHost app)
         {
             this.app = app;
-            app.AfterStartup();
         }
 
         /// <summary>What the program itself writes to the device at start, written again after the device restarted.</summary>

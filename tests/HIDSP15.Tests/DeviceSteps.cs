@@ -14,22 +14,6 @@ namespace HIDSP15.Tests
     /// </summary>
     internal static class DeviceSteps
     {
-        private static bool startupSeen;
-
-        /// <summary>
-        /// Waits, once, past the program's start: Form1_Load switches pen/touch mode (initializeUserUI), and that saves
-        /// the parameters a second later from a thread of its own, writing "Save Parameter >> OK" into textBoxMSG.
-        /// </summary>
-        public static void AfterStartup(this ProgramHost app)
-        {
-            if (!startupSeen)
-            {
-                startupSeen = true;
-                Thread.Sleep(1500);
-                app.Settle();
-            }
-        }
-
         public static decimal Value(this ProgramHost app, string control) => app.Ui(() => app.Get<NumericUpDown>(control).Value);
 
         /// <summary>Sets a spinner on the UI thread; its ValueChanged handler runs when the value changes.</summary>

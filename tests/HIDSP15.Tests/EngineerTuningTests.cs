@@ -18,7 +18,6 @@ namespace HIDSP15.Tests
         public EngineerTuningTests(ProgramHost app)
         {
             this.app = app;
-            app.AfterStartup();
         }
 
         [Fact]

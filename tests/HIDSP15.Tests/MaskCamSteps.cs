@@ -11,21 +11,6 @@ namespace HIDSP15.Tests
     /// </summary>
     internal static class MaskCamSteps
     {
-        private static bool started;
-
-        /// <summary>
-        /// The first time: lets the start-up's own closing save (a second after the pen/touch mode is applied) land in
-        /// textBoxMSG before a test reads it there.
-        /// </summary>
-        public static void AfterStartUp(ProgramHost app)
-        {
-            if (!started)
-            {
-                app.Settle(1500);
-                started = true;
-            }
-        }
-
         /// <summary>Waits until the condition holds (asked on the UI thread), failing the test with the message otherwise.</summary>
         public static void Until(ProgramHost app, Func<bool> condition, string what, int ms = 15000)
         {

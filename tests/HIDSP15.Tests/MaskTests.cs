@@ -14,7 +14,6 @@ namespace HIDSP15.Tests
         public MaskTests(ProgramHost app)
         {
             this.app = app;
-            MaskCamSteps.AfterStartUp(app);
         }
 
         [Fact]
