@@ -103,12 +103,60 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
-        public void SensorPreviewOverHidStops()
+        public void SensorPreviewOverHidShowsTheSensorImageUntilStopped()
         {
-            // The full and quick previews are left out: their handlers abort workers that may be
-            // showing a message box, which can leave Mono's X connection locked for the rest of the run.
-            app.Call("buttonRetuenP_Click", null, EventArgs.Empty);
-            Assert.Equal("Stop Full Preview >> Done ", app.Msg);
+            int pause = app.Get<int>("CmdTimeout");
+            Form white = ShowWhiteArea();
+            try
+            {
+                // The worker shows the transfer time in a box of its own thread, and the handler aborts that thread one
+                // pause after the image is in. A longer pause between polls leaves time to answer the box first, as a
+                // user does: a box aborted while open stays on screen under Mono and keeps the main window disabled.
+                app.Set("CmdTimeout", 2000);
+                app.Post(() => app.Call("buttonfullPreview_Click", null, EventArgs.Empty));
+                Form box = null;
+                Assert.True(ChildProgram.WaitFor(() => (box = TimeBox()) != null, 30000), "no transfer time box");
+                box.BeginInvoke(new Action(box.Close));
+
+                Assert.Equal("Full Preview >> Done ", app.Msg);
+                Bitmap image = app.Ui(() => (Bitmap)Picture.Image.Clone());
+                Assert.Equal(new Size(1280, 480), image.Size);
+                Assert.Equal(255, image.GetPixel(233, 165).G);
+                Assert.Equal(0, image.GetPixel(233, 50).G);
+
+                app.Call("buttonRetuenP_Click", null, EventArgs.Empty);
+                Assert.Equal("Stop Full Preview >> Done ", app.Msg);
+            }
+            finally
+            {
+                app.Set("CmdTimeout", pause);
+                app.Ui(() => white.Close());
+            }
+        }
+
+        [Fact]
+        public void QuickPreviewSamplesTheBrightnessOfOneCell()
+        {
+            Form white = ShowWhiteArea();
+            try
+            {
+                // Nothing in the program picks the cell; the handler's own example, (3, 2), lies in the white area.
+                app.Set("StartQX", 3);
+                app.Set("StartQY", 2);
+                app.Call("buttonquickPreview_Click", null, EventArgs.Empty);
+                Assert.Equal(255, app.Get<int>("DetectAvgGray"));
+
+                // a cell beyond the image is not sampled
+                app.Set("StartQX", 10);
+                app.Call("buttonquickPreview_Click", null, EventArgs.Empty);
+                Assert.Equal(0, app.Get<int>("DetectAvgGray"));
+            }
+            finally
+            {
+                app.Set("StartQX", 0);
+                app.Set("StartQY", 0);
+                app.Ui(() => white.Close());
+            }
         }
 
         [Fact]
@@ -145,10 +193,44 @@ namespace HIDSP15.Tests
         }
 
         /// <summary>
-        /// The full preview's worker shows its elapsed time in a message box of its own thread (MainForm.23.cs:450), and
-        /// the handler aborts that thread (MainForm.4.cs:727). The box's form stays among the open forms with no thread
-        /// to run it, where anything that asks the open forms for their titles on their own threads waits for ever.
+        /// A white area on top of the screen at (500, 50), 400 x 400, which the device's camera sees at columns 167..300
+        /// and rows 113..216 of its view.
         /// </summary>
+        private Form ShowWhiteArea()
+        {
+            Form white = app.Ui(() =>
+            {
+                var f = new Form
+                {
+                    FormBorderStyle = FormBorderStyle.None,
+                    BackColor = Color.White,
+                    StartPosition = FormStartPosition.Manual,
+                    Bounds = new Rectangle(500, 50, 400, 400),
+                    TopMost = true,
+                    ShowInTaskbar = false,
+                };
+                f.Show();
+                f.Refresh();
+                return f;
+            });
+            app.Settle(500);
+            return white;
+        }
+
+        /// <summary>The full preview's box with the transfer time, once it is shown.</summary>
+        private static Form TimeBox()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().ToArray()
+                    .FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible);
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+
         private PictureBox Picture => app.Get<PictureBox>("pictureBox1");
 
         private void Connect()
