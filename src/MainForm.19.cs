@@ -56,7 +56,7 @@ namespace HIDSP15
                     }
                 }
                 Bitmap image2 = new Bitmap(640, 480, PixelFormat.Format24bppRgb);
-                image2 = w.RequestFullImageValue();
+                image2 = (Bitmap)w.RequestFullImageValue().Clone();
                 // The cell is copied into its own 64×64 bitmap so the loop below can read it with
                 // local coordinates 0..63.
                 Bitmap DetectgrayArea = new Bitmap(64, 64, PixelFormat.Format24bppRgb);

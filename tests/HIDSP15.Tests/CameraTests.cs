@@ -145,6 +145,8 @@ namespace HIDSP15.Tests
                 app.Set("StartQY", 2);
                 app.Call("buttonquickPreview_Click", null, EventArgs.Empty);
                 Assert.Equal(255, app.Get<int>("DetectAvgGray"));
+                // the sampled image stays on show
+                Assert.Equal(255, app.Ui(() => ((Bitmap)Picture.Image).GetPixel(224, 160).G));
 
                 // a cell beyond the image is not sampled
                 app.Set("StartQX", 10);
