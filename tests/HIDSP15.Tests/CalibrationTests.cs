@@ -40,7 +40,7 @@ namespace HIDSP15.Tests
                     TapTarget(form, n + "/4", n < 4 ? (n + 1) + "/4" : null);
                     seen[n - 1] = new Point(app.Get<int>("FirstX"), app.Get<int>("FirstY"));
                 }
-                Assert.True(Wait(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
+                Assert.True(ProgramHost.WaitFor(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
                 Assert.Null(app.WaitForm(f => f.Text == "CalibrationForm", 100));
 
                 app.Call("buttonGet9Point_Click", null, EventArgs.Empty);
@@ -300,14 +300,14 @@ namespace HIDSP15.Tests
                 app.Post(() => app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty));
                 var start = (AutoMsgForm)app.WaitForm(f => f is AutoMsgForm, 15000);
                 Assert.NotNull(start);
-                Assert.True(Wait(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
+                Assert.True(ProgramHost.WaitFor(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
                 app.Ui(() => start.buttonStart.PerformClick());
                 string finish = app.Get<string>("AutoFinishStr");
                 // The run ends in the finish box, or in a failure box titled "Info.".
                 Form end = app.WaitForm(f => (f.Text == "Anto Info." && f.Controls.Cast<Control>().Any(c => c.Text == finish)) || (f.Text == "Info." && f.Modal), 90000);
                 Assert.NotNull(end);
                 Assert.True(end.Text == "Anto Info.", app.Ui(() => string.Join(" ", end.Controls.Cast<Control>().Select(c => c.Text))));
-                Assert.True(Wait(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
+                Assert.True(ProgramHost.WaitFor(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
                 app.Call("buttonGet9Point_Click", null, EventArgs.Empty);
                 Assert.Equal("Calibration >> 137", app.Msg);
             }
@@ -316,7 +316,7 @@ namespace HIDSP15.Tests
                 // A failure box left open is answered as a user would: OK ends the run after "no camera
                 // view", Cancel declines the retry after "not nine dots".
                 string fail = app.Get<string>("AutoFailStr");
-                Wait(() =>
+                ProgramHost.WaitFor(() =>
                 {
                     Form box = app.WaitForm(f => f.Text == "Info." && f.Modal, 100);
                     if (box != null)
@@ -337,7 +337,7 @@ namespace HIDSP15.Tests
         private void TapTarget(MyCalibrationForm form, string counter, string next)
         {
             Point centre = Point.Empty;
-            Assert.True(Wait(() =>
+            Assert.True(ProgramHost.WaitFor(() =>
             {
                 Point before = Centre(form);
                 Thread.Sleep(150);
@@ -347,7 +347,7 @@ namespace HIDSP15.Tests
             for (int attempt = 0; attempt < 3; attempt++)
             {
                 app.Tap(centre.X, centre.Y);
-                if (Wait(() => next == null ? app.Ui(() => form.IsDisposed) : app.Ui(() => form.DisplayText.Text) == next, 3000))
+                if (ProgramHost.WaitFor(() => next == null ? app.Ui(() => form.IsDisposed) : app.Ui(() => form.DisplayText.Text) == next, 3000))
                 {
                     // The next target takes no touch while the 1 s delay after this one runs.
                     Thread.Sleep(1100);
@@ -368,20 +368,6 @@ namespace HIDSP15.Tests
                 p.WaitForExit();
             }
             app.Settle(200);
-        }
-
-        private static bool Wait(Func<bool> done, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (done())
-                {
-                    return true;
-                }
-                Thread.Sleep(50);
-            }
-            return done();
         }
     }
 }

@@ -26,8 +26,8 @@ namespace HIDSP15.Tests
             try
             {
                 Image first = app.Ui(() => Picture.Image);
-                MaskCamSteps.Until(app, () => Picture.Image != first && Picture.Image.Size == new Size(640, 480), "a new frame");
-                MaskCamSteps.Until(app, () => Regex.IsMatch(app.Get<Label>("label14").Text, "^[1-9][0-9]* FPS$"), "the frame rate");
+                app.Until(() => Picture.Image != first && Picture.Image.Size == new Size(640, 480), "a new frame");
+                app.Until(() => Regex.IsMatch(app.Get<Label>("label14").Text, "^[1-9][0-9]* FPS$"), "the frame rate");
             }
             finally
             {
@@ -41,7 +41,7 @@ namespace HIDSP15.Tests
         public void SnapshotSavesThePictureShownToTheChosenFile()
         {
             Connect();
-            MaskCamSteps.Until(app, () => Picture.Image != null && Picture.Image.Size == new Size(640, 480), "a frame");
+            app.Until(() => Picture.Image != null && Picture.Image.Size == new Size(640, 480), "a frame");
             Disconnect();
             string file = Path.Combine(ProgramHost.Home, "snapshot.png");
             File.Delete(file);
@@ -55,7 +55,7 @@ namespace HIDSP15.Tests
                 name.Text = file;
                 Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
-            MaskCamSteps.Until(app, () => File.Exists(file) && !dialog.Visible, "the saved file");
+            app.Until(() => File.Exists(file) && !dialog.Visible, "the saved file");
 
             using (var saved = new Bitmap(file))
             {
@@ -115,7 +115,7 @@ namespace HIDSP15.Tests
                 app.Set("CmdTimeout", 2000);
                 app.Post(() => app.Call("buttonfullPreview_Click", null, EventArgs.Empty));
                 Form box = null;
-                Assert.True(ChildProgram.WaitFor(() => (box = TimeBox()) != null, 30000), "no transfer time box");
+                Assert.True(ProgramHost.WaitFor(() => (box = TimeBox()) != null, 30000), "no transfer time box");
                 box.BeginInvoke(new Action(box.Close));
 
                 Assert.Equal("Full Preview >> Done ", app.Msg);
@@ -172,16 +172,16 @@ namespace HIDSP15.Tests
                 app.Post(() => app.Call("pictureBoxS6_Click", null, EventArgs.Empty));
                 viewer = (TroubleViewerForm)app.WaitForm(f => f is TroubleViewerForm, 20000);
                 Assert.NotNull(viewer);
-                MaskCamSteps.Until(app, () => viewer.picturePreviewBox.Image != null && viewer.picturePreviewBox.Image.Size == new Size(640, 480), "a camera frame in the viewer");
+                app.Until(() => viewer.picturePreviewBox.Image != null && viewer.picturePreviewBox.Image.Size == new Size(640, 480), "a camera frame in the viewer");
                 Assert.Equal(app.Get<string>("VeiwerStr"), app.Ui(() => viewer.label1.Text));
                 Assert.False(app.Ui(() => app.Get<Control>("comboBoxS5").Enabled));
 
                 app.Post(() => viewer.buttonCancel.PerformClick());
-                MaskCamSteps.Until(app, () => viewer.IsDisposed || !viewer.Visible, "the viewer to close");
+                app.Until(() => viewer.IsDisposed || !viewer.Visible, "the viewer to close");
                 Assert.True(app.Ui(() => app.Get<Control>("comboBoxS5").Enabled));
                 Assert.Null(app.Get<VideoCaptureDevice>("videoDevice"));
                 // driver-free mode comes back a second after photo mode ends
-                MaskCamSteps.Until(app, () => app.Get<CheckBox>("checkBoxDriver").Checked, "driver-free mode back");
+                app.Until(() => app.Get<CheckBox>("checkBoxDriver").Checked, "driver-free mode back");
             }
             finally
             {

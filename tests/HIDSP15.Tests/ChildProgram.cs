@@ -143,20 +143,6 @@ namespace HIDSP15.Tests
             return file == null ? "" : File.ReadAllText(file);
         }
 
-        public static bool WaitFor(Func<bool> condition, int ms = 15000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Thread.Sleep(100);
-            }
-            return true;
-        }
-
         /// <summary>Runs xdotool on a display and returns what it prints.</summary>
         public static string Xdotool(string display, params string[] args)
         {
@@ -186,7 +172,7 @@ namespace HIDSP15.Tests
                 {
                 }
             }
-            WaitFor(() => Pids().Length == 0, 5000);
+            ProgramHost.WaitFor(() => Pids().Length == 0, 5000);
             try
             {
                 Directory.Delete(Home, true);

@@ -130,19 +130,5 @@ namespace HIDSP15.Tests
             });
         }
 
-        /// <summary>Waits until a condition on the UI thread holds.</summary>
-        public static bool WaitUntil(this ProgramHost app, Func<bool> condition, int ms = 5000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (app.Ui(condition))
-                {
-                    return true;
-                }
-                Thread.Sleep(50);
-            }
-            return false;
-        }
     }
 }

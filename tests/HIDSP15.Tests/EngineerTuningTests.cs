@@ -239,7 +239,7 @@ namespace HIDSP15.Tests
                 Assert.Equal(1, app.Get<int[]>("PArrayDown")[1]);
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 app.Tap(screen.Width / 12, screen.Height / 8);
-                Assert.True(app.WaitUntil(() => Regex.IsMatch(dialog.labelV1.Text, "^[1-9]0%$")), "zone 1 shows '" + app.Ui(() => dialog.labelV1.Text) + "'");
+                app.Until(() => Regex.IsMatch(dialog.labelV1.Text, "^[1-9]0%$"), "a percentage in zone 1");
             }
             finally
             {
@@ -325,7 +325,7 @@ namespace HIDSP15.Tests
                 // The centre of the screen is 16384, 16384 in the report's 0..32768 units.
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 app.Tap(screen.Width / 2, screen.Height / 2);
-                Assert.True(app.WaitUntil(() => app.Get<ListBox>("listBox2").Items.Cast<object>().Any(l => l.ToString().Contains("1 points   16384 ,16384"))));
+                app.Until(() => app.Get<ListBox>("listBox2").Items.Cast<object>().Any(l => l.ToString().Contains("1 points   16384 ,16384")), "the point report listed");
             }
             finally
             {
@@ -501,7 +501,7 @@ namespace HIDSP15.Tests
                 // Raw units are camera pixels x 16: the centre of the 640x480 camera view is 5120, 3840.
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 app.Tap(screen.Width / 2, screen.Height / 2);
-                Assert.True(app.WaitUntil(() => list.Items.Cast<object>().Any(l => Regex.IsMatch(l.ToString(), @"^\d{4}    1 points   __\d+__5120 ,3840   $"))));
+                app.Until(() => list.Items.Cast<object>().Any(l => Regex.IsMatch(l.ToString(), @"^\d{4}    1 points   __\d+__5120 ,3840   $")), "the touch report listed");
 
                 // The user selects a line and copies it.
                 string line = app.Ui(() =>

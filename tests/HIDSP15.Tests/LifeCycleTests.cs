@@ -33,14 +33,14 @@ namespace HIDSP15.Tests
         {
             using (var child = new ChildProgram(display, "none"))
             {
-                Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window");
+                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window");
                 // The watchdog saves GGcounter 0 only when the start ran to its end (StartOK).
-                Assert.True(ChildProgram.WaitFor(() => Regex.IsMatch(child.Settings(), "\"GGcounter\"[^<]*<value>0</value>")), "the start did not finish");
+                Assert.True(ProgramHost.WaitFor(() => Regex.IsMatch(child.Settings(), "\"GGcounter\"[^<]*<value>0</value>")), "the start did not finish");
                 Assert.DoesNotMatch("\"PIDFIND\"[^<]*<value>True</value>", child.Settings());
                 Assert.Equal(new[] { child.First }, child.Pids());
                 // Without a device the engineer hot key does nothing.
                 child.Key("ctrl+q");
-                Assert.False(ChildProgram.WaitFor(() => child.Window("engineer Tool") != null, 1500));
+                Assert.False(ProgramHost.WaitFor(() => child.Window("engineer Tool") != null, 1500));
             }
         }
 
@@ -110,12 +110,12 @@ namespace HIDSP15.Tests
                 int current = child.First;
                 foreach (string line in new[] { "unplug", "plug" })
                 {
-                    Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window before " + line);
+                    Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window before " + line);
                     child.Touch(line);
                     int before = current;
-                    Assert.True(ChildProgram.WaitFor(() => child.Pids() is int[] p && p.Length == 1 && (current = p[0]) != before), "no restart after " + line);
+                    Assert.True(ProgramHost.WaitFor(() => child.Pids() is int[] p && p.Length == 1 && (current = p[0]) != before), "no restart after " + line);
                 }
-                Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window after the last restart");
+                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window after the last restart");
             }
         }
 
@@ -128,12 +128,12 @@ namespace HIDSP15.Tests
         {
             using (var child = new ChildProgram(display))
             {
-                Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window");
+                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window");
                 child.Key("ctrl+q");
-                Assert.True(ChildProgram.WaitFor(() => child.Window("engineer Tool") != null), "no engineer dialog");
+                Assert.True(ProgramHost.WaitFor(() => child.Window("engineer Tool") != null), "no engineer dialog");
                 child.Click(child.Window("engineer Tool").Value.Id, 465, 210);
-                Assert.True(ChildProgram.WaitFor(() => child.Pids() is int[] p && p.Length == 1 && p[0] != child.First), "no reload");
-                Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window after the reload");
+                Assert.True(ProgramHost.WaitFor(() => child.Pids() is int[] p && p.Length == 1 && p[0] != child.First), "no reload");
+                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window after the reload");
                 Assert.Equal(648, child.Window().Value.Width);
             }
         }
@@ -143,9 +143,9 @@ namespace HIDSP15.Tests
         {
             using (var child = new ChildProgram(display))
             {
-                Assert.True(ChildProgram.WaitFor(() => child.Window() != null), "no window");
+                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window");
                 child.Click(child.Window().Value.Id, 615, 15);
-                Assert.True(ChildProgram.WaitFor(() => child.Pids().Length == 0, 5000), "the program is still running");
+                Assert.True(ProgramHost.WaitFor(() => child.Pids().Length == 0, 5000), "the program is still running");
             }
         }
 

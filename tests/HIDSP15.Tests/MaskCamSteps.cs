@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,17 +10,6 @@ namespace HIDSP15.Tests
     /// </summary>
     internal static class MaskCamSteps
     {
-        /// <summary>Waits until the condition holds (asked on the UI thread), failing the test with the message otherwise.</summary>
-        public static void Until(ProgramHost app, Func<bool> condition, string what, int ms = 15000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!app.Ui(condition))
-            {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
-                Thread.Sleep(100);
-            }
-        }
-
         /// <summary>The left button pressed at one point of the control, dragged to another and let go there.</summary>
         public static void Drag(Control control, int x1, int y1, int x2, int y2)
         {

@@ -27,7 +27,7 @@ namespace HIDSP15.Tests
                 dialog = (TInstallForm)app.WaitForm(f => f is TInstallForm, 20000);
                 Assert.NotNull(dialog);
                 Assert.Equal("Installation", app.Ui(() => dialog.Text));
-                MaskCamSteps.Until(app, () => dialog.picturePreviewBox.Image != null, "a camera frame in the preview");
+                app.Until(() => dialog.picturePreviewBox.Image != null, "a camera frame in the preview");
 
                 // a second start while the dialog is open does nothing (the Doit flag)
                 app.Call("pictureBoxS5_Click", null, EventArgs.Empty);
@@ -40,9 +40,9 @@ namespace HIDSP15.Tests
 
                 // the finish box shows and closes itself
                 Assert.NotNull(app.WaitForm(f => f.Text == "Anto Info.", 30000));
-                MaskCamSteps.Until(app, () => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Anto Info." || f is TInstallForm), "the dialogs to close");
+                app.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Anto Info." || f is TInstallForm), "the dialogs to close");
                 // the pen/touch mode is put back and saved last
-                MaskCamSteps.Until(app, () => app.Msg == "Save Parameter >> OK", "the closing save");
+                app.Until(() => app.Msg == "Save Parameter >> OK", "the closing save");
 
                 // (120,165) in the preview is (1920,3520) in sensor units; the close pulls it by N = -10 around the centre
                 Assert.Equal("1726,3500", app.Text("labelM1"));

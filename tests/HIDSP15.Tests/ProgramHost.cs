@@ -91,6 +91,27 @@ namespace HIDSP15.Tests
             return null;
         }
 
+        /// <summary>Waits until the condition holds (asked on the UI thread), failing the test with the message otherwise.</summary>
+        public void Until(Func<bool> condition, string what, int ms = 15000)
+        {
+            Assert.True(WaitFor(() => Ui(condition), ms), "timed out waiting for " + what);
+        }
+
+        /// <summary>Waits until the condition holds (asked on the calling thread); false if it did not in time.</summary>
+        public static bool WaitFor(Func<bool> condition, int ms = 15000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                {
+                    return false;
+                }
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
         /// <summary>A tap of the stand-in device at a point of the screen.</summary>
         public void Tap(int x, int y) => File.AppendAllText(TouchFile, x + " " + y + "\n");
 
