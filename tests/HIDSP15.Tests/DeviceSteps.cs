@@ -129,6 +129,5 @@ namespace HIDSP15.Tests
                 reader.Start();
             });
         }
-
     }
 }

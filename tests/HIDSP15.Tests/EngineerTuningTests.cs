@@ -198,12 +198,7 @@ namespace HIDSP15.Tests
                 app.Set("DataArrayCitrine", weights);
 
                 app.Click("buttonRegionGain_Click");
-                DateTime end = DateTime.Now.AddSeconds(15);
-                while (((byte[])app.CallBusy("GetRegionGainByteValue"))[8191] != 63 + 127)
-                {
-                    Assert.True(DateTime.Now < end, "the table was not written");
-                    Thread.Sleep(200);
-                }
+                Assert.True(ProgramHost.WaitFor(() => ((byte[])app.CallBusy("GetRegionGainByteValue"))[8191] == 63 + 127, 15000), "the table was not written");
 
                 app.WhileBusy(() => app.Post(() => app.Call("buttonGetRegionGain_Click", null, EventArgs.Empty)));
                 Assert.Equal("finish", app.TakeMessageBox());

@@ -78,17 +78,9 @@ namespace HIDSP15.Tests
         /// <summary>Waits for an open form of the given type, or one whose title is given.</summary>
         public Form WaitForm(Func<Form, bool> which, int ms = 10000)
         {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                var f = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(which));
-                if (f != null)
-                {
-                    return f;
-                }
-                Thread.Sleep(100);
-            }
-            return null;
+            Form found = null;
+            WaitFor(() => (found = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(which))) != null, ms);
+            return found;
         }
 
         /// <summary>Waits until the condition holds (asked on the UI thread), failing the test with the message otherwise.</summary>

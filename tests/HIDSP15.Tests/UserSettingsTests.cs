@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -436,11 +435,7 @@ namespace HIDSP15.Tests
             /// <summary>Waits until the texts shown so far satisfy done; false if they did not in time.</summary>
             public bool WaitFor(Func<List<string>, bool> done, int ms = 10000)
             {
-                var end = DateTime.Now.AddMilliseconds(ms);
-                while (!done(Lines) && DateTime.Now < end)
-                {
-                    Thread.Sleep(50);
-                }
+                ProgramHost.WaitFor(() => done(Lines), ms);
                 app.Settle();
                 return done(Lines);
             }
