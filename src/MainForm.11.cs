@@ -233,10 +233,10 @@ namespace HIDSP15
             if (e.Button == MouseButtons.Left)
             {
                 // NotifyIcon shows its context menu only on right click. Left click reaches the
-                // non-public ShowContextMenu method by reflection. If that member is not found,
-                // GetMethod returns null and the Invoke throws.
+                // non-public ShowContextMenu method by reflection. Where that member is not there,
+                // the icon's context menu is shown at the pointer, as the member does.
                 System.Reflection.MethodInfo info = typeof(System.Windows.Forms.NotifyIcon).GetMethod("ShowContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                info.Invoke(this.notifyIcon1, null);
+                if (info != null) info.Invoke(this.notifyIcon1, null); else this.notifyIcon1.ContextMenuStrip.Show(Cursor.Position);
             }
         }
 

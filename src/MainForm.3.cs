@@ -129,10 +129,8 @@ namespace HIDSP15
                                 }
                                 break;
                             case 5:
-                                // This step takes its point from the fields x and y rather than
-                                // from downpoint, unlike the steps around it.
-                                srcX[calibrationState - 1] = x;
-                                srcY[calibrationState - 1] = y;
+                                srcX[calibrationState - 1] = downpoint.X;
+                                srcY[calibrationState - 1] = downpoint.Y;
                                 if (Math.Abs(srcY[calibrationState - 2] - srcY[calibrationState - 1]) > 30 && !timerdelaytriger.Enabled)
                                 {
                                     calibrationState = 6;
@@ -219,10 +217,8 @@ namespace HIDSP15
                                 }
                                 break;
                             case 5:
-                                // As in the other patterns, steps 5, 15 and 25 read x and y
-                                // instead of downpoint.
-                                srcX[calibrationState - 1] = x;
-                                srcY[calibrationState - 1] = y;
+                                srcX[calibrationState - 1] = downpoint.X;
+                                srcY[calibrationState - 1] = downpoint.Y;
                                 if (Math.Abs(srcY[calibrationState - 2] - srcY[calibrationState - 1]) > 50)
                                 {
                                     calibrationState = 6;
@@ -313,8 +309,8 @@ namespace HIDSP15
                                 }
                                 break;
                             case 15:
-                                srcX[calibrationState - 1] = x;
-                                srcY[calibrationState - 1] = y;
+                                srcX[calibrationState - 1] = downpoint.X;
+                                srcY[calibrationState - 1] = downpoint.Y;
                                 if (Math.Abs(srcY[calibrationState - 2] - srcY[calibrationState - 1]) > 50)
                                 {
                                     calibrationState = 16;
@@ -404,8 +400,8 @@ namespace HIDSP15
                                 }
                                 break;
                             case 25:
-                                srcX[calibrationState - 1] = x;
-                                srcY[calibrationState - 1] = y;
+                                srcX[calibrationState - 1] = downpoint.X;
+                                srcY[calibrationState - 1] = downpoint.Y;
                                 if (Math.Abs(srcY[calibrationState - 2] - srcY[calibrationState - 1]) > 50)
                                 {
                                     // After this step, state 26 has no case, so the method ignores

@@ -724,7 +724,7 @@ namespace HIDSP15
         
             textBoxMSG.Text = "Full Preview >> Done ";
 
-            t.Abort();
+            if (ReceiveLenth != 0xFF) t.Abort();
             pictureBox1.Refresh();
         
         }

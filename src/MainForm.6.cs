@@ -844,7 +844,7 @@ namespace HIDSP15
             }
 
             // The worker is given MaskBuffer itself, after correction.
-            Worker f = new Worker(USBDevicePID, checkBoxMask.Checked, MaskBuffer);
+            Worker f = new Worker(OpenHIDHandle, checkBoxMask.Checked, MaskBuffer);
             Thread testThread = new Thread(new ThreadStart(f.DoSetMaskWork));
 
             testThread.Start();
@@ -903,7 +903,7 @@ namespace HIDSP15
                 bufv[i].Y = (int)pOriginY;
             }
 
-            Worker f = new Worker(USBDevicePID, checkBoxMask.Checked, bufv);
+            Worker f = new Worker(OpenHIDHandle, checkBoxMask.Checked, bufv);
             Thread testThread = new Thread(new ThreadStart(f.DoSetMaskWork));
 
             testThread.Start();
@@ -960,7 +960,7 @@ namespace HIDSP15
                 bufv[i].Y = (int)pOriginY;
             }
 
-            Worker f = new Worker(USBDevicePID, checkBoxMask.Checked, bufv);
+            Worker f = new Worker(OpenHIDHandle, checkBoxMask.Checked, bufv);
             Thread testThread = new Thread(new ThreadStart(f.DoSetMaskWork));
 
             testThread.Start();

@@ -41,9 +41,11 @@ namespace HIDSP15
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.button1 = new System.Windows.Forms.Button();
             this.labelVer = new System.Windows.Forms.Label();
+            this.panelVer = new System.Windows.Forms.Panel();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();
+            this.panelVer.SuspendLayout();
             this.SuspendLayout();
             // 
             // groupBox1
@@ -148,10 +150,16 @@ namespace HIDSP15
             // 
             // labelVer
             // 
-            this.labelVer.AutoSize = true;
-            this.labelVer.Location = new System.Drawing.Point(430, 380);
+            this.labelVer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelVer.Name = "labelVer";
             this.labelVer.Text = "Version";
+            // 
+            // panelVer
+            // 
+            this.panelVer.Controls.Add(this.labelVer);
+            this.panelVer.Location = new System.Drawing.Point(14, 370);
+            this.panelVer.Name = "panelVer";
+            this.panelVer.Size = new System.Drawing.Size(486, 26);
             // 
             // PasswordForm
             // 
@@ -163,7 +171,7 @@ namespace HIDSP15
             this.Controls.Add(this.groupBox3);
             this.Controls.Add(this.textBox1);
             this.Controls.Add(this.button1);
-            this.Controls.Add(this.labelVer);
+            this.Controls.Add(this.panelVer);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -175,6 +183,7 @@ namespace HIDSP15
             this.groupBox2.PerformLayout();
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
+            this.panelVer.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -195,5 +204,6 @@ namespace HIDSP15
         public System.Windows.Forms.TextBox textBox1;
         public System.Windows.Forms.Button button1;
         public System.Windows.Forms.Label labelVer;
+        private System.Windows.Forms.Panel panelVer;
     }
 }

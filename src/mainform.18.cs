@@ -690,6 +690,7 @@ namespace HIDSP15
         private void KillMessageBox()
         {
             IntPtr ptr = Win32Api.FindWindow(null, "Anto Info.");
+            if (ptr == IntPtr.Zero) ptr = Win32Api.FindWindow(null, "Syvebex Info.");
             if (ptr != IntPtr.Zero)
             {
                 const int WM_CLOSE = 0x0010;

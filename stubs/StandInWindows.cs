@@ -1,9 +1,11 @@
 // Stand-in for the window manager side of Windows that Win32Api.Windows.cs needs: the program's
 // own forms as the windows that can be found by title or handle, window messages posted to a
-// form's WndProc, and system-wide hot keys. A hot key is a passive key grab on the root window of
-// the X display, held by a connection of its own and watched by a thread of its own; each press
-// reaches the registered window as WM_HOTKEY with the id in WParam. The display runs without a
-// window manager, so bringing a form to the foreground does that manager's part: the form's
+// form's WndProc, system-wide hot keys and left button presses. A hot key is a passive key grab on
+// the root window of the X display, held by a connection of its own and watched by a thread of its
+// own; each press reaches the registered window as WM_HOTKEY with the id in WParam. A button press
+// goes to the X server through its XTEST extension (libXtst), as a press of the mouse would. The
+// display may run without a window manager, so bringing a form to the foreground does that
+// manager's part: the form's
 // top-level X window is raised, given the input focus and named the active window on the root
 // window (_NET_ACTIVE_WINDOW), which is where the forms' toolkit learns which of its forms is
 // active.
@@ -66,13 +68,14 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// The first open form whose title is title, else null.
+        /// The newest open form whose title is title, else null: as on Windows, where the topmost
+        /// window of a title is found.
         /// </summary>
         public static Form FormByTitle(string title)
         {
             FormCollection openForms = Application.OpenForms;
             List<Form> forms = new List<Form>();
-            for (int i = 0; i < openForms.Count; i++)
+            for (int i = openForms.Count - 1; i >= 0; i--)
             {
                 forms.Add(openForms[i]);
             }
@@ -125,15 +128,11 @@ namespace HIDSP15
         {
             lock (foregroundLock)
             {
-                if (foregroundDisplay == IntPtr.Zero)
+                IntPtr display = ForegroundDisplay();
+                if (display == IntPtr.Zero)
                 {
-                    foregroundDisplay = XOpenDisplay(IntPtr.Zero);
-                    if (foregroundDisplay == IntPtr.Zero)
-                    {
-                        return;
-                    }
+                    return;
                 }
-                IntPtr display = foregroundDisplay;
                 IntPtr root = XDefaultRootWindow(display);
                 IntPtr top = handle;
                 while (true)
@@ -176,6 +175,38 @@ namespace HIDSP15
                 IntPtr activeWindow = XInternAtom(display, "_NET_ACTIVE_WINDOW", false);
                 IntPtr[] data = { top };
                 XChangeProperty(display, root, activeWindow, XA_WINDOW, 32, PropModeReplace, data, 1);
+                XSync(display, false);
+            }
+        }
+
+        /// <summary>
+        /// The display connection of the foreground and button calls, opened on first use; zero
+        /// when the display cannot be opened. Callers hold foregroundLock.
+        /// </summary>
+        private static IntPtr ForegroundDisplay()
+        {
+            if (foregroundDisplay == IntPtr.Zero)
+            {
+                foregroundDisplay = XOpenDisplay(IntPtr.Zero);
+            }
+            return foregroundDisplay;
+        }
+
+        /// <summary>
+        /// Presses (down) or releases the left mouse button where the pointer is, through the X
+        /// server's XTEST extension: the press enters the display's input stream, and the window
+        /// under the pointer gets it as from the mouse.
+        /// </summary>
+        public static void LeftButton(bool down)
+        {
+            lock (foregroundLock)
+            {
+                IntPtr display = ForegroundDisplay();
+                if (display == IntPtr.Zero)
+                {
+                    return;
+                }
+                XTestFakeButtonEvent(display, 1, down, IntPtr.Zero);
                 XSync(display, false);
             }
         }
@@ -425,6 +456,9 @@ namespace HIDSP15
 
         [DllImport("libX11.so.6")]
         private static extern IntPtr XInternAtom(IntPtr display, string atomName, bool onlyIfExists);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool isPress, IntPtr delay);
 
         [DllImport("libX11.so.6")]
         private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int elements);

@@ -100,7 +100,9 @@ namespace HIDSP15
         /// <summary>
         /// Plays the mouse entries in order and returns how many were played. A move carries the
         /// pointer: with MOUSEEVENTF_ABSOLUTE to the point dx,dy given in 0..65535 across the
-        /// primary screen, otherwise by dx,dy pixels. Button presses need nothing further here.
+        /// primary screen, otherwise by dx,dy pixels. A left button press or release goes into the
+        /// display's input stream (StandInWindows.LeftButton), so the window under the pointer gets
+        /// it, and its click, as from the mouse.
         /// </summary>
         public static uint SendInput(uint nInputs, INPUT[] pInputs, int cbSize)
         {
@@ -108,20 +110,28 @@ namespace HIDSP15
             for (int i = 0; i < nInputs; i++)
             {
                 MOUSEINPUT mi = pInputs[i].mi;
-                if (pInputs[i].type != InputType.INPUT_MOUSE || (mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) == 0)
+                if (pInputs[i].type != InputType.INPUT_MOUSE)
                 {
                     continue;
                 }
-                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_ABSOLUTE) != 0)
+                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) != 0 && (mi.dwFlags & MouseFlag.MOUSEEVENTF_ABSOLUTE) != 0)
                 {
                     int x = screen.X + (int)Math.Round(mi.dx * (double)screen.Width / 65535);
                     int y = screen.Y + (int)Math.Round(mi.dy * (double)screen.Height / 65535);
                     Cursor.Position = new Point(x, y);
                 }
-                else
+                else if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) != 0)
                 {
                     Point position = Cursor.Position;
                     Cursor.Position = new Point(position.X + mi.dx, position.Y + mi.dy);
+                }
+                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_LEFTDOWN) != 0)
+                {
+                    StandInWindows.LeftButton(true);
+                }
+                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_LEFTUP) != 0)
+                {
+                    StandInWindows.LeftButton(false);
                 }
             }
             return nInputs;

@@ -25,7 +25,7 @@ namespace HIDSP15.Tests
         public void ManualCalibrationStoresTheTappedTargetsInTheDevice()
         {
             int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
-            app.Call("radioButtonAC_Low_Click", null, EventArgs.Empty);
+            app.Call("radioButtonAC_Medium_Click", null, EventArgs.Empty);
             try
             {
                 app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 1);
@@ -34,26 +34,29 @@ namespace HIDSP15.Tests
                 Assert.NotNull(form);
 
                 // Where the sensor saw each tap, in its own units, as the program decoded it.
-                var seen = new Point[4];
-                for (int n = 1; n <= 4; n++)
+                var seen = new Point[9];
+                for (int n = 1; n <= 9; n++)
                 {
-                    TapTarget(form, n + "/4", n < 4 ? (n + 1) + "/4" : null);
+                    TapTarget(form, n + "/9", n < 9 ? (n + 1) + "/9" : null);
                     seen[n - 1] = new Point(app.Get<int>("FirstX"), app.Get<int>("FirstY"));
                 }
                 Assert.True(ProgramHost.WaitFor(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
                 Assert.Null(app.WaitForm(f => f.Text == "CalibrationForm", 100));
 
                 app.Call("buttonGet9Point_Click", null, EventArgs.Empty);
-                Assert.Equal("Calibration >> 4", app.Msg);
-                string[] labels = { "Pt1_list", "Pt2_list", "Pt3_list", "Pt4_list" };
-                for (int i = 0; i < 4; i++)
+                Assert.Equal("Calibration >> 9", app.Msg);
+                // the targets go down the columns; the labels take them in the device's order
+                string[] labels = { "Pt1_list", "labelML", "Pt3_list", "labelMB", "labelMC", "labelMU", "Pt2_list", "labelMR", "Pt4_list" };
+                for (int i = 0; i < 9; i++)
                 {
                     Assert.Equal("(" + seen[i].X + "," + seen[i].Y + ")", app.Text(labels[i]));
                 }
+                // the fifth target is the centre of the screen
+                Assert.InRange(seen[4].X, 5020, 5220);
+                Assert.InRange(seen[4].Y, 3740, 3940);
             }
             finally
             {
-                app.Call("radioButtonAC_Medium_Click", null, EventArgs.Empty);
                 app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
             }
         }

@@ -105,20 +105,20 @@ namespace HIDSP15.Tests
         [Fact]
         public void SensorPreviewOverHidShowsTheSensorImageUntilStopped()
         {
-            int pause = app.Get<int>("CmdTimeout");
             Form white = ShowWhiteArea();
             try
             {
-                // The worker shows the transfer time in a box of its own thread, and the handler aborts that thread one
-                // pause after the image is in. A longer pause between polls leaves time to answer the box first, as a
-                // user does: a box aborted while open stays on screen under Mono and keeps the main window disabled.
-                app.Set("CmdTimeout", 2000);
+                // The worker shows the transfer time in a box of its own thread; the box stands after the handler is
+                // done, until the user answers it, and then the main window takes input again.
                 app.Post(() => app.Call("buttonfullPreview_Click", null, EventArgs.Empty));
                 Form box = null;
                 Assert.True(ProgramHost.WaitFor(() => (box = TimeBox()) != null, 30000), "no transfer time box");
+                app.Until(() => app.Msg == "Full Preview >> Done ", "the handler to finish");
+                app.Settle(1000);
+                Assert.False(app.TakesInput(app.Form));
                 box.BeginInvoke(new Action(box.Close));
+                Assert.True(ProgramHost.WaitFor(() => app.TakesInput(app.Form), 5000), "the main window stays disabled");
 
-                Assert.Equal("Full Preview >> Done ", app.Msg);
                 Bitmap image = app.Ui(() => (Bitmap)Picture.Image.Clone());
                 Assert.Equal(new Size(1280, 480), image.Size);
                 Assert.Equal(255, image.GetPixel(233, 165).G);
@@ -129,7 +129,6 @@ namespace HIDSP15.Tests
             }
             finally
             {
-                app.Set("CmdTimeout", pause);
                 app.Ui(() => white.Close());
             }
         }

@@ -221,7 +221,7 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
-        public void GainCalibrationZoneRecordsTouchesUntilCancel()
+        public void GainCalibrationZoneFinishesByItselfAfterItsSamples()
         {
             bool engineer = app.Get<bool>("displayuiflag");
             app.Click("button6_Click");
@@ -229,12 +229,24 @@ namespace HIDSP15.Tests
             Assert.NotNull(dialog);
             try
             {
-                // The first press on zone 1 starts recording; a touch at its centre is counted.
+                // The first press on zone 1, with the pointer on it, starts recording; touches at its centre are counted.
+                app.Ui(() => Cursor.Position = dialog.buttonGP1S.PointToScreen(new Point(dialog.buttonGP1S.Width / 2, dialog.buttonGP1S.Height / 2)));
                 app.Call("buttonGP1S_MouseDown", dialog.buttonGP1S, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal(1, app.Get<int[]>("PArrayDown")[1]);
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 app.Tap(screen.Width / 12, screen.Height / 8);
                 app.Until(() => Regex.IsMatch(dialog.labelV1.Text, "^[1-9]0%$"), "a percentage in zone 1");
+
+                // After ten samples the program presses the zone itself, which finishes it.
+                Form done = null;
+                Assert.True(ProgramHost.WaitFor(() =>
+                {
+                    app.Tap(screen.Width / 12, screen.Height / 8);
+                    return (done = app.WaitForm(f => f.Text == "Anto Info.", 500)) != null;
+                }, 30000), "zone 1 did not finish: " + app.Ui(() => dialog.labelV1.Text));
+                Assert.Equal("100%", app.Ui(() => dialog.labelV1.Text));
+                app.Ui(() => done.Close());
+                app.Until(() => app.Get<int[]>("PArrayDown")[1] >= 2 && !app.Get<bool>("TouchDown"), "the result of zone 1");
             }
             finally
             {

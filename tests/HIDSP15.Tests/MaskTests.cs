@@ -125,6 +125,27 @@ namespace HIDSP15.Tests
             }
         }
 
+        [Fact]
+        public void ReducedMaskSendsTheMaskPulledTowardTheCentre()
+        {
+            Point[] before = ReadMask();
+            Point[] points = { new Point(1000, 1000), new Point(9000, 6500), new Point(5120, 7000), new Point(8000, 5000) };
+            try
+            {
+                app.Set("MaskBuffer", points.Concat(points).ToArray());
+                app.Call("button3_Click", null, EventArgs.Empty);
+                // N = +5 and no clamping; the program's own mask stays as it was
+                Assert.Equal(points.Concat(points), app.Get<Point[]>("MaskBuffer"));
+                Point[] reduced = { new Point(1009, 1006), new Point(8969, 6479), new Point(5120, 6902), new Point(7908, 4963) };
+                Assert.Equal(reduced.Concat(reduced), ReadMask());
+            }
+            finally
+            {
+                app.Set("MaskBuffer", before);
+                app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+            }
+        }
+
         /// <summary>The mask corrected as the editor does it, then sent with the mask check box's own handler.</summary>
         private string Reduce(Point[] points, bool entering)
         {

@@ -104,6 +104,13 @@ namespace HIDSP15.Tests
             return true;
         }
 
+        /// <summary>
+        /// Whether the form's window takes input: while a modal box is open the toolkit disables the other windows, and
+        /// enables them again when the box's loop ends.
+        /// </summary>
+        public bool TakesInput(Form form) => Ui(() => (bool)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")
+            .GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { form.Handle }));
+
         /// <summary>A tap of the stand-in device at a point of the screen.</summary>
         public void Tap(int x, int y) => File.AppendAllText(TouchFile, x + " " + y + "\n");
 

@@ -154,16 +154,16 @@ namespace HIDSP15.Tests
                     combo.SelectedIndex = mode;
                     Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
                 });
-                var info = app.WaitForm(f => f.Text == "Syvebex Info.");
-                Assert.NotNull(info);
+                Assert.NotNull(app.WaitForm(f => f.Text == "Syvebex Info."));
                 int step = app.Ui(() => app.Get<TrackBar>("ThresholdtrackBar").Value);
                 int[] thresholds = app.Get<int[]>(mode == 0 ? "THModeSP15_Pen" : "THModeSP15_Touch");
                 int exposure = app.Get<int>(mode == 0 ? "PenModeExposure" : "TouchModeExposure");
                 bool retuned = log.WaitForSaveAfter("Threshold >> TH :" + thresholds[step]);
-                app.Ui(() => info.Close());
-                app.Settle();
-
                 Assert.True(retuned, string.Join(" | ", log.Lines));
+
+                // the box closes by itself, and the panel takes input again
+                app.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Syvebex Info."), "the info box to close");
+                Assert.True(ProgramHost.WaitFor(() => app.TakesInput(app.Form), 5000), "the panel stays disabled");
 
                 Assert.Contains("Exposure >> " + exposure, log.Lines);
                 Assert.Equal(mode == 0 ? app.Get<string>("PenModeStr") : app.Get<string>("TouchModeStr"), app.Text("comboBoxS2"));
@@ -236,6 +236,21 @@ namespace HIDSP15.Tests
                 });
                 app.Set("TouchModeExposure", touchExposure);
                 app.Set("TouchModeExposureSP15CT", ctExposure);
+            }
+        }
+
+        [Fact]
+        public void LeftClickOnTheTrayIconShowsItsMenu()
+        {
+            var menu = app.Get<ContextMenuStrip>("contextMainMenu");
+            try
+            {
+                app.Call("notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(app.Ui(() => menu.Visible));
+            }
+            finally
+            {
+                app.Ui(() => menu.Close());
             }
         }
 
