@@ -114,16 +114,19 @@ namespace HIDSP15
                 {
                     continue;
                 }
-                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) != 0 && (mi.dwFlags & MouseFlag.MOUSEEVENTF_ABSOLUTE) != 0)
+                if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) != 0)
                 {
-                    int x = screen.X + (int)Math.Round(mi.dx * (double)screen.Width / 65535);
-                    int y = screen.Y + (int)Math.Round(mi.dy * (double)screen.Height / 65535);
-                    Cursor.Position = new Point(x, y);
-                }
-                else if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_MOVE) != 0)
-                {
-                    Point position = Cursor.Position;
-                    Cursor.Position = new Point(position.X + mi.dx, position.Y + mi.dy);
+                    if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_ABSOLUTE) != 0)
+                    {
+                        int x = screen.X + (int)Math.Round(mi.dx * (double)screen.Width / 65535);
+                        int y = screen.Y + (int)Math.Round(mi.dy * (double)screen.Height / 65535);
+                        Cursor.Position = new Point(x, y);
+                    }
+                    else
+                    {
+                        Point position = Cursor.Position;
+                        Cursor.Position = new Point(position.X + mi.dx, position.Y + mi.dy);
+                    }
                 }
                 if ((mi.dwFlags & MouseFlag.MOUSEEVENTF_LEFTDOWN) != 0)
                 {

@@ -55,8 +55,7 @@ namespace HIDSP15.Tests
                 {
                     app.Ui(() => dialog.buttonICancel.PerformClick());
                 }
-                app.Set("MaskBuffer", before);
-                app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+                SendMask(before);
             }
         }
 
@@ -86,8 +85,7 @@ namespace HIDSP15.Tests
             var sent = (Point[])before.Clone();
             sent[0] = new Point(111, 222);
             sent[7] = new Point(333, 444);
-            app.Set("MaskBuffer", sent.Clone());
-            app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+            SendMask((Point[])sent.Clone());
             try
             {
                 app.Set("MaskBuffer", new Point[8]);
@@ -100,8 +98,7 @@ namespace HIDSP15.Tests
             }
             finally
             {
-                app.Set("MaskBuffer", before);
-                app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+                SendMask(before);
             }
         }
 
@@ -120,8 +117,7 @@ namespace HIDSP15.Tests
             }
             finally
             {
-                app.Set("MaskBuffer", before);
-                app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+                SendMask(before);
             }
         }
 
@@ -141,8 +137,7 @@ namespace HIDSP15.Tests
             }
             finally
             {
-                app.Set("MaskBuffer", before);
-                app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+                SendMask(before);
             }
         }
 
@@ -158,6 +153,13 @@ namespace HIDSP15.Tests
 
         private static string Join(Point[] points, int from, int count) =>
             string.Join("|", points.Skip(from).Take(count).Select(p => p.X + "," + p.Y));
+
+        /// <summary>The mask put in MaskBuffer and sent with the mask check box's own handler.</summary>
+        private void SendMask(Point[] mask)
+        {
+            app.Set("MaskBuffer", mask);
+            app.Call("checkBoxMask_CheckedChanged", null, EventArgs.Empty);
+        }
 
         private Point[] ReadMask()
         {
