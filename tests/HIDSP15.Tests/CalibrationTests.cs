@@ -25,13 +25,9 @@ namespace HIDSP15.Tests
         public void ManualCalibrationStoresTheTappedTargetsInTheDevice()
         {
             int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
-            app.Call("radioButtonAC_Medium_Click", null, EventArgs.Empty);
             try
             {
-                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 1);
-                app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty);
-                var form = (MyCalibrationForm)app.WaitForm(f => f.Text == "CalibrationForm");
-                Assert.NotNull(form);
+                var form = StartManualCalibration();
 
                 // Where the sensor saw each tap, in its own units, as the program decoded it.
                 var seen = new Point[9];
@@ -59,6 +55,43 @@ namespace HIDSP15.Tests
             {
                 app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
             }
+        }
+
+        [Fact]
+        public void ManualCalibrationInTouchModeTakesOneTapPerTarget()
+        {
+            int oldMode = app.Ui(() => app.Get<ComboBox>("comboBoxS2").SelectedIndex);
+            int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
+            try
+            {
+                app.Ui(() => app.Get<ComboBox>("comboBoxS2").SelectedIndex = 1);
+                Assert.Equal(1, app.Get<int>("PenMode"));
+                // the switch retunes the device on its timer's tick; the calibration starts after it
+                app.Until(() => app.Ui(() => !app.Get<System.Windows.Forms.Timer>("_TimersTimerUI").Enabled), "the mode switch");
+                var form = StartManualCalibration();
+                for (int n = 1; n <= 9; n++)
+                {
+                    TapTarget(form, n + "/9", n < 9 ? (n + 1) + "/9" : null, 1);
+                }
+                Assert.True(ProgramHost.WaitFor(() => app.Msg.Contains("Save Parameter >> OK"), 10000), app.Msg);
+            }
+            finally
+            {
+                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
+                app.Ui(() => app.Get<ComboBox>("comboBoxS2").SelectedIndex = oldMode);
+                app.Settle();
+            }
+        }
+
+        /// <summary>Picks "Manual" in the calibration combo at medium accuracy and returns the target form it opens.</summary>
+        private MyCalibrationForm StartManualCalibration()
+        {
+            app.Call("radioButtonAC_Medium_Click", null, EventArgs.Empty);
+            app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 1);
+            app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty);
+            var form = (MyCalibrationForm)app.WaitForm(f => f.Text == "CalibrationForm");
+            Assert.NotNull(form);
+            return form;
         }
 
         [Fact]
@@ -335,9 +368,10 @@ namespace HIDSP15.Tests
 
         /// <summary>
         /// Waits for the target numbered as given to come to rest, taps its centre, and taps again as a
-        /// user would until the next number shows (or the screen closes after the last one).
+        /// user would, up to the given number of taps, until the next number shows (or the screen closes after
+        /// the last one).
         /// </summary>
-        private void TapTarget(MyCalibrationForm form, string counter, string next)
+        private void TapTarget(MyCalibrationForm form, string counter, string next, int taps = 3)
         {
             Point centre = Point.Empty;
             Assert.True(ProgramHost.WaitFor(() =>
@@ -347,7 +381,7 @@ namespace HIDSP15.Tests
                 centre = Centre(form);
                 return app.Ui(() => form.DisplayText.Text) == counter && centre == before;
             }, 5000), "target " + counter + " did not show");
-            for (int attempt = 0; attempt < 3; attempt++)
+            for (int attempt = 0; attempt < taps; attempt++)
             {
                 app.Tap(centre.X, centre.Y);
                 if (ProgramHost.WaitFor(() => next == null ? app.Ui(() => form.IsDisposed) : app.Ui(() => form.DisplayText.Text) == next, 3000))
