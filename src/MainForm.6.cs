@@ -266,6 +266,7 @@ namespace HIDSP15
 
             Graphics g = this.CreateGraphics();
             dpi = g.DpiX;
+            g.Dispose();
 
 
             multilangDialog = new LangsForm();

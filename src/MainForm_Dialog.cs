@@ -305,6 +305,7 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
         /// <summary>
@@ -390,6 +391,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);      
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
         /// <summary>
@@ -461,6 +463,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);      
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
         /// <summary>
@@ -528,6 +531,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);      
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
         /// <summary>
@@ -627,6 +631,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
 
@@ -710,6 +715,7 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
 
