@@ -103,7 +103,11 @@ namespace HIDSP15
                         Graphics g4 = Graphics.FromImage(newBitmap2_white);
                         g4.Clear(Color.Black);
                         Rectangle recVerticalClone4 = new Rectangle(0, 0, 640, 478);
-                        g4.DrawImage(_UVCWhiteBmp.Clone(recVerticalClone4, System.Drawing.Imaging.PixelFormat.Undefined), 0, 2);
+                        using (Bitmap part = _UVCWhiteBmp.Clone(recVerticalClone4, System.Drawing.Imaging.PixelFormat.Undefined))
+                        {
+                            g4.DrawImage(part, 0, 2);
+                        }
+                        g4.Dispose();
                         _UVCWhiteBmp = newBitmap2_white;
                         _UVCWhiteBmp.Save(Application.StartupPath + "\\Shift-White.PNG");
                     }
@@ -142,6 +146,7 @@ namespace HIDSP15
                 }
 
                 Bitmap newBitmap2 = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                newBitmap2.Dispose();
 
                 newBitmap2 = _UVCWhiteBmp.Clone(myzone_, System.Drawing.Imaging.PixelFormat.Undefined);
 
@@ -155,6 +160,7 @@ namespace HIDSP15
                         pic_white_gain = pic_white_gain + (float)newBitmap2.GetPixel(x, y).G;
                     }
                 }
+                newBitmap2.Dispose();
 
 
                 // Integer average of green, 0..255. For example, a sum of 14580 gives 180.
@@ -166,8 +172,9 @@ namespace HIDSP15
                     break;
                 }
 
-                // Cycles photo mode and disconnects. It repeats until UVCConnect succeeds, with no
-                // limit on attempts inside this inner loop.
+                // Cycles photo mode and disconnects. It repeats until UVCConnect succeeds; each
+                // failed UVCConnect counts in errorcounter, so a camera that stays away ends the
+                // retries.
                 do
                 {
                     this.ImagePhotoMode(false);
@@ -175,7 +182,7 @@ namespace HIDSP15
                     this.ImagePhotoMode(true);
                     disconnectButton_Click(null, null);
                     Thread.Sleep(par_delay);
-                } while (!this.UVCConnect());
+                } while (!this.UVCConnect() && ++errorcounter < 3);
 
                 errorcounter = errorcounter + 1;
 
@@ -301,7 +308,11 @@ namespace HIDSP15
                 Graphics g4_1 = Graphics.FromImage(newBitmap2_clone);
                 g4_1.Clear(Color.Black);
                 Rectangle recVerticalClone4 = new Rectangle(0, 0, 640, 478);
-                g4_1.DrawImage(_UVCPointBmp.Clone(recVerticalClone4, System.Drawing.Imaging.PixelFormat.Undefined), 0, 2);
+                using (Bitmap part = _UVCPointBmp.Clone(recVerticalClone4, System.Drawing.Imaging.PixelFormat.Undefined))
+                {
+                    g4_1.DrawImage(part, 0, 2);
+                }
+                g4_1.Dispose();
                 _UVCPointBmp = newBitmap2_clone;
             }
 
@@ -337,7 +348,11 @@ namespace HIDSP15
                 Graphics g4_2 = Graphics.FromImage(newBitmap2_clone2);
                 g4_2.Clear(Color.Black);
                 Rectangle recVerticalClone5 = new Rectangle(0, 0, 640, 478);
-                g4_2.DrawImage(_UVCnoPointBmp.Clone(recVerticalClone5, System.Drawing.Imaging.PixelFormat.Undefined), 0, 2);
+                using (Bitmap part = _UVCnoPointBmp.Clone(recVerticalClone5, System.Drawing.Imaging.PixelFormat.Undefined))
+                {
+                    g4_2.DrawImage(part, 0, 2);
+                }
+                g4_2.Dispose();
                 _UVCnoPointBmp = newBitmap2_clone2;
             }
 
@@ -496,6 +511,7 @@ namespace HIDSP15
                     {
                         g123.DrawPolygon(pen111, PStartAreaPoints);
                     }
+                    g123.Dispose();
                     ResearchPICGain.Save(Application.StartupPath + "\\" + myday + "-Region.PNG");
 
                 }

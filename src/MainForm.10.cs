@@ -132,7 +132,10 @@ namespace HIDSP15
                             PointF point2 = new PointF(rect.X, rect.Y + rect.Height + 2 * rate);
                             string info = null;
                             info = "X= " + X.ToString() + "\n  Y= " + Y.ToString() + "\nSize=" + rect.Width + ", " + rect.Height;
-                            g.DrawString(info, new Font("Arial", 10), new SolidBrush(Color.LightSkyBlue), point2);
+                            using (Font font = new Font("Arial", 10))
+                            {
+                                g.DrawString(info, font, Brushes.LightSkyBlue, point2);
+                            }
 
                             Point[] ptArr = new Point[4];
                             // This only draws a reference frame on the result image. In mode 0 it
@@ -185,6 +188,7 @@ namespace HIDSP15
             {
                 TempPic.Save(Application.StartupPath + "\\-Result.PNG");
             }
+            TempPic.Dispose();
             return count;
         }
 
@@ -234,7 +238,10 @@ namespace HIDSP15
                             PointF point2 = new PointF(rect.X, rect.Y + rect.Height + 2 * rate);
                             string info = null;
                             info = "X= " + X.ToString() + "  Y= " + Y.ToString() + "\nSize=" + rect.Width + ", " + rect.Height;
-                            g.DrawString(info, new Font("Arial", 10), new SolidBrush(Color.LightSkyBlue), point2);
+                            using (Font font = new Font("Arial", 10))
+                            {
+                                g.DrawString(info, font, Brushes.LightSkyBlue, point2);
+                            }
                         }
                     }
                     finally
@@ -250,6 +257,7 @@ namespace HIDSP15
             {
                 TempPic.Save(Application.StartupPath + "\\" + rawindex.ToString() + "-Result.PNG");
             }
+            TempPic.Dispose();
             return count;
         }
 
@@ -519,15 +527,16 @@ namespace HIDSP15
         /// Builds a black and white difference image the size of pic1. A pixel is white when the
         /// two inputs differ by at least delta, and black otherwise. For example, with delta 30,
         /// values 200 and 160 differ by 40 and give white. If either input is null, or any step
-        /// throws, the result is an all-black bitmap.
+        /// throws, the result is an all-black bitmap, 640x480 when pic1 is null.
         /// </summary>
         private Bitmap PreImageDeltaProcess(Bitmap pic1, Bitmap pic2, int delta)
         {
             Bitmap pic = pic1;
             Bitmap pic_init = pic2;
-            Bitmap Delta_Pic = new Bitmap(pic.Width, pic.Height, PixelFormat.Format24bppRgb);
+            Bitmap Delta_Pic = new Bitmap(pic != null ? pic.Width : 640, pic != null ? pic.Height : 480, PixelFormat.Format24bppRgb);
             Graphics g = System.Drawing.Graphics.FromImage(Delta_Pic);
             g.Clear(Color.Black);
+            g.Dispose();
             try
             {
                 if (pic1 != null && pic2 != null)

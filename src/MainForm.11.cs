@@ -55,6 +55,10 @@ namespace HIDSP15
                 e.Graphics.DrawString("P3", font, brush2, new PointF(((this.MaskBuffer[2].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3) + num)));
                 e.Graphics.DrawString("P4", font, brush2, new PointF(((this.MaskBuffer[3].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3) + num)));
             }
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
+            brush2.Dispose();
         }
 
         /// <summary>
@@ -82,6 +86,10 @@ namespace HIDSP15
                     e.Graphics.DrawString("P" + (i + 1).ToString(), font, brush2, new PointF((float) (((int) (this.srcX[i] / 64f)) + num), (float) ((((int) (this.srcY[i] / 64f)) + num) - 200)));
                 }
             }
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
+            brush2.Dispose();
         }
 
         private void manualToolStripMenuItem_Click(object sender, EventArgs e)
@@ -328,8 +336,8 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// Sends the offsets by USBDevicePID. The reply values are shown as unsigned 16-bit
-        /// numbers, with fixed '-' and '+' text before X and Y.
+        /// Sends the offsets by USBDevicePID. The reply values are shown as signed 16-bit
+        /// numbers, as the X and Y boxes hold them.
         /// </summary>
         private void LensOffset()
         {
@@ -355,7 +363,7 @@ namespace HIDSP15
             byte num5 = 0;
             byte num6 = 0;
             worker.RequestSetValue(ref num3, ref num4, ref num5, ref num6);
-            this.textBoxMSG.Text = "XY Offset >> X :-" + ((num4 * 0x100) + num3).ToString() + " Y :+" + ((num6 * 0x100) + num5).ToString();
+            this.textBoxMSG.Text = "XY Offset >> X :" + ((short) ((num4 * 0x100) + num3)).ToString() + " Y :" + ((short) ((num6 * 0x100) + num5)).ToString();
             thread.Abort();
         }
 
@@ -405,6 +413,7 @@ namespace HIDSP15
             this.NewTest.buttonUPP.Click += new System.EventHandler(this.buttonUPP_Click);
             this.NewTest.buttonNextP.Click += new System.EventHandler(this.buttonNextP_Click);
             this.NewTest.ShowDialog(this);
+            this.NewTest.Dispose();
         }
 
         private void buttonXP_Click(object sender, EventArgs e)
@@ -834,6 +843,10 @@ namespace HIDSP15
                 e.Graphics.DrawRectangle(pen, (int) (this.srcX[i] / 64f), ((int) (this.srcY[i] / 64f)) - 200, 5, 5);
                 e.Graphics.DrawString("P" + (i + 1).ToString(), font, brush2, new PointF((float) (((int) (this.srcX[i] / 64f)) + num), (float) ((((int) (this.srcY[i] / 64f)) + num) - 200)));
             }
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
+            brush2.Dispose();
         }
 
         private void buttonGet25Point_Click(object sender, EventArgs e)

@@ -233,8 +233,10 @@ namespace HIDSP15
 			{
 				// The chime plays asynchronously from a fixed Windows path on every step while the
 				// checkbox is ticked.
-				SoundPlayer soundPlayer = new SoundPlayer("c:\\Windows\\Media\\chimes.wav");
-				soundPlayer.Play();
+				using (SoundPlayer soundPlayer = new SoundPlayer("c:\\Windows\\Media\\chimes.wav"))
+				{
+					soundPlayer.Play();
+				}
 			}
 			switch (CalibrationAccuracy)
 			{

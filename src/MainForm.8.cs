@@ -56,6 +56,10 @@ namespace HIDSP15
 
             DialogResult result = DialogResult.Cancel;
             result = autoMsgDialg.ShowDialog(this);
+            autoMsgDialg.label1.Font.Dispose();
+            autoMsgDialg.label2.Font.Dispose();
+            autoMsgDialg.buttonStart.Font.Dispose();
+            autoMsgDialg.Dispose();
 
             // Any result other than Cancel starts calibration. Closing the dialog without pressing
             // a button returns Cancel.
@@ -146,6 +150,9 @@ namespace HIDSP15
                 Pen whitePen2 = new Pen(Color.White, 2);
                 drawingArea.SmoothingMode = SmoothingMode.AntiAlias;
                 drawingArea.FillEllipse(Brushes.White, new Rectangle(1, 1, radius-2, radius-2));
+                drawingArea.Dispose();
+                whitePen.Dispose();
+                whitePen2.Dispose();
                 
 
                 //*******EVT3
@@ -514,7 +521,7 @@ namespace HIDSP15
         /// <summary>
         /// The primary screen is captured on a BackgroundWorker, so the UI thread does not wait for
         /// the copy. The bitmap is handed over as args.Result, which reaches RunWorkerCompleted as
-        /// e.Result.
+        /// e.Result, where it is released.
         /// </summary>
         public void DoStuff(bool OnOff)
         {
@@ -542,6 +549,10 @@ namespace HIDSP15
             bgw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
                 (object sender, RunWorkerCompletedEventArgs e) =>
                 {
+                    if (e.Error == null)
+                    {
+                        ((Bitmap)e.Result).Dispose();
+                    }
                     return;
                 }
                 );
@@ -586,12 +597,16 @@ namespace HIDSP15
                     Point p1 = new Point((int)(x[i] / 16f), (int)(y[i] / 16f));
                     string pvalue = p1.X + "," + p1.Y;
                     //draw cordinates
-                    drawingArea.DrawString(pvalue, new Font("Arial", 10), new SolidBrush(System.Drawing.Color.Black), p1);
+                    using (Font font = new Font("Arial", 10))
+                    {
+                        drawingArea.DrawString(pvalue, font, Brushes.Black, p1);
+                    }
                 }
             }
             drawingArea.Dispose();
             // The file in the startup folder is overwritten on every call.
             drawArea.Save(Application.StartupPath + "\\-SrcResult.PNG");
+            drawArea.Dispose();
         }
 
         /// <summary>
@@ -613,12 +628,16 @@ namespace HIDSP15
                     Point p1 = new Point(PointArray[i].X, PointArray[i].Y);
                     string pvalue = p1.X + "," + p1.Y;
                     //draw cordinates
-                    drawingArea.DrawString(pvalue, new Font("Arial", 10), new SolidBrush(System.Drawing.Color.Black), p1);
+                    using (Font font = new Font("Arial", 10))
+                    {
+                        drawingArea.DrawString(pvalue, font, Brushes.Black, p1);
+                    }
                 }
             }
             drawingArea.Dispose();
             // The file in the startup folder is overwritten on every call.
             drawArea.Save(Application.StartupPath + "\\-SortResult.PNG");
+            drawArea.Dispose();
         }
 
         // Do mask image 裡的compare

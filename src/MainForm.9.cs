@@ -91,9 +91,10 @@ namespace HIDSP15
                         }
                     }
 
-                    // This bitmap is replaced straight away by the clone on the next line, so the
+                    // This bitmap is released and replaced straight away by the clone, so the
                     // 10x10 image created here is never used.
                     bitmap2 = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    bitmap2.Dispose();
                     bitmap2 = this._UVCWhiteBmp.Clone(rectangle1, System.Drawing.Imaging.PixelFormat.Undefined);
 
                     // Indices 1 to 9 in each direction give 81 samples, which matches the divisor
@@ -105,6 +106,7 @@ namespace HIDSP15
                             num14 += bitmap2.GetPixel(x, y).G;
                         }
                     }
+                    bitmap2.Dispose();
 
                     // The mean green value is in 0..255. For example, a green sum of 16200 over 81
                     // pixels gives 200.
@@ -116,13 +118,13 @@ namespace HIDSP15
                         break;
                     }
                     // A black frame is taken to mean the camera stream has stalled. The camera is
-                    // reconnected, retrying with no limit until UVCConnect succeeds, before the
-                    // next attempt.
+                    // reconnected before the next attempt; each failed UVCConnect counts as an
+                    // attempt too, so a camera that stays away ends the retries.
                     do
                     {
                         this.UVCdisconnect();
                         System.Threading.Thread.Sleep(num2);
-                    } while (!this.UVCConnect());
+                    } while (!this.UVCConnect() && ++errorcounter < 3);
                     errorcounter = errorcounter + 1;
                 }
                 while (errorcounter < 3);
@@ -380,6 +382,7 @@ namespace HIDSP15
                                 pen4.Dispose();
                             }
                         }
+                        graphics.Dispose();
                         this.ResearchPICGain.Save(Application.StartupPath + "\\" + text + "-Region.PNG");
                     }
 

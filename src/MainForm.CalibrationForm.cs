@@ -48,7 +48,7 @@ namespace HIDSP15
 								
 								break;
 							case 2:
-								X = screenWidth - screenWidth*calibrationMargin; Y = (int)(screenHeight*calibrationMargin);
+								X = screenWidth - (int)(screenWidth*calibrationMargin); Y = (int)(screenHeight*calibrationMargin);
 								target_Click();
 								
 								dstX[calibrationState - 1] = X; dstY[calibrationState - 1] = Y;
@@ -177,7 +177,7 @@ namespace HIDSP15
 								break;
 							case 7:
 								
-								X = screenWidth - screenWidth*calibrationMargin; Y = (int)(screenHeight * calibrationMargin);
+								X = screenWidth - (int)(screenWidth*calibrationMargin); Y = (int)(screenHeight * calibrationMargin);
 								target_Click();
 								
 								dstX[calibrationState - 1] = X; dstY[calibrationState - 1] = Y;

@@ -349,20 +349,79 @@ namespace HIDSP15.Tests
             }
             finally
             {
-                // A failure box left open is answered as a user would: OK ends the run after "no camera
-                // view", Cancel declines the retry after "not nine dots".
-                string fail = app.Get<string>("AutoFailStr");
-                ProgramHost.WaitFor(() =>
+                EndAutomaticRun(oldIndex);
+            }
+        }
+
+        /// <summary>
+        /// Ends an automatic run still going as a user would, and puts the calibration combo back: a failure box
+        /// left open is answered with OK after "no camera view", and with Cancel (no retry) after "not nine dots".
+        /// </summary>
+        private void EndAutomaticRun(int oldIndex)
+        {
+            string fail = app.Get<string>("AutoFailStr");
+            ProgramHost.WaitFor(() =>
+            {
+                Form box = app.WaitForm(f => f.Text == "Info." && f.Modal, 100);
+                if (box != null)
                 {
-                    Form box = app.WaitForm(f => f.Text == "Info." && f.Modal, 100);
-                    if (box != null)
+                    app.Ui(() => box.DialogResult = box.Controls.Cast<Control>().Any(c => c.Text == fail) ? DialogResult.Cancel : DialogResult.OK);
+                }
+                return box == null && app.WaitForm(f => f is AutoCalibrationForm || f is AutoMsgForm, 100) == null;
+            }, 60000);
+            app.Ui(() => app.Form.WindowState = FormWindowState.Normal);
+            app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
+        }
+
+        [Fact]
+        public void AutomaticCalibrationGivesUpWhenTheCameraStopsAndIsNotFoundAgain()
+        {
+            int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
+            string oldPid = app.Get<string>("USBUVCDevicePID");
+            try
+            {
+                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 0);
+                app.Post(() => app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty));
+                var start = (AutoMsgForm)app.WaitForm(f => f is AutoMsgForm, 15000);
+                Assert.NotNull(start);
+                Assert.True(ProgramHost.WaitFor(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
+                // From here on no camera of the device is found.
+                app.Set("USBUVCDevicePID", "pid_none");
+                app.Ui(() => start.buttonStart.PerformClick());
+                // The camera stops while the screen shows its white frame (the UI thread is busy, so
+                // this is watched from here).
+                Assert.True(ProgramHost.WaitFor(() =>
+                {
+                    var screen = app.Get<AutoCalibrationForm>("ImageCalibrationForm");
+                    return screen != null && !screen.IsDisposed && screen.BackColor == Color.FromArgb(100, 100, 100);
+                }, 15000), "no white frame");
+                app.Get<AForge.Video.DirectShow.VideoCaptureDevice>("videoDevice").SignalToStop();
+
+                // The retries end in the "camera error" box; a UI thread that never answers fails here.
+                string error = app.Get<string>("Msg_UVCERROR");
+                Form box = null;
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (box == null && DateTime.Now < end)
+                {
+                    IAsyncResult ask = app.Form.BeginInvoke(new Func<Form>(() => Application.OpenForms.Cast<Form>()
+                        .FirstOrDefault(f => f.Text == "Info." && f.Modal && f.Controls.Cast<Control>().Any(c => c.Text == error))));
+                    if (!ask.AsyncWaitHandle.WaitOne(TimeSpan.FromTicks(Math.Max(0, (end - DateTime.Now).Ticks))))
                     {
-                        app.Ui(() => box.DialogResult = box.Controls.Cast<Control>().Any(c => c.Text == fail) ? DialogResult.Cancel : DialogResult.OK);
+                        break;
                     }
-                    return box == null && app.WaitForm(f => f is AutoCalibrationForm || f is AutoMsgForm, 100) == null;
-                }, 60000);
-                app.Ui(() => app.Form.WindowState = FormWindowState.Normal);
-                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
+                    box = (Form)app.Form.EndInvoke(ask);
+                    Thread.Sleep(200);
+                }
+                Assert.True(box != null, "the camera retries did not end");
+                app.Ui(() => box.DialogResult = DialogResult.OK);
+                app.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f is AutoCalibrationForm), "the calibration screen to close");
+                Assert.False(app.Get<bool>("IntoCalibration"));
+            }
+            finally
+            {
+                // The camera is found again.
+                app.Set("USBUVCDevicePID", oldPid);
+                EndAutomaticRun(oldIndex);
             }
         }
 
