@@ -117,11 +117,13 @@ namespace HIDSP15
         /// Each target press toggles between two phases. The first press starts recording touches
         /// for this target. The second press scores what was recorded and leaves the target in a
         /// final state of 2 or 3. TouchDown is shared by all 24 targets, so a press on another
-        /// target while recording ends that recording instead of starting its own.
+        /// target while one is recording is not taken; the recording target's own press ends it.
         /// </summary>
         private void buttonGP1S_MouseDown(object sender, MouseEventArgs e)
         {
             int ib;          
+            if (TouchDown && DownPintIndex != 1)
+                return;
                 // State 1 is written on both presses, before the branch. This means the target is
                 // in state 1 during recording and also for the short time before the second press
                 // sets 2 or 3.
@@ -221,6 +223,8 @@ namespace HIDSP15
         private void buttonGP24S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 24)
+                return;
             // This is marked as state 1 before the branch, for the same reason as target 1.
             PArrayDown[24] = 1;
 
@@ -290,6 +294,8 @@ namespace HIDSP15
           private void buttonGP23S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 23)
+                return;
                 PArrayDown[23] = 1;
                 
                 installGainDialog.Refresh();
@@ -355,6 +361,8 @@ namespace HIDSP15
         private void buttonGP22S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 22)
+                return;
                 PArrayDown[22] = 1;
                 
                 installGainDialog.Refresh();
@@ -424,6 +432,8 @@ namespace HIDSP15
         private void buttonGP21S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 21)
+                return;
                 PArrayDown[21] = 1;
                 
                 installGainDialog.Refresh();
@@ -492,6 +502,8 @@ namespace HIDSP15
           private void buttonGP20S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 20)
+                return;
                 PArrayDown[20] = 1;
                 
                 installGainDialog.Refresh();
@@ -560,6 +572,8 @@ namespace HIDSP15
           private void buttonGP19S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 19)
+                return;
                 PArrayDown[19] = 1;
                 
                 installGainDialog.Refresh();
@@ -628,6 +642,8 @@ namespace HIDSP15
           private void buttonGP18S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 18)
+                return;
                 PArrayDown[18] = 1;
                 
                 installGainDialog.Refresh();
@@ -697,6 +713,8 @@ namespace HIDSP15
          private void buttonGP17S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 17)
+                return;
                 PArrayDown[17] = 1;
                 
                 installGainDialog.Refresh();
@@ -763,6 +781,8 @@ namespace HIDSP15
         private void buttonGP16S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 16)
+                return;
                 PArrayDown[16] = 1;
                 
                 installGainDialog.Refresh();
@@ -831,6 +851,8 @@ namespace HIDSP15
         private void buttonGP15S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 15)
+                return;
                 PArrayDown[15] = 1;
                 
                 installGainDialog.Refresh();
@@ -898,6 +920,8 @@ namespace HIDSP15
            private void buttonGP14S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 14)
+                return;
                 PArrayDown[14] = 1;
                 
                 installGainDialog.Refresh();
@@ -964,6 +988,8 @@ namespace HIDSP15
            private void buttonGP13S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 13)
+                return;
                 PArrayDown[13] = 1;
                 
                 installGainDialog.Refresh();
@@ -1030,6 +1056,8 @@ namespace HIDSP15
           private void buttonGP12S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;
+            if (TouchDown && DownPintIndex != 12)
+                return;
                 PArrayDown[12] = 1;
                 
                 installGainDialog.Refresh();
@@ -1100,6 +1128,8 @@ namespace HIDSP15
         private void buttonGP11S_MouseDown(object sender, MouseEventArgs e )
         {
             int ib;           
+            if (TouchDown && DownPintIndex != 11)
+                return;
                 PArrayDown[11] = 1;
                 
                 installGainDialog.Refresh();

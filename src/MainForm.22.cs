@@ -24,10 +24,12 @@ namespace HIDSP15
 		/// </summary>
 		private void buttonGP10S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 10)
+				return;
 			PArrayDown[10] = 1;
 			installGainDialog.Refresh();
 			// TouchDown is shared by all targets, so a press on a different target while one is
-			// active is treated as this target's finish press.
+			// active has returned above; here TouchDown means this target is recording.
 			if (!TouchDown)
 			{
 				DownPintIndex = 10;
@@ -81,6 +83,8 @@ namespace HIDSP15
 
 		private void buttonGP9S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 9)
+				return;
 			PArrayDown[9] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -131,6 +135,8 @@ namespace HIDSP15
 
 		private void buttonGP8S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 8)
+				return;
 			PArrayDown[8] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -181,6 +187,8 @@ namespace HIDSP15
 
 		private void buttonGP7S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 7)
+				return;
 			PArrayDown[7] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -231,6 +239,8 @@ namespace HIDSP15
 
 		private void buttonGP6S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 6)
+				return;
 			PArrayDown[6] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -281,6 +291,8 @@ namespace HIDSP15
 
 		private void buttonGP5S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 5)
+				return;
 			PArrayDown[5] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -331,6 +343,8 @@ namespace HIDSP15
 
 		private void buttonGP4S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 4)
+				return;
 			PArrayDown[4] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -381,6 +395,8 @@ namespace HIDSP15
 
 		private void buttonGP3S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 3)
+				return;
 			PArrayDown[3] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)
@@ -431,6 +447,8 @@ namespace HIDSP15
 
 		private void buttonGP2S_MouseDown(object sender, MouseEventArgs e)
 		{
+			if (TouchDown && DownPintIndex != 2)
+				return;
 			PArrayDown[2] = 1;
 			installGainDialog.Refresh();
 			if (!TouchDown)

@@ -237,6 +237,12 @@ namespace HIDSP15.Tests
                 app.Tap(screen.Width / 12, screen.Height / 8);
                 app.Until(() => Regex.IsMatch(dialog.labelV1.Text, "^[1-9]0%$"), "a percentage in zone 1");
 
+                // A press on zone 2 meanwhile is not taken: zone 1 goes on recording, zone 2 gets no result.
+                app.Post(() => app.Call("buttonGP2S_MouseDown", dialog.buttonGP2S, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                app.Settle();
+                Assert.Equal(0, app.Get<int[]>("PArrayDown")[2]);
+                Assert.Equal(1, app.Get<int>("DownPintIndex"));
+
                 // After ten samples the program presses the zone itself, which finishes it.
                 Form done = null;
                 Assert.True(ProgramHost.WaitFor(() =>
