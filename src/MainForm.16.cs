@@ -66,6 +66,8 @@ namespace HIDSP15
                     // int when stored.
                     if (SPType == 15)
                         DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[sum].X, MaskBuffer[sum].Y, -alp, ref newx, ref newy);
+                    else
+                        DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[sum].X, MaskBuffer[sum].Y, -alp, ref newx, ref newy);
 
                     GainMaskBuffer[sum].X = (int)newx;
                     GainMaskBuffer[sum].Y = (int)newy;

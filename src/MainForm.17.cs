@@ -95,8 +95,8 @@ namespace HIDSP15
                 }
 
                 // MaskBuffer must hold at least as many points as GainMaskBuffer, and at least 8
-                // are read below. Only SPType 15 runs the correction; for any other value both
-                // coordinates are written as 0.
+                // are read below. SPType 15 corrects over a 1280 wide sensor, any other type over
+                // a 2560 wide one.
                 for (int l1 = 0; l1 < GainMaskBuffer.Length; l1++)
                 {
                     float fl2 = 0f;
@@ -105,6 +105,10 @@ namespace HIDSP15
                     if (SPType == 15)
                     {
                         DistortionCorrection((int)(1280 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
+                    }
+                    else
+                    {
+                        DistortionCorrection((int)(2560 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
                     }
                     GainMaskBuffer[l1].X = (int)fl2;
                     GainMaskBuffer[l1].Y = (int)fl3;

@@ -201,6 +201,10 @@ namespace HIDSP15
                     {
                         DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
                     }
+                    else
+                    {
+                        DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
+                    }
                     // The values stay in full units here. The bounding box below divides them by
                     // 16.
                     GainMaskBuffer[i].X = (int)UndistX;
