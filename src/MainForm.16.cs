@@ -593,7 +593,7 @@ namespace HIDSP15
                                     NewRegionGain[i, j] = gainArrayP1[11];
                                 }
                             }
-                            else if (i * 8 >= offsetStartbtm + interval * 3 && i * 8 <= offsetStartbtm + interval * 4)
+                            else if (i * 8 >= offsetStartbtm + interval * 3 && i * 8 <= offsetendtop)
                             {
                                 // The last band includes its end (<=); the first three bands
                                 // exclude it.
@@ -623,6 +623,7 @@ namespace HIDSP15
                     }
                 }
             }
+            myPath.Dispose();
         }
         #endregion
     }

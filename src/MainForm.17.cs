@@ -506,8 +506,8 @@ namespace HIDSP15
                 dHeight = Math.Abs(dBottom - dTop);
                 // There are four equal bands from dTop. Example: dTop 40 and dBottom 440 give
                 // dUnitH 100 and bands starting at 40, 140, 240 and 340, with the last closed at
-                // 440. A remainder from the division leaves rows between dTop + 4 * dUnitH and
-                // dBottom in no band, so they are not written.
+                // 440. The last band runs on to dBottom, so the rows a remainder from the division
+                // leaves past dTop + 4 * dUnitH fall in it too.
                 dUnitH = dHeight / 4;
 
                 for (int z = 0; z < 64; z++)
@@ -584,7 +584,7 @@ namespace HIDSP15
                                     NewRegionGain[z, x] = tempArray[11];
                                 }
                             }
-                            else if (((z * 8) >= (dTop + dUnitH * 3)) && ((z * 8) <= (dTop + dUnitH * 4)))
+                            else if (((z * 8) >= (dTop + dUnitH * 3)) && ((z * 8) <= dBottom))
                             {
                                 if ((x * 8) < width * per)
                                 {
@@ -612,6 +612,7 @@ namespace HIDSP15
                     }
                 }
             }
+            path.Dispose();
         }
     }
 }
