@@ -138,7 +138,7 @@ namespace HIDSP15
                                     NewRegionGain[i, j] = Gain480ALL[11];
                                 }
                             }
-                            else if (i * 8 >= DEdge_1 + SqureEdge * 3.75 && i * 8 <= DEdge_1 + SqureEdge * 4)
+                            else if (i * 8 >= DEdge_1 + SqureEdge * 3.75 && i * 8 <= DEdge_2)
                             {
                                 if (j * 8 < AreaW * Area480ALL)
                                 {
@@ -436,7 +436,7 @@ namespace HIDSP15
                     }
                 }
             }
-
+            polyMask.Dispose();
         }
         #endregion SP v2 Mask Select
 
@@ -535,7 +535,7 @@ namespace HIDSP15
         private void ThresholdtrackBar_Scroll(object sender, EventArgs e)
         {
             // A scroll event that finds the timer idle starts it, and one that finds it running
-            // stops it. Settings are applied only when the tick arrives.
+            // starts it again. Settings are applied only when the tick arrives.
             if (timerSTriger.Enabled != true)
             {
                 timerSTriger.Enabled = true;
@@ -543,7 +543,8 @@ namespace HIDSP15
             }
             else
             {
-                timerSTriger.Enabled = false;
+                timerSTriger.Stop();
+                timerSTriger.Start();
             }
         }
 
