@@ -204,7 +204,8 @@ namespace HIDSP15
             {
                 e.Graphics.DrawRectangle(pen5, new Rectangle(32, (int)(480 * heightradio * screenratio * 0.3f), 575, (int)(264 * heightradio * screenratio)));
             }
-
+            pen1.Dispose(); pen3.Dispose(); pen4.Dispose(); pen5.Dispose();
+            greenline.Dispose(); redline.Dispose(); myFont1.Dispose();
         }
 
         // ESC & P1,P2,P3,P4
@@ -303,7 +304,7 @@ namespace HIDSP15
             Pen penLine = new Pen(System.Drawing.Color.White, 20);
             Rectangle rect = new Rectangle(0, 0, (int)screenWidth, (int)screenHeight);
             graphicsPaint.DrawRectangle(penLine, rect);
-
+            penLine.Dispose();
         }
 
         private void ViewMasktimer1_Tick(object sender, EventArgs e)

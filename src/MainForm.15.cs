@@ -411,6 +411,7 @@ namespace HIDSP15
                     }
                 }
             }
+            AreaPath.Dispose();
         }
 
 
@@ -633,6 +634,7 @@ namespace HIDSP15
                 g.DrawLine(redPen, new Point(40 * i, 30), new Point(40 * i, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 30));
                 i++;
             }
+            redPen.Dispose();
         }
         private void mouseToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -55,17 +55,20 @@ namespace HIDSP15
                         break;
                     }
                 }
-                Bitmap image2 = new Bitmap(640, 480, PixelFormat.Format24bppRgb);
-                image2 = (Bitmap)w.RequestFullImageValue().Clone();
+                Bitmap image2 = (Bitmap)w.RequestFullImageValue().Clone();
                 // The cell is copied into its own 64×64 bitmap so the loop below can read it with
                 // local coordinates 0..63.
                 Bitmap DetectgrayArea = new Bitmap(64, 64, PixelFormat.Format24bppRgb);
-                Graphics grayAreaGraphics = Graphics.FromImage(DetectgrayArea);
-                grayAreaGraphics.Clear(Color.Black);
-                Rectangle RectAreaCentralgraybox = new Rectangle(StartQX * 64, StartQY * 64, 64, 64);
+                using (Graphics grayAreaGraphics = Graphics.FromImage(DetectgrayArea))
+                {
+                    grayAreaGraphics.Clear(Color.Black);
+                    Rectangle RectAreaCentralgraybox = new Rectangle(StartQX * 64, StartQY * 64, 64, 64);
 
-                grayAreaGraphics.DrawImage(image2.Clone(RectAreaCentralgraybox, PixelFormat.Undefined), 0, 0);
-                grayAreaGraphics.Dispose();
+                    using (Bitmap grayArea = image2.Clone(RectAreaCentralgraybox, PixelFormat.Undefined))
+                    {
+                        grayAreaGraphics.DrawImage(grayArea, 0, 0);
+                    }
+                }
                 image2.Dispose();
                 textBoxMSG.Text = "Full Preview >> Done ";
 
@@ -89,6 +92,7 @@ namespace HIDSP15
                         }
                     }
 
+                DetectgrayArea.Dispose();
                 if (sumPixelNum != 0)
                     meanGreyVal1 = sumGreyVal / sumPixelNum;
                 else

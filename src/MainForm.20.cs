@@ -509,6 +509,7 @@ namespace HIDSP15
                 g.DrawRectangle(GreenP, 4 * (int)screenWidth / 6, 3 * (int)screenHeight / 4, (int)screenWidth / 6, (int)screenHeight / 4);
                 g.DrawRectangle(GreenP, 5 * (int)screenWidth / 6, 3 * (int)screenHeight / 4, (int)screenWidth / 6, (int)screenHeight / 4);
             }
+            GreenP.Dispose();
         }
         #endregion
     }
