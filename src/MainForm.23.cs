@@ -116,6 +116,7 @@ namespace HIDSP15
                 }
                 catch (Exception ex )
                 {
+                    HIDDevice.Close();
                 }
              
 
@@ -288,6 +289,7 @@ namespace HIDSP15
                                     image = (Bitmap)bitmap.Clone();
 
                                 }
+                                bitmap.Dispose();
 
                                 // These are set whenever the device opened and no exception
                                 // occurred, even if a tile was cut short by a sequence mismatch.
@@ -302,6 +304,7 @@ namespace HIDSP15
                 }
                 catch (Exception ex)
                 {
+                    HIDDevice.Close();
                 }
             }
             public void DoPreviewFullShrunkImageWork()
@@ -434,6 +437,7 @@ namespace HIDSP15
                                     bitmap.UnlockBits(bmData);
                                     image = (Bitmap)bitmap.Clone();
                                 }
+                                bitmap.Dispose();
 
                                 _finishvalue = (byte)255;
                                 _retvalue = 1;
@@ -455,6 +459,7 @@ namespace HIDSP15
                 }
                 catch (Exception ex)
                 {
+                    HIDDevice.Close();
                 }
             }
             /// <summary>
