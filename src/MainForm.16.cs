@@ -66,6 +66,8 @@ namespace HIDSP15
                     // int when stored.
                     if (SPType == 15)
                         DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[sum].X, MaskBuffer[sum].Y, -alp, ref newx, ref newy);
+                    else
+                        DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[sum].X, MaskBuffer[sum].Y, -alp, ref newx, ref newy);
 
                     GainMaskBuffer[sum].X = (int)newx;
                     GainMaskBuffer[sum].Y = (int)newy;
@@ -591,7 +593,7 @@ namespace HIDSP15
                                     NewRegionGain[i, j] = gainArrayP1[11];
                                 }
                             }
-                            else if (i * 8 >= offsetStartbtm + interval * 3 && i * 8 <= offsetStartbtm + interval * 4)
+                            else if (i * 8 >= offsetStartbtm + interval * 3 && i * 8 <= offsetendtop)
                             {
                                 // The last band includes its end (<=); the first three bands
                                 // exclude it.
@@ -621,6 +623,7 @@ namespace HIDSP15
                     }
                 }
             }
+            myPath.Dispose();
         }
         #endregion
     }

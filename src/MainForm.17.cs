@@ -95,8 +95,8 @@ namespace HIDSP15
                 }
 
                 // MaskBuffer must hold at least as many points as GainMaskBuffer, and at least 8
-                // are read below. Only SPType 15 runs the correction; for any other value both
-                // coordinates are written as 0.
+                // are read below. SPType 15 corrects over a 1280 wide sensor, any other type over
+                // a 2560 wide one.
                 for (int l1 = 0; l1 < GainMaskBuffer.Length; l1++)
                 {
                     float fl2 = 0f;
@@ -105,6 +105,10 @@ namespace HIDSP15
                     if (SPType == 15)
                     {
                         DistortionCorrection((int)(1280 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
+                    }
+                    else
+                    {
+                        DistortionCorrection((int)(2560 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
                     }
                     GainMaskBuffer[l1].X = (int)fl2;
                     GainMaskBuffer[l1].Y = (int)fl3;
@@ -502,8 +506,8 @@ namespace HIDSP15
                 dHeight = Math.Abs(dBottom - dTop);
                 // There are four equal bands from dTop. Example: dTop 40 and dBottom 440 give
                 // dUnitH 100 and bands starting at 40, 140, 240 and 340, with the last closed at
-                // 440. A remainder from the division leaves rows between dTop + 4 * dUnitH and
-                // dBottom in no band, so they are not written.
+                // 440. The last band runs on to dBottom, so the rows a remainder from the division
+                // leaves past dTop + 4 * dUnitH fall in it too.
                 dUnitH = dHeight / 4;
 
                 for (int z = 0; z < 64; z++)
@@ -580,7 +584,7 @@ namespace HIDSP15
                                     NewRegionGain[z, x] = tempArray[11];
                                 }
                             }
-                            else if (((z * 8) >= (dTop + dUnitH * 3)) && ((z * 8) <= (dTop + dUnitH * 4)))
+                            else if (((z * 8) >= (dTop + dUnitH * 3)) && ((z * 8) <= dBottom))
                             {
                                 if ((x * 8) < width * per)
                                 {
@@ -608,6 +612,7 @@ namespace HIDSP15
                     }
                 }
             }
+            path.Dispose();
         }
     }
 }

@@ -138,7 +138,7 @@ namespace HIDSP15
                                     NewRegionGain[i, j] = Gain480ALL[11];
                                 }
                             }
-                            else if (i * 8 >= DEdge_1 + SqureEdge * 3.75 && i * 8 <= DEdge_1 + SqureEdge * 4)
+                            else if (i * 8 >= DEdge_1 + SqureEdge * 3.75 && i * 8 <= DEdge_2)
                             {
                                 if (j * 8 < AreaW * Area480ALL)
                                 {
@@ -200,6 +200,10 @@ namespace HIDSP15
                     if (SPType == 15)
                     {
                         DistortionCorrection(10240, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
+                    }
+                    else
+                    {
+                        DistortionCorrection(20480, 7680, 0, 0, MaskBuffer[i].X, MaskBuffer[i].Y, -GainFix, ref UndistX, ref UndistY);
                     }
                     // The values stay in full units here. The bounding box below divides them by
                     // 16.
@@ -432,7 +436,7 @@ namespace HIDSP15
                     }
                 }
             }
-
+            polyMask.Dispose();
         }
         #endregion SP v2 Mask Select
 
@@ -531,7 +535,7 @@ namespace HIDSP15
         private void ThresholdtrackBar_Scroll(object sender, EventArgs e)
         {
             // A scroll event that finds the timer idle starts it, and one that finds it running
-            // stops it. Settings are applied only when the tick arrives.
+            // starts it again. Settings are applied only when the tick arrives.
             if (timerSTriger.Enabled != true)
             {
                 timerSTriger.Enabled = true;
@@ -539,7 +543,8 @@ namespace HIDSP15
             }
             else
             {
-                timerSTriger.Enabled = false;
+                timerSTriger.Stop();
+                timerSTriger.Start();
             }
         }
 
