@@ -314,12 +314,11 @@ namespace HIDSP15
                 worker.RequestSetValue(ref num3, ref num4, ref num5, ref num6);
                 int num7 = 0;
                 int num8 = 0;
-                // The two reply bytes form a little-endian 16-bit value, and anything above 0x8000
-                // is read as negative by subtracting 0x10000. For example, bytes 0xFB, 0xFF give
-                // 65531, shown as -5. Exactly 0x8000 is not above the limit, so it shows as
-                // +32768.
-                num7 = ((num4 * 0x100) + num3) > 0x8000 ? (((num4 * 0x100) + num3) - 0x10000) : ((num4 * 0x100) + num3);
-                num8 = ((num6 * 0x100) + num5) > 0x8000 ? (((num6 * 0x100) + num5) - 0x10000) : ((num6 * 0x100) + num5);
+                // The two reply bytes form a little-endian 16-bit value, and anything from 0x8000
+                // up is read as negative by subtracting 0x10000. For example, bytes 0xFB, 0xFF give
+                // 65531, shown as -5, and 0x8000 shows as -32768.
+                num7 = ((num4 * 0x100) + num3) >= 0x8000 ? (((num4 * 0x100) + num3) - 0x10000) : ((num4 * 0x100) + num3);
+                num8 = ((num6 * 0x100) + num5) >= 0x8000 ? (((num6 * 0x100) + num5) - 0x10000) : ((num6 * 0x100) + num5);
                 this.textBoxXYMSG.Text = this.textBoxMSG.Text = "X Offset >> " + num7.ToString() + " , Y Offset >> " + num8.ToString();
                 // The worker is aborted after its reply has been read, whether it finished or
                 // timed out.

@@ -24,8 +24,9 @@ namespace HIDSP15
         private void radioRearCeiling_CheckedChanged(object sender, EventArgs e)
         {
 
-            // CheckedChanged is raised both when the button gains and when it loses its check.
-            if (VID_List.Items.Count > 0)
+            // CheckedChanged is raised both when the button gains and when it loses its check;
+            // only the button that becomes checked sends its mode.
+            if (VID_List.Items.Count > 0 && radioRearCeiling.Checked)
             {
                 // Always targets the first device in the list before the HID handle is reopened.
                 VID_List.SelectedIndex = 0;
@@ -38,7 +39,7 @@ namespace HIDSP15
                 // argument differs (1 here, 0 there).
                 Thread mWorkerThread = new Thread(worker.DoSetCMOSModeWork);
                 mWorkerThread.Start();
-                while (!mWorkerThread.IsAlive) ;
+                while (!mWorkerThread.IsAlive && !mWorkerThread.Join(0)) ;
 
                 /* Wait Worker */
                 byte RetData = 0x00;
@@ -76,7 +77,7 @@ namespace HIDSP15
         }
         private void radioRearDesktop_CheckedChanged(object sender, EventArgs e)
         {
-            if (VID_List.Items.Count > 0)
+            if (VID_List.Items.Count > 0 && radioRearDesktop.Checked)
             {
                 VID_List.SelectedIndex = 0;
 
@@ -85,7 +86,7 @@ namespace HIDSP15
                 Worker worker = new Worker(OpenHIDHandle, 0, 0);
                 Thread mWorkerThread = new Thread(worker.DoSetCMOSModeWork);
                 mWorkerThread.Start();
-                while (!mWorkerThread.IsAlive) ;
+                while (!mWorkerThread.IsAlive && !mWorkerThread.Join(0)) ;
 
                 /* Wait Worker */
                 byte RetData = 0x00;

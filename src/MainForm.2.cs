@@ -224,9 +224,9 @@ namespace HIDSP15
             // 建立要執行的執行緒
             Thread WorkerThread = new Thread(worker.DoGetTouchorMouseModeWork);            
             WorkerThread.Start();            
-            // Spins until the worker thread reports itself alive, so polling starts only after the
-            // thread has begun.
-            do { } while (WorkerThread.IsAlive != true);
+            // Spins until the worker thread reports itself alive or has already ended, so polling
+            // starts only after the thread has begun.
+            do { } while (WorkerThread.IsAlive != true && !WorkerThread.Join(0));
             // Polls the worker about once a millisecond until it reports 0xFF. After CmdTimeout
             // polls it is told to stop, and whatever value it holds is used.
             while (value_ != 0xFF)
@@ -277,8 +277,9 @@ namespace HIDSP15
         {
             string ChipName = null;
             ManagementObjectSearcher onboard = new ManagementObjectSearcher(@"root\CIMV2", "SELECT caption FROM win32_pnpentity where caption like '%Chipset%'");
+            ManagementObjectCollection onboardcards = onboard.Get();
 
-            foreach (ManagementObject onboardcard in onboard.Get())
+            foreach (ManagementObject onboardcard in onboardcards)
             {
                 // Keeps only the text before the first '-', so "A Chipset - B" yields "A Chipset "
                 // with its trailing space.
@@ -289,6 +290,8 @@ namespace HIDSP15
                 break;
             }
 
+            onboardcards.Dispose();
+            onboard.Dispose();
             return ChipName;
         }
         
@@ -422,8 +425,9 @@ namespace HIDSP15
                     {
                         b_IsDeviceOn = true;
 
-                        // Once the device opens, this loop never exits, so the method must run on
-                        // a thread of its own and never on the UI thread.
+                        // Once the device opens, this loop runs until a read fails (the device is
+                        // gone), so the method must run on a thread of its own and never on the UI
+                        // thread. A failed read closes the device and ends the loop.
                         while (true)
                         {
                             if (Globaldev.Read(data))
@@ -443,6 +447,11 @@ namespace HIDSP15
 
                                 }
                             }
+                            else
+                            {
+                                Globaldev.Close();
+                                break;
+                            }
                         }
                     }
                 }
@@ -461,7 +470,7 @@ namespace HIDSP15
             WorkerThread.Start();            
             // Spins until the worker thread is alive before polling starts, as in
             // GetTouchOrMouseMode.
-            do { } while (WorkerThread.IsAlive != true);
+            do { } while (WorkerThread.IsAlive != true && !WorkerThread.Join(0));
             byte value_ = 0;
             int Counter = 0;
             // Waits for the worker to report 0xFF, giving up after CmdTimeout polls of at least 1

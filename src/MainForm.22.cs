@@ -859,8 +859,8 @@ namespace HIDSP15
 		/// <summary>
 		/// Reads the stored X/Y offsets. Both spinners are zeroed first, and a Worker built with
 		/// all-zero set values is sent through DoSetOffsetXYWork. The reply bytes are then shown as
-		/// unsigned 16-bit values, high byte times 256 plus low byte. For example H=1, L=44 gives
-		/// 300.
+		/// signed 16-bit values, high byte times 256 plus low byte. For example H=1, L=44 gives
+		/// 300, and H=0xFF, L=0xF6 gives -10.
 		/// </summary>
 		private void button8_Click(object sender, EventArgs e)  //Read X Y Offset
 		{
@@ -877,11 +877,11 @@ namespace HIDSP15
 				Thread t = new Thread(new ThreadStart(worker.DoSetOffsetXYWork));
 
 				t.Start();
-				// Busy-waits until the worker thread has started, so that the polling below never
-				// reads a worker that has not begun.
+				// Busy-waits until the worker thread has started (or already ended), so that the
+				// polling below never reads a worker that has not begun.
 				do
 				{ }
-				while (!t.IsAlive);
+				while (!t.IsAlive && !t.Join(0));
 
 				byte result = 0;
 				int count = 0;
@@ -907,9 +907,8 @@ namespace HIDSP15
 				byte YOffsetH = 0;
 				worker.RequestSetValue(ref XOffsetL, ref XOffsetH, ref YOffsetL, ref YOffsetH);
 
-				// Unlike the write path, no sign conversion is done here, so a negative offset
-				// shows as a value of 32769 or more.
-				textBoxXYMSG.Text = textBoxMSG.Text = "X Offset >> " + (XOffsetH * 256 + XOffsetL).ToString() + " , Y Offset >> " + (YOffsetH * 256 + YOffsetL).ToString();
+				// As on the write path, each offset is read as a signed 16-bit value.
+				textBoxXYMSG.Text = textBoxMSG.Text = "X Offset >> " + ((short)(XOffsetH * 256 + XOffsetL)).ToString() + " , Y Offset >> " + ((short)(YOffsetH * 256 + YOffsetL)).ToString();
 
 				// The thread is aborted after the values are taken, whether it finished or timed
 				// out.
@@ -931,13 +930,13 @@ namespace HIDSP15
 				t.Start();
 				do
 				{ }
-				while (!t.IsAlive);
+				while (!t.IsAlive && !t.Join(0));
 
 				byte result = 0;
 				int count = 0;
 
-				// Same polling as the offset read. "OK" is shown even when the loop ended by
-				// timeout.
+				// Same polling as the offset read. "OK" is shown only when the worker finished
+				// before the timeout.
 				while (result != 0xFF)
 				{
 					result = worker.RequestWait();
@@ -950,7 +949,7 @@ namespace HIDSP15
 					}
 				}
 
-				textBoxXYMSG.Text = textBoxMSG.Text = "Save Parameter >> OK";
+				textBoxXYMSG.Text = textBoxMSG.Text = "Save Parameter >> " + (result == 0xFF ? "OK" : "Timeout");
 
 				t.Abort();
 			}
@@ -977,7 +976,7 @@ namespace HIDSP15
 				t.Start();
 				do
 				{ }
-				while (!t.IsAlive);
+				while (!t.IsAlive && !t.Join(0));
 
 				byte result = 0;
 				int count = 0;
@@ -1003,11 +1002,11 @@ namespace HIDSP15
 				int XOffsett = 0;
 				int YOffsett = 0;
 
-				// Values above 32768 are treated as negative two's complement by subtracting
-				// 65536. For example H=0xFF, L=0xF6 gives 65526, shown as -10. Exactly 32768 stays
-				// positive.
-				XOffsett = XOffsetH * 256 + XOffsetL > 32768 ? (XOffsetH * 256 + XOffsetL - 65536) : (XOffsetH * 256 + XOffsetL);
-				YOffsett = YOffsetH * 256 + YOffsetL > 32768 ? (YOffsetH * 256 + YOffsetL - 65536) : (YOffsetH * 256 + YOffsetL);
+				// Values from 32768 up are treated as negative two's complement by subtracting
+				// 65536. For example H=0xFF, L=0xF6 gives 65526, shown as -10, and 32768 is
+				// -32768.
+				XOffsett = XOffsetH * 256 + XOffsetL >= 32768 ? (XOffsetH * 256 + XOffsetL - 65536) : (XOffsetH * 256 + XOffsetL);
+				YOffsett = YOffsetH * 256 + YOffsetL >= 32768 ? (YOffsetH * 256 + YOffsetL - 65536) : (YOffsetH * 256 + YOffsetL);
 
 				textBoxXYMSG.Text = textBoxMSG.Text = "X Offset >> " + XOffsett.ToString() + " , Y Offset >> " + YOffsett.ToString();
 

@@ -510,9 +510,9 @@ namespace HIDSP15
                 }
             }
 
-           // WParam is checked here for any message, not only device-change ones. Values 111 to
-           // 113 match the hotkey ids unregistered on exit.
-           if (b_IsDeviceOn == true)
+           // WParam holds the hotkey id only in a WM_HOTKEY (0x0312) message. Values 111 to 113
+           // match the hotkey ids unregistered on exit.
+           if (m.Msg == 0x0312 && b_IsDeviceOn == true)
            { 
                switch (m.WParam.ToInt32())
                {
@@ -538,7 +538,7 @@ namespace HIDSP15
                        break;
                }
            }
-           else
+           else if (m.Msg == 0x0312)
            { 
                  switch (m.WParam.ToInt32())
                {
@@ -664,6 +664,7 @@ namespace HIDSP15
                     UserResetBoxFail("Anto Info.", "Password is incorrect.", OKStr, CancelStr, false, Language);
                 }
             }
+            Device.Dispose();
         }
 
         private void buttonSavePID_Click(object sender, EventArgs e)
@@ -843,7 +844,7 @@ namespace HIDSP15
                 Worker Worker2 = new Worker(this.OpenHIDHandle, checkBoxLaserSync.Checked, lasertype);
                 Thread WorkerThread = new Thread(Worker2.DoLaserSyncModeWork);
                 WorkerThread.Start();
-                while (!WorkerThread.IsAlive) ;
+                while (!WorkerThread.IsAlive && !WorkerThread.Join(0)) ;
                 byte RspStatus = 0;
                 int Cmdcount = 0;
                 // The loop polls about once per millisecond until status 255 is returned or

@@ -175,10 +175,10 @@ namespace HIDSP15
                 // numeric_TH must keep its Maximum at or below 255.
                 w = new Worker(OpenHIDHandle, (byte)numeric_TH.Value);
                 Thread t = new Thread(new ThreadStart(w.DoSetTHWork));
-                // The empty loop after Start spins until the worker thread is running, so the
-                // polling below never starts before the worker does.
+                // The empty loop after Start spins until the worker thread is running or has already
+                // ended, so the polling below never starts before the worker does.
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 // 0xFF from RequestWait marks a finished request. Each pass sleeps at least 1 ms,
@@ -230,7 +230,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxShutter.Checked);
                 Thread t = new Thread(new ThreadStart(w.DoShutterONOFFModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -274,7 +274,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxLens.Checked, checkBoxDriver.Checked, (byte)numericUpDownSM.Value, MouseorPoint);
                 Thread t = new Thread(new ThreadStart(w.DoDriverModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -308,7 +308,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID, checkBoxLens.Checked, checkBoxDriver.Checked);
             Thread t = new Thread(new ThreadStart(w.DoGetDriverModeWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -339,7 +339,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID, checkBoxLens.Checked, checkBoxDriver.Checked);
             Thread t = new Thread(new ThreadStart(w.DoGetDriverModeWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -389,7 +389,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxLens.Checked, checkBoxDriver.Checked, (byte)numericUpDownSM.Value, MouseorPoint);
                 Thread t = new Thread(new ThreadStart(w.DoDriverModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -435,7 +435,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxPM.Checked, (byte)(numericexposure.Value), (byte)(numericDigital.Value));
                 Thread t = new Thread(new ThreadStart(w.DoSetPhotoModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -486,7 +486,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxPM.Checked, (byte)(numericexposure.Value), (byte)(numericDigital.Value));
                 Thread t = new Thread(new ThreadStart(w.DoSetPhotoModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -528,7 +528,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID);
             Thread t = new Thread(new ThreadStart(w.DoGetOffsetXYWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -551,13 +551,13 @@ namespace HIDSP15
             int X = 0;
             int Y = 0;
             // Reads the 16-bit value as two's complement. For example 65535 becomes -1, 65000
-            // becomes -536 and 100 stays 100.
-            if (OffX > 32768)
+            // becomes -536, 32768 becomes -32768 and 100 stays 100.
+            if (OffX >= 32768)
                 X = OffX - 65536;
             else 
                 X = OffX;
 
-            if (OffY > 32768)
+            if (OffY >= 32768)
                 Y = OffY - 65536;
             else
                 Y = OffY;
@@ -575,7 +575,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID);
             Thread t = new Thread(new ThreadStart(w.DoGetExposureWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -610,7 +610,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID);
             Thread t = new Thread(new ThreadStart(w.DoGetTHWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -660,7 +660,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle);
                 Thread t = new Thread(new ThreadStart(w.DoResetUSBWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -693,7 +693,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID, (byte)numericUpDownPreview.Value);
             Thread t = new Thread(new ThreadStart(w.DoPreviewFullShrunkImageWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             
@@ -750,7 +750,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxBG.Checked, (byte)numeric_Background.Value);
                 Thread t = new Thread(new ThreadStart(w.DoSetBGModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -785,7 +785,7 @@ namespace HIDSP15
             w = new Worker(USBDevicePID);
             Thread t = new Thread(new ThreadStart(w.DoGetBGModeWork));
             t.Start();
-            while (!t.IsAlive) ;
+            while (!t.IsAlive && !t.Join(0)) ;
             byte ReceiveLenth = 0;
             int CmdTimecheck = 0;
             while (ReceiveLenth != 0xFF)
@@ -832,7 +832,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxBG.Checked, (byte)numeric_Background.Value);
                 Thread t = new Thread(new ThreadStart(w.DoSetBGModeWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -906,7 +906,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxMask.Checked,MaskBuffer);
                 Thread t = new Thread(new ThreadStart(w.DoSetMaskWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -965,7 +965,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, (byte)numeric_AGain.Value);
                 Thread t = new Thread(new ThreadStart(w.DoSetAGainWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -1008,7 +1008,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, (byte)((int)numeric_exposure.Value & 0xFF), (byte)(((int)numeric_exposure.Value >> 8) & 0xFF));
                 Thread t = new Thread(new ThreadStart(w.DoSetExposureWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -1060,7 +1060,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle);
                 Thread t = new Thread(new ThreadStart(w.DoSetProjectorScaleWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -1102,7 +1102,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, checkBoxRegionGain.Checked);
                 Thread t = new Thread(new ThreadStart(w.DoRegionGainWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -1145,7 +1145,7 @@ namespace HIDSP15
                 w = new Worker(OpenHIDHandle, (byte)numeric_Pixelsthreshold.Value);
                 Thread t = new Thread(new ThreadStart(w.DoSetPixelsTHWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
                 byte ReceiveLenth = 0;
                 int CmdTimecheck = 0;
                 while (ReceiveLenth != 0xFF)
@@ -1317,8 +1317,11 @@ namespace HIDSP15
         private void videoDevice_NewFrame(object sender, AForge.Video.NewFrameEventArgs eventArgs)
         {
             Bitmap image = new Bitmap(640, 480);
+            image.Dispose();
             // The event's frame belongs to the capture source and is reused after the handler
-            // returns, so it is cloned before being kept.
+            // returns, so it is cloned before being kept. The working copy is disposed once its
+            // clone is stored; the stored frame stays, as the picture box and the calibration
+            // may still hold it.
             image = (Bitmap)eventArgs.Frame.Clone();
 
             // While ReadyforAuto is set the latest frame is stored only, and the UI is not
@@ -1327,10 +1330,12 @@ namespace HIDSP15
             {
 
                 NewFrameTest = (Bitmap)image.Clone();
+                image.Dispose();
                 return;
             }
 
             NewFrameTest = (Bitmap)image.Clone();
+            image.Dispose();
             // NewFrame runs on the capture thread, so the picture update is marshalled to the UI
             // thread with Invoke.
             this.Invoke(new MyDelegate(UpdatePIC));

@@ -80,6 +80,11 @@ namespace HIDSP15
             Bitmap bmp = new Bitmap(640, 480, PixelFormat.Format32bppArgb);
             Graphics g = Graphics.FromImage(bmp);
             g.Clear(Color.Green);
+            g.Dispose();
+            redpen.Dispose();
+            whitepen.Dispose();
+            greenpen.Dispose();
+            blackpen.Dispose();
             pictureBox1.Image = (Image)bmp;
             pictureBox1.Refresh();
         }
@@ -120,10 +125,10 @@ namespace HIDSP15
                 saveFileDialog1.FileName = filename;
                 saveFileDialog1.Filter = "PNG|*.png|BMP|*.bmp|Gif |*.gif|JPG|*.jpg";
                 // The file is saved from the picture box's current image, so it holds whatever
-                // frame or background was last shown.
+                // frame or background was last shown, in the format of the chosen filter.
                 if (bmp != null && saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    bmp.Save(saveFileDialog1.FileName);
+                    bmp.Save(saveFileDialog1.FileName, new ImageFormat[] { ImageFormat.Png, ImageFormat.Bmp, ImageFormat.Gif, ImageFormat.Jpeg }[saveFileDialog1.FilterIndex - 1]);
                 }
             }
             else
@@ -218,7 +223,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -274,7 +279,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -318,7 +323,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte getValue;
                 int timeoutcount = 0;
@@ -358,7 +363,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
                 byte value;
                 int timeoutcount = 0;
                 value = 0;
@@ -412,7 +417,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -451,7 +456,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -489,7 +494,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -505,7 +510,7 @@ namespace HIDSP15
                         break;
                     }
                 }
-                textBoxMSG.Text = "Save Parameter >> OK";
+                textBoxMSG.Text = "Save Parameter >> " + (value == (byte)Command.Stop ? "OK" : "Timeout");
                 // Request the worker thread to stop.
                 workerThread.Abort();
             }
@@ -530,7 +535,7 @@ namespace HIDSP15
             do
             {
                 //wait thread to run
-            } while (workerThread.IsAlive != true);
+            } while (workerThread.IsAlive != true && !workerThread.Join(0));
             byte value;
             int timeoutcount = 0;
             value = 0;
@@ -608,7 +613,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
                 byte value;
                 int timeoutcount = 0;
                 value = 0;
@@ -649,15 +654,17 @@ namespace HIDSP15
         private void radioFrontDesktop_CheckedChanged(object sender, EventArgs e)
         {
            
-            if (VID_List.Items.Count > 0)
+            // CheckedChanged fires both when a radio is checked and when it is unchecked, so the
+            // command is sent only for a checked radio, or for the Desktop menu item, which calls
+            // this with no sender.
+            if (VID_List.Items.Count > 0 && (sender == null || radioFrontDesktop.Checked))
             {
                 VID_List.SelectedIndex = 0;
                 ListForHidDevice(CompareDevice, DeviceType_List.Text, NativeMethods.GENERIC_READ | NativeMethods.GENERIC_WRITE, 3
                     , false, false, 1);
 
-                // CheckedChanged fires both when a radio is checked and when it is unchecked, so
-                // the command is sent in both cases. The front desktop variant passes 0 and front
-                // ceiling passes 1 as the first value. Both pass 1 as the second.
+                // The front desktop variant passes 0 and front ceiling passes 1 as the first
+                // value. Both pass 1 as the second.
                 Worker workerObject = new Worker(OpenHIDHandle,0,1);
                 Thread workerThread = new Thread(workerObject.DoSetCMOSModeWork);
 
@@ -667,7 +674,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -712,7 +719,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -757,7 +764,7 @@ namespace HIDSP15
         private void radioFrontCeiling_CheckedChanged(object sender, EventArgs e)
         {
 
-            if (VID_List.Items.Count > 0)
+            if (VID_List.Items.Count > 0 && (sender == null || radioFrontCeiling.Checked))
             {
                 VID_List.SelectedIndex = 0;
                 ListForHidDevice(CompareDevice, DeviceType_List.Text, NativeMethods.GENERIC_READ | NativeMethods.GENERIC_WRITE, 3
@@ -772,7 +779,7 @@ namespace HIDSP15
                 do
                 {
                     //wait thread to run
-                } while (workerThread.IsAlive != true);
+                } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
                 byte value;
                 int timeoutcount = 0;
@@ -899,6 +906,7 @@ namespace HIDSP15
             form.KeyUp += new KeyEventHandler(form_KeyUp);
 
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
 
@@ -982,6 +990,7 @@ namespace HIDSP15
             form.ShowInTaskbar = false;
 
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
             return dialogResult;
         }
         private static void form_KeyUp(object sender, KeyEventArgs e)
@@ -1004,7 +1013,7 @@ namespace HIDSP15
             do
             {
                 //wait thread to run
-            } while (workerThread.IsAlive != true);
+            } while (workerThread.IsAlive != true && !workerThread.Join(0));
 
             byte value;
             int timeoutcount = 0;

@@ -65,9 +65,9 @@ namespace HIDSP15
 
             double rSquared = dx + dy;
             // The x share of r² keeps the point's direction, so the corrected radius can be split
-            // back into x and y. If both offsets are zero, rSquared is zero and this is 0/0, which
-            // gives NaN in double arithmetic.
-            double xShare = dx / rSquared;
+            // back into x and y. If both offsets are zero, rSquared is zero and the share is taken
+            // as 0, so the point stays on the centre instead of 0/0 giving NaN.
+            double xShare = rSquared == 0.0 ? 0.0 : dx / rSquared;
 
             // r10 is built as r4 times r6 because rSquared is already r², so r10 here is r to the
             // twentieth power, and r4 is r to the eighth.
@@ -548,6 +548,9 @@ namespace HIDSP15
                 }
                 else if (test.Path.Contains(PID2))
                 {
+                    HIDSP15.Properties.Settings.Default.PIDFIND = true;
+                    HIDSP15.Properties.Settings.Default.Save();
+
                     USBDevicePID = PID2;
                     USBUVCDevicePID = UVCDevicePID2;
 
@@ -709,8 +712,7 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// change is called once per screen, but with the primary screen's size, so a non-primary
-        /// screen met before the primary gets the size taken at construction.
+        /// change is called once, for the primary screen with its size.
         /// </summary>
         public void Set60HZ()
         {
@@ -720,8 +722,8 @@ namespace HIDSP15
                 {
                     screenWidth = screen.Bounds.Width;
                     screenHeight = screen.Bounds.Height;
+                    change((int)screenWidth, (int)screenHeight, 60);
                 }
-                change((int)screenWidth, (int)screenHeight, 60);
             }
 
         }
@@ -745,7 +747,7 @@ namespace HIDSP15
                 Worker w = new Worker(this.OpenHIDHandle, this.InputPacketBufferUART, true);
                 Thread t = new Thread(new ThreadStart(w.DoGetProjectorScaleWork));
                 t.Start();
-                while (!t.IsAlive) ;
+                while (!t.IsAlive && !t.Join(0)) ;
 
                 byte progress = 0;
                 int i = 0;

@@ -44,7 +44,9 @@ namespace HIDSP15
 
             if (buffer[1] == 0x01)
             {
-                // The tray icon is replaced on every 0x01 report to match PenMode.
+                // The tray icon is replaced on every 0x01 report to match PenMode; the one it
+                // replaces is disposed.
+                notifyIcon1.Icon.Dispose();
                 if (PenMode == 0)
                 {
                     notifyIcon1.Icon = new Icon(GetType(), "ConnectPen.ico");
@@ -231,10 +233,11 @@ namespace HIDSP15
                     {
                         if (PenMode == 0)  //PenMode==0 --> go for HID value
                         {
-                            // pointindex is read before it is reset, so the sample passed is the
-                            // slot at the current ring position. Collection for the next target
-                            // then starts again at slot 0.
-                            calibrationstateNew(NewPoint[pointindex]);                                 
+                            // The sample passed is the last one written, the slot before the
+                            // current ring position; at position 0 (the ring just wrapped, or
+                            // this touch was already taken) it is slot 0, still of this touch.
+                            // Collection for the next target then starts again at slot 0.
+                            calibrationstateNew(NewPoint[Math.Max(pointindex - 1, 0)]);                                 
                             pointindex = 0;
 
                             // The chime and the delay timer start only once per accepted target.
@@ -246,6 +249,7 @@ namespace HIDSP15
                                 System.Media.SoundPlayer objplayer;
                                   objplayer = new System.Media.SoundPlayer("c:\\Windows\\Media\\chimes.wav");
                                 objplayer.Play();                              
+                                objplayer.Dispose();
                             }
 
                             if (calibrationState > 0)

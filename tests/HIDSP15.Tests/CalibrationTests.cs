@@ -83,6 +83,46 @@ namespace HIDSP15.Tests
             }
         }
 
+        [Fact]
+        public void ManualCalibrationTakesTheLastPointOfAShortPenTouch()
+        {
+            int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
+            Assert.Equal(0, app.Get<int>("PenMode"));
+            var form = StartManualCalibration();
+            try
+            {
+                Assert.True(ProgramHost.WaitFor(() => app.Ui(() => form.DisplayText.Text) == "1/9", 5000), "target 1/9 did not show");
+                // Five reports of a pen at one point, fewer than the 29 samples a touch keeps, then its release.
+                var touch = new byte[65];
+                touch[1] = 0x01;
+                touch[4] = 1;
+                touch[7] = 1234 & 0xff;
+                touch[8] = 1234 >> 8;
+                touch[9] = 2345 & 0xff;
+                touch[10] = 2345 >> 8;
+                var release = new byte[65];
+                release[1] = 0x01;
+                app.Ui(() =>
+                {
+                    for (int i = 0; i < 5; i++)
+                    {
+                        app.Call("ShowHIDData", (byte[])touch.Clone());
+                    }
+                    app.Call("ShowHIDData", release);
+                });
+                Assert.Equal("2/9", app.Ui(() => form.DisplayText.Text));
+                Assert.Equal(1234f, app.Get<float[]>("srcX")[0]);
+                Assert.Equal(2345f, app.Get<float[]>("srcY")[0]);
+            }
+            finally
+            {
+                // Past the screen's 2 s timer that turns the driver off, Esc cancels the calibration.
+                Thread.Sleep(2500);
+                app.Call("CalibrationForm_KeyDown", form, new KeyEventArgs(Keys.Escape));
+                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = oldIndex);
+            }
+        }
+
         /// <summary>Picks "Manual" in the calibration combo at medium accuracy and returns the target form it opens.</summary>
         private MyCalibrationForm StartManualCalibration()
         {

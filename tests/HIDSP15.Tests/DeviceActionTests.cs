@@ -82,6 +82,50 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
+        public void SaveThatTimesOutIsNotShownAsDone()
+        {
+            int timeout = app.Get<int>("CmdTimeout");
+            try
+            {
+                // The device answers a save after some 60 ms; a timeout of one poll ends the wait before that.
+                app.Set("CmdTimeout", 1);
+                app.Click("button7_Click");
+                Assert.Equal("Save Parameter >> Timeout", app.Msg);
+                Assert.Equal("Save Parameter >> Timeout", app.Text("textBoxXYMSG"));
+                app.SetMsg("");
+                app.Click("buttonSaveparam_Click");
+                Assert.Equal("Save Parameter >> Timeout", app.Msg);
+            }
+            finally
+            {
+                app.Set("CmdTimeout", timeout);
+            }
+        }
+
+        [Fact]
+        public void TheTouchReaderClosesTheDeviceAndEndsWhenItsReadsFail()
+        {
+            app.RestartReadThread();
+            Thread reader = app.Get<Thread>("Read_Write_Thread");
+            try
+            {
+                Assert.True(ProgramHost.WaitFor(() => (reader.ThreadState & ThreadState.WaitSleepJoin) != 0, 5000), "the reader does not wait for reports");
+                Thread.Sleep(300);
+                // The reader's device goes away under it, so every further read fails.
+                app.Get<HIDDev>("Globaldev").Close();
+                Assert.True(reader.Join(3000), "the touch-report reader still runs");
+            }
+            finally
+            {
+                if (reader.IsAlive)
+                {
+                    reader.Abort();
+                }
+                app.RestartReadThread();
+            }
+        }
+
+        [Fact]
         public void ResetUsbRestartsTheDeviceAndStopsTheTouchReader()
         {
             decimal threshold = app.Value("numeric_TH");

@@ -311,6 +311,16 @@ namespace HIDSP15.Tests
                     Raise("buttonGetCMOS", "OnClick", EventArgs.Empty);
                     Assert.Contains("0=OK: 0 Get CMOS >> D/C :1 ,F/R :0", log.Lines);
 
+                    // Choosing another mounting sends that mounting alone, not also the one it unchecks.
+                    var choices = new[] { ("radioRearDesktop", "0 ,F/R :0"), ("radioFrontDesktop", "0 ,F/R :1"), ("radioFrontCeiling", "1 ,F/R :1"), ("radioRearCeiling", "1 ,F/R :0") };
+                    foreach (var (radio, mode) in choices)
+                    {
+                        app.SetMsg("");
+                        int before = log.Lines.Count;
+                        app.Ui(() => app.Get<RadioButton>(radio).Checked = true);
+                        Assert.Equal(new[] { "Set CMOS >> D/C :" + mode }, log.Lines.Skip(before).Where(l => l.StartsWith("Set CMOS")));
+                    }
+
                     app.Ui(() => app.Get<RadioButton>("radioRearCeiling").Checked = false);
                     app.Ui(() => ceiling.PerformClick());
                     Assert.Contains("0=OK: 0 Get CMOS >> D/C :1 ,F/R :1", log.Lines);
