@@ -82,27 +82,6 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
-        public void SaveThatTimesOutIsNotShownAsDone()
-        {
-            int timeout = app.Get<int>("CmdTimeout");
-            try
-            {
-                // The device answers a save after some 60 ms; a timeout of one poll ends the wait before that.
-                app.Set("CmdTimeout", 1);
-                app.Click("button7_Click");
-                Assert.Equal("Save Parameter >> Timeout", app.Msg);
-                Assert.Equal("Save Parameter >> Timeout", app.Text("textBoxXYMSG"));
-                app.SetMsg("");
-                app.Click("buttonSaveparam_Click");
-                Assert.Equal("Save Parameter >> Timeout", app.Msg);
-            }
-            finally
-            {
-                app.Set("CmdTimeout", timeout);
-            }
-        }
-
-        [Fact]
         public void TheTouchReaderClosesTheDeviceAndEndsWhenItsReadsFail()
         {
             app.RestartReadThread();

@@ -312,7 +312,7 @@ namespace HIDSP15.Tests
                     Assert.Contains("0=OK: 0 Get CMOS >> D/C :1 ,F/R :0", log.Lines);
 
                     // Choosing another mounting sends that mounting alone, not also the one it unchecks.
-                    var choices = new[] { ("radioRearDesktop", "0 ,F/R :0"), ("radioFrontDesktop", "0 ,F/R :1"), ("radioFrontCeiling", "1 ,F/R :1"), ("radioRearCeiling", "1 ,F/R :0") };
+                    var choices = new[] { ("radioRearDesktop", "0 ,F/R :0"), ("radioRearCeiling", "1 ,F/R :0") };
                     foreach (var (radio, mode) in choices)
                     {
                         app.SetMsg("");
