@@ -298,7 +298,7 @@ namespace HIDSP15
                 thread.Start();
                 // Spins until the worker thread has really started, so the polling below never
                 // runs ahead of it.
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num = 0;
@@ -343,7 +343,7 @@ namespace HIDSP15
             Worker worker = new Worker(this.USBDevicePID, (byte) (((int) this.numericUpDownX.Value) & 0xff), (byte) ((((int) this.numericUpDownX.Value) >> 8) & 0xff), (byte) (((int) this.numericUpDownY.Value) & 0xff), (byte) ((((int) this.numericUpDownY.Value) >> 8) & 0xff));
             System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoSetLensOffsetWork));
             thread.Start();
-            while (!thread.IsAlive)
+            while (!thread.IsAlive && !thread.Join(0))
             {
             }
             byte num = 0;
@@ -546,7 +546,7 @@ namespace HIDSP15
             Worker worker = new Worker(this.OpenHIDHandle, address, Data32bytes, WriteandSave);
             System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoSetRegionGainTable));
             thread.Start();
-            while (!thread.IsAlive)
+            while (!thread.IsAlive && !thread.Join(0))
             {
             }
             byte num = 0;
@@ -576,7 +576,7 @@ namespace HIDSP15
             {
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoGetRegionGainTable));
                 thread.Start();
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num = 0;
@@ -614,7 +614,7 @@ namespace HIDSP15
             {
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoGetRegionGainTable));
                 thread.Start();
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num3 = 0;
@@ -678,7 +678,7 @@ namespace HIDSP15
                 Worker worker = new Worker(this.OpenHIDHandle, this.checkBoxLens.Checked, this.checkBoxDriver.Checked, (byte) this.numericUpDownSM.Value, this.MouseorPoint);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoDriverModeWork));
                 thread.Start();
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num = 0;
@@ -727,7 +727,7 @@ namespace HIDSP15
                 Worker worker = new Worker(this.OpenHIDHandle, m_SerialNumber);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoSaveDeviceSerial));
                 thread.Start();
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num = 0;
@@ -771,7 +771,7 @@ namespace HIDSP15
                 Worker worker = new Worker(this.OpenHIDHandle, m_SerialNumber);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoGetDeviceSerial));
                 thread.Start();
-                while (!thread.IsAlive)
+                while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
                 byte num = 0;

@@ -35,7 +35,7 @@ namespace HIDSP15
 
                 t.Start();                                                       //啟動執行緒
 
-                while (!(t.IsAlive)) ;                                              //以迴圈等待子執行緒已經執行起來
+                while (!(t.IsAlive) && !t.Join(0)) ;                                              //以迴圈等待子執行緒已經執行起來
 
                 byte rbyte = 0;
                 int count = 0;
@@ -119,7 +119,7 @@ namespace HIDSP15
             Thread RetP = new Thread(new ThreadStart(w.DoStopPreviewFullShrunkImageWork)); //為新執行緒繫結要執行的方法
             RetP.Start();                                                       //啟動執行緒
 
-            while (!(RetP.IsAlive)) ;                                              //以迴圈等待子執行緒已經執行起來
+            while (!(RetP.IsAlive) && !RetP.Join(0)) ;                                              //以迴圈等待子執行緒已經執行起來
 
             byte rbyte = 0;
             int count = 0;

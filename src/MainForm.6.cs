@@ -34,7 +34,7 @@ namespace HIDSP15
                 testThread.Start();
 
                 // Spin until the worker thread is running, then start polling it.
-                do { } while (!testThread.IsAlive);
+                do { } while (!testThread.IsAlive && !testThread.Join(0));
 
                 byte value = 0;
                 int timeout = 0;
@@ -79,7 +79,7 @@ namespace HIDSP15
 
             testThread.Start();
 
-            do { } while (!testThread.IsAlive);
+            do { } while (!testThread.IsAlive && !testThread.Join(0));
 
             byte value = 0;
             int timeout = 0;
@@ -124,7 +124,7 @@ namespace HIDSP15
 
                 testThread.Start();
 
-                do { } while (!testThread.IsAlive);
+                do { } while (!testThread.IsAlive && !testThread.Join(0));
 
                 byte value = 0;
                 int timeout = 0;
@@ -850,7 +850,7 @@ namespace HIDSP15
 
             testThread.Start();
 
-            do { } while (!testThread.IsAlive);
+            do { } while (!testThread.IsAlive && !testThread.Join(0));
 
             byte value = 0;
             int timeout = 0;
@@ -909,7 +909,7 @@ namespace HIDSP15
 
             testThread.Start();
 
-            do { } while (!testThread.IsAlive);
+            do { } while (!testThread.IsAlive && !testThread.Join(0));
 
             byte value = 0;
             int timeout = 0;
@@ -966,7 +966,7 @@ namespace HIDSP15
 
             testThread.Start();
 
-            do { } while (!testThread.IsAlive);
+            do { } while (!testThread.IsAlive && !testThread.Join(0));
 
             byte value = 0;
             int timeout = 0;

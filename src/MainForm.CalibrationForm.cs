@@ -497,7 +497,7 @@ namespace HIDSP15
 			Worker workerObject = new Worker( this.USBDevicePID, calibrationpoins,edgepercent,PointsX, PointsY,RunLensCorrection );
 			Thread workerThread = new Thread(workerObject.DoSetDriverLessCalibrationData25P);
 			workerThread.Start();
-			while (!workerThread.IsAlive) ; 
+			while (!workerThread.IsAlive && !workerThread.Join(0)) ; 
 			Thread.Sleep(this.CmdTimeout);
 			this.textBoxMSG.Text = " SetDriverLessCalibrationData25P >> OK";
 			if(workerThread.IsAlive)
@@ -513,7 +513,7 @@ namespace HIDSP15
 			Worker workerObject = new Worker( this.USBDevicePID, calibrationpoins,edgepercent,PointsX, PointsY,RunLensCorrection );
 			Thread workerThread = new Thread(workerObject.DoSetDriverLessCalibrationData);
 			workerThread.Start();
-			while (!workerThread.IsAlive) ; 
+			while (!workerThread.IsAlive && !workerThread.Join(0)) ; 
 			Thread.Sleep(this.CmdTimeout);
 			workerObject.RequestValue();
 			this.textBoxMSG.Text = " SetDriverLessCalibrationData >> OK";

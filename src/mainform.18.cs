@@ -476,7 +476,7 @@ namespace HIDSP15
             Thread myThread = new Thread(myWorker.DoSetSourceWork);
 
             myThread.Start();
-            while (!myThread.IsAlive) ;
+            while (!myThread.IsAlive && !myThread.Join(0)) ;
 
             byte hidSIGN = 0;
             int iCount = 0;
@@ -882,7 +882,7 @@ namespace HIDSP15
                 Thread myThread = new Thread(myWorker.DoDriverModeWork);
 
                 myThread.Start();
-                while (!myThread.IsAlive) ;
+                while (!myThread.IsAlive && !myThread.Join(0)) ;
 
                 byte hidSIGN = 0;
                 int iCount = 0;
@@ -928,6 +928,7 @@ namespace HIDSP15
                     timerdelaytriger.Enabled = true;
                     System.Media.SoundPlayer player = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
                     player.Play();
+                    player.Dispose();
                 }
                 if (calibrationState > 0)
                 {
