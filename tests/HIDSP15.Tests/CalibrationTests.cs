@@ -372,11 +372,7 @@ namespace HIDSP15.Tests
             int oldIndex = app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex);
             try
             {
-                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 0);
-                app.Post(() => app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty));
-                var start = (AutoMsgForm)app.WaitForm(f => f is AutoMsgForm, 15000);
-                Assert.NotNull(start);
-                Assert.True(ProgramHost.WaitFor(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
+                var start = StartAutomaticCalibration();
                 app.Ui(() => start.buttonStart.PerformClick());
                 string finish = app.Get<string>("AutoFinishStr");
                 // The run ends in the finish box, or in a failure box titled "Info.".
@@ -391,6 +387,17 @@ namespace HIDSP15.Tests
             {
                 EndAutomaticRun(oldIndex);
             }
+        }
+
+        /// <summary>Picks "Automatic" in the calibration combo and returns its start dialog once the camera sends frames.</summary>
+        private AutoMsgForm StartAutomaticCalibration()
+        {
+            app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 0);
+            app.Post(() => app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty));
+            var start = (AutoMsgForm)app.WaitForm(f => f is AutoMsgForm, 15000);
+            Assert.NotNull(start);
+            Assert.True(ProgramHost.WaitFor(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
+            return start;
         }
 
         /// <summary>
@@ -420,11 +427,7 @@ namespace HIDSP15.Tests
             string oldPid = app.Get<string>("USBUVCDevicePID");
             try
             {
-                app.Ui(() => app.Get<ComboBox>("comboBoxS1").SelectedIndex = 0);
-                app.Post(() => app.Call("comboBoxS1_SelectionChangeCommitted", null, EventArgs.Empty));
-                var start = (AutoMsgForm)app.WaitForm(f => f is AutoMsgForm, 15000);
-                Assert.NotNull(start);
-                Assert.True(ProgramHost.WaitFor(() => app.Ui(() => start.buttonStart.Enabled), 10000), "no camera frames");
+                var start = StartAutomaticCalibration();
                 // From here on no camera of the device is found.
                 app.Set("USBUVCDevicePID", "pid_none");
                 app.Ui(() => start.buttonStart.PerformClick());
