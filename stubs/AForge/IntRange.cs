@@ -1,5 +1,6 @@
 // Stand-in for the camera library's AForge.IntRange: the integer range that LevelsLinear
-// takes for each colour channel (MainForm.9.cs, MainForm-AutoDoubleImage-Extra-ALLSP.cs).
+// takes for each colour channel (MainForm.ImageCalibrationProcess16.cs,
+// MainForm.ImageCalibrationProcess.cs).
 
 namespace AForge
 {
