@@ -21,74 +21,70 @@ namespace HIDSP15
 		/// </summary>
 		private void ManualCalibration()
 		{
-			IntPtr intPtr = Win32Api.FindWindow(null, "LightPenIII");
-			if (intPtr != IntPtr.Zero)
+			IntPtr hwnd = Win32Api.FindWindow(null, "LightPenIII");
+			if (hwnd != IntPtr.Zero)
 			{
 				// Only the first window found gets message 0x8016. If neither title exists,
 				// calibration still goes ahead.
-				Win32Api.SendMessage(intPtr, 0x8016u, IntPtr.Zero, IntPtr.Zero);
+				Win32Api.SendMessage(hwnd, 0x8016u, IntPtr.Zero, IntPtr.Zero);
 			}
 			else
 			{
-				intPtr = Win32Api.FindWindow(null, "LightPen Plus");
-				if (intPtr != IntPtr.Zero)
+				hwnd = Win32Api.FindWindow(null, "LightPen Plus");
+				if (hwnd != IntPtr.Zero)
 				{
-					Win32Api.SendMessage(intPtr, 0x8016u, IntPtr.Zero, IntPtr.Zero);
+					Win32Api.SendMessage(hwnd, 0x8016u, IntPtr.Zero, IntPtr.Zero);
 				}
 			}
 			// The cursor stays hidden for the whole calibration, so the target image is the only
 			// visual cue.
 			Cursor.Hide();
 			CalibrationForm = new MyCalibrationForm();
-			CalibrationForm.DisplayMSG.AutoSize = (CalibrationForm.DisplayText.AutoSize = true);
-			CalibrationForm.DisplayMSG.Font = (CalibrationForm.DisplayText.Font = new Font("Arial Unicode MS", 16f, FontStyle.Regular));
-			CalibrationForm.DisplayMSG.ForeColor = (CalibrationForm.DisplayText.ForeColor = Color.White);
+			CalibrationForm.DisplayMSG.AutoSize = CalibrationForm.DisplayText.AutoSize = true;
+			CalibrationForm.DisplayMSG.Font = CalibrationForm.DisplayText.Font = new Font("Arial Unicode MS", 16f, FontStyle.Regular);
+			CalibrationForm.DisplayMSG.ForeColor = CalibrationForm.DisplayText.ForeColor = Color.White;
 			tween1 = new TweenLibrary();
 			screenWidth = Screen.PrimaryScreen.Bounds.Width;
 			screenHeight = Screen.PrimaryScreen.Bounds.Height;
 			CalibrationForm.WindowState = FormWindowState.Maximized;
 			CalibrationForm.FormBorderStyle = FormBorderStyle.None;
 			Assembly executingAssembly = Assembly.GetExecutingAssembly();
-			Stream manifestResourceStream = executingAssembly.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-p.png");
-			bmpUP = new Bitmap(manifestResourceStream);
-			Assembly executingAssembly2 = Assembly.GetExecutingAssembly();
-			bmpDOWN = new Bitmap(executingAssembly2.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-n.png"));
-			Assembly executingAssembly3 = Assembly.GetExecutingAssembly();
-			Stream manifestResourceStream2 = executingAssembly3.GetManifestResourceStream("HIDSP15.Resources.ins-stp-touch.png");
-			Assembly executingAssembly4 = Assembly.GetExecutingAssembly();
-			Stream manifestResourceStream3 = executingAssembly4.GetManifestResourceStream("HIDSP15.Resources.ins-stp-pen.png");
-			float num = 0f;
+			bmpUP = new Bitmap(executingAssembly.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-p.png"));
+			bmpDOWN = new Bitmap(executingAssembly.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-n.png"));
+			Stream touchImageStream = executingAssembly.GetManifestResourceStream("HIDSP15.Resources.ins-stp-touch.png");
+			Stream penImageStream = executingAssembly.GetManifestResourceStream("HIDSP15.Resources.ins-stp-pen.png");
+			float scale = 0f;
 			Rectangle bounds = Screen.PrimaryScreen.Bounds;
 			// Screens up to 1280 wide or 900 high get the target images at 60% size. For example,
 			// a 100 px bitmap shown at 0.6 becomes 60 px. Larger screens use the bitmap at full
 			// size.
 			if (bounds.Width <= 1280 || Screen.PrimaryScreen.Bounds.Height <= 900)
 			{
-				num = 0.6f;
+				scale = 0.6f;
 			}
 			else
 			{
-				num = 1f;
+				scale = 1f;
 			}
 			// The target and target2 sizes must be set before any Location below, because every
 			// position subtracts half the target size.
-			CalibrationForm.target.Height = (int)((float)bmpUP.Size.Height * num);
-			CalibrationForm.target.Width = (int)((float)bmpUP.Size.Width * num);
+			CalibrationForm.target.Height = (int)(bmpUP.Size.Height * scale);
+			CalibrationForm.target.Width = (int)(bmpUP.Size.Width * scale);
 			CalibrationForm.target.SizeMode = PictureBoxSizeMode.StretchImage;
-			CalibrationForm.target.Image = (Image)bmpUP;
+			CalibrationForm.target.Image = bmpUP;
 			// PenMode 0 shows the pen instruction image. Any other value shows the touch image.
 			if (PenMode == 0)
 			{
-				bmpMode = new Bitmap(manifestResourceStream3);
+				bmpMode = new Bitmap(penImageStream);
 			}
 			else
 			{
-				bmpMode = new Bitmap(manifestResourceStream2);
+				bmpMode = new Bitmap(touchImageStream);
 			}
-			CalibrationForm.target2.Height = (int)((float)bmpMode.Size.Height * num);
-			CalibrationForm.target2.Width = (int)((float)bmpMode.Size.Width * num);
+			CalibrationForm.target2.Height = (int)(bmpMode.Size.Height * scale);
+			CalibrationForm.target2.Width = (int)(bmpMode.Size.Width * scale);
 			CalibrationForm.target2.SizeMode = PictureBoxSizeMode.StretchImage;
-			CalibrationForm.target2.Image = (Image)bmpMode;
+			CalibrationForm.target2.Image = bmpMode;
 			CalibrationForm.target.BackColor = Color.Transparent;
 			CalibrationForm.target2.BackColor = Color.Transparent;
 			CalibrationForm.BackColor = Color.FromArgb(128, 128, 128);
@@ -103,11 +99,11 @@ namespace HIDSP15
 			{
 				CalibrationForm.target.Location = new Point((int)(screenWidth * calibrationMargin) - CalibrationForm.target.Width / 2, (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2);
 			}
-			CalibrationForm.DisplayText.Location = new Point((int)((double)screenWidth * 0.5 - (double)(CalibrationForm.DisplayText.Width / 2)), (int)(screenHeight * 0.96f));
-			CalibrationForm.DisplayMSG.Location = new Point((int)(screenWidth * 0.02f + (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.955f));
+			CalibrationForm.DisplayText.Location = new Point((int)(screenWidth * 0.5 - CalibrationForm.DisplayText.Width / 2), (int)(screenHeight * 0.96f));
+			CalibrationForm.DisplayMSG.Location = new Point((int)(screenWidth * 0.02f + CalibrationForm.target.Width / 2), (int)(screenHeight * 0.955f));
 			// target2's X depends on DisplayText.Width, so DisplayText must already be sized
 			// before this line.
-			CalibrationForm.target2.Location = new Point((int)((double)screenWidth * 0.3 - (double)(CalibrationForm.DisplayText.Width / 2) - (double)CalibrationForm.target2.Width), (int)(screenHeight * 0.100000024f) - CalibrationForm.target2.Height / 2);
+			CalibrationForm.target2.Location = new Point((int)(screenWidth * 0.3 - CalibrationForm.DisplayText.Width / 2 - CalibrationForm.target2.Width), (int)(screenHeight * 0.100000024f) - CalibrationForm.target2.Height / 2);
 			CalibrationForm.KeyPreview = true;
 			// KeyPreview lets the form receive keys before any child control does, so
 			// CalibrationForm_KeyDown sees every keystroke.
@@ -143,24 +139,24 @@ namespace HIDSP15
 		/// </summary>
 		public static void LeftDown(int x, int y, int screenWidth, int screenHeight)
 		{
-			INPUT[] array = new INPUT[2];
-			array[0].type = 0;
-			array[0].mi.mouseData = 0u;
-			array[0].mi.dx = (int)((float)x * 65535f / (float)screenWidth);
-			array[0].mi.dy = (int)((float)y * 65535f / (float)screenHeight);
+			INPUT[] inputs = new INPUT[2];
+			inputs[0].type = InputType.INPUT_MOUSE;
+			inputs[0].mi.mouseData = 0u;
+			inputs[0].mi.dx = (int)(x * 65535f / screenWidth);
+			inputs[0].mi.dy = (int)(y * 65535f / screenHeight);
 			// The press entry has no ABSOLUTE flag and dx/dy of 0, so it happens at the position
 			// set by the first entry.
-			array[0].mi.dwFlags = 32769u;
-			array[0].mi.time = 0u;
-			array[0].mi.dwExtraInfo = (IntPtr)0;
-			array[1].type = 0;
-			array[1].mi.dx = 0;
-			array[1].mi.dy = 0;
-			array[1].mi.mouseData = 0u;
-			array[1].mi.dwFlags = 2u;
-			array[1].mi.time = 0u;
-			array[1].mi.dwExtraInfo = (IntPtr)0;
-			Win32Api.SendInput(2u, array, Marshal.SizeOf(array[0]));
+			inputs[0].mi.dwFlags = MouseFlag.MOUSEEVENTF_MOVE | MouseFlag.MOUSEEVENTF_ABSOLUTE;
+			inputs[0].mi.time = 0u;
+			inputs[0].mi.dwExtraInfo = IntPtr.Zero;
+			inputs[1].type = InputType.INPUT_MOUSE;
+			inputs[1].mi.dx = 0;
+			inputs[1].mi.dy = 0;
+			inputs[1].mi.mouseData = 0u;
+			inputs[1].mi.dwFlags = MouseFlag.MOUSEEVENTF_LEFTDOWN;
+			inputs[1].mi.time = 0u;
+			inputs[1].mi.dwExtraInfo = IntPtr.Zero;
+			Win32Api.SendInput(2u, inputs, Marshal.SizeOf(inputs[0]));
 		}
 
 		/// <summary>
@@ -169,15 +165,15 @@ namespace HIDSP15
 		/// </summary>
 		public static void LeftUp()
 		{
-			INPUT[] array = new INPUT[1];
-			array[0].type = 0;
-			array[0].mi.dx = 0;
-			array[0].mi.dy = 0;
-			array[0].mi.mouseData = 0u;
-			array[0].mi.dwFlags = 4u;
-			array[0].mi.time = 0u;
-			array[0].mi.dwExtraInfo = (IntPtr)0;
-			Win32Api.SendInput(1u, array, Marshal.SizeOf(array[0]));
+			INPUT[] inputs = new INPUT[1];
+			inputs[0].type = InputType.INPUT_MOUSE;
+			inputs[0].mi.dx = 0;
+			inputs[0].mi.dy = 0;
+			inputs[0].mi.mouseData = 0u;
+			inputs[0].mi.dwFlags = MouseFlag.MOUSEEVENTF_LEFTUP;
+			inputs[0].mi.time = 0u;
+			inputs[0].mi.dwExtraInfo = IntPtr.Zero;
+			Win32Api.SendInput(1u, inputs, Marshal.SizeOf(inputs[0]));
 		}
 
 		/// <summary>
@@ -187,10 +183,10 @@ namespace HIDSP15
 		/// </summary>
 		private void timerFront_Tick(object sender, EventArgs e)
 		{
-			IntPtr intPtr = Win32Api.FindWindow(null, "CalibrationForm");
-			if (intPtr != IntPtr.Zero)
+			IntPtr hwnd = Win32Api.FindWindow(null, "CalibrationForm");
+			if (hwnd != IntPtr.Zero)
 			{
-				Win32Api.SetForegroundWindow(intPtr);
+				Win32Api.SetForegroundWindow(hwnd);
 				Cursor.Position = new Point(last_Point.X, last_Point.Y);
 				LeftDown(last_Point.X, last_Point.Y, (int)screenWidth, (int)screenHeight);
 				// The 20 ms gap separates press and release so they register as one click. It
@@ -206,10 +202,10 @@ namespace HIDSP15
 		/// </summary>
 		private void CalibrationForm_Load(object sender, EventArgs e)
 		{
-			IntPtr intPtr = Win32Api.FindWindow(null, "CalibrationForm");
-			if (intPtr != IntPtr.Zero)
+			IntPtr hwnd = Win32Api.FindWindow(null, "CalibrationForm");
+			if (hwnd != IntPtr.Zero)
 			{
-				Win32Api.SetForegroundWindow(intPtr);
+				Win32Api.SetForegroundWindow(hwnd);
 			}
 			_TimersRedo = new System.Windows.Forms.Timer();
 			_TimersRedo.Interval = 2000;
@@ -248,19 +244,19 @@ namespace HIDSP15
 					switch (calibrationState)
 					{
 					case 1:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 2:
 						// The right edge is the screen width minus the margin minus half the
 						// target. With width 1920, margin 0.1 and a 60 px target, X = 1920 - (192
 						// + 30) = 1698.
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + (float)(CalibrationForm.target.Width / 2))), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 3:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						break;
 					case 4:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + (float)(CalibrationForm.target.Width / 2))), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						break;
 					}
 					CalibrationForm.DisplayText.Text = calibrationState.ToString() + "/4";
@@ -276,52 +272,52 @@ namespace HIDSP15
 					switch (calibrationState)
 					{
 					case 7:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + (float)(CalibrationForm.target.Width / 2))), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 3:
 						if (FixFlag)
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2) + 3f), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2 + 3f), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						}
 						else
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						}
 						break;
 					case 9:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + (float)(CalibrationForm.target.Width / 2))), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						break;
 					case 1:
 						if (FixFlag)
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2) + 3f), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2 + 3f), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						}
 						else
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						}
 						break;
 					case 2:
 						if (FixFlag)
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2) + 3f), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2 + 3f), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						}
 						else
 						{
-							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+							tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						}
 						break;
 					case 5:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 8:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + (float)(CalibrationForm.target.Width / 2))), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 6:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 						break;
 					case 4:
-						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 						break;
 					}
 					CalibrationForm.DisplayText.Text = calibrationState.ToString() + "/9";
@@ -338,81 +334,81 @@ namespace HIDSP15
 				switch (calibrationState)
 				{
 				case 1:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 2:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 3:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 4:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 5:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 					break;
 				case 6:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 					break;
 				case 7:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 8:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 9:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 10:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.25 - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 11:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 12:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 13:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 14:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 15:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.5 - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 					break;
 				case 16:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 					break;
 				case 17:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 18:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 19:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 20:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - (double)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * 0.75 - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 21:
 					// (1 - margin) * width equals the width minus margin * width used in the other
 					// modes, up to float rounding, so right-edge points line up across the modes.
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 22:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.25) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 23:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.5) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 24:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - CalibrationForm.target.Width / 2), (int)(screenHeight * 0.75) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
 					break;
 				case 25:
-					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - (float)(CalibrationForm.target.Width / 2)), (int)(screenHeight - (screenHeight * calibrationMargin + (float)(CalibrationForm.target.Height / 2))), "easeoutexpo", 60);
+					tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * (1f - calibrationMargin) - CalibrationForm.target.Width / 2), (int)(screenHeight - (screenHeight * calibrationMargin + CalibrationForm.target.Height / 2)), "easeoutexpo", 60);
 					break;
 				}
 				CalibrationForm.DisplayText.Text = calibrationState.ToString() + "/25";
