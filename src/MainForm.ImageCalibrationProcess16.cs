@@ -19,23 +19,23 @@ namespace HIDSP15
         /// <summary>
         /// Runs one automatic calibration pass: white-frame brightness check, exposure choice,
         /// screen region, nine-point detection, per-model offsets, then writes calibration and gain
-        /// data. flag1 is never set to true, so the method always returns false; the outcome is
-        /// reported only through dialogs and RedoCaliflag. The _Points argument is not read or
-        /// written.
+        /// data. The failed flag is never set to true, so the method always returns false; the
+        /// outcome is reported only through dialogs and RedoCaliflag. The _Points argument is not
+        /// read or written.
         /// </summary>
         private bool ImageCalibrationProcess16(ref Point[] _Points)
         {
-            bool flag1 = false;
+            bool failed = false;
             // Shared settle delay in milliseconds, used after each pattern key and each reconnect
             // so the camera delivers a frame of the new pattern.
-            int num2 = 1000;
+            int settleDelay = 1000;
 
             if (this.videoDevice.IsRunning && this.ImagePhotoMode(true))
             {
-                float num14;
-                Rectangle rectangle1;
-                Bitmap bitmap2;
-                int num11;
+                float greenSum;
+                Rectangle sampleArea;
+                Bitmap sample;
+                int brightness;
 
                 // Up to three attempts to get a non-black white frame. errorcounter is a field, so
                 // it must be zero on entry; it is reset to zero after the loop.
@@ -44,13 +44,13 @@ namespace HIDSP15
                     // The "W" key makes the pattern window show the white screen. It goes to
                     // whichever window has focus, so that window must be in front here.
                     SendKeys.SendWait("W");
-                    System.Threading.Thread.Sleep(num2);
+                    System.Threading.Thread.Sleep(settleDelay);
                     // This first assignment is overwritten further down by the masked result of
                     // the two frames.
                     _UVCWhiteBmp = NewFrameTest;
                     imageshift = false;
                     this._UVCPointBmpTemp1 = NewFrameTest;
-                    System.Threading.Thread.Sleep(num2);
+                    System.Threading.Thread.Sleep(settleDelay);
                     this._UVCPointBmpTemp2 = NewFrameTest;
                     // The two white frames, taken one delay apart, are merged into one mask image,
                     // which is the one the brightness test reads.
@@ -59,22 +59,22 @@ namespace HIDSP15
                     {
                         this._UVCWhiteBmp.Save(Application.StartupPath + "\\White.PNG");
                     }
-                    num14 = 0;
+                    greenSum = 0;
                     // The sample area falls back to the full 640x480 frame for other SPType
                     // values. Sampling then still reads only the 9x9 pixels near the top-left
                     // corner.
-                    rectangle1 = new Rectangle(0, 0, 640, 480);
+                    sampleArea = new Rectangle(0, 0, 640, 480);
                     if (SPType == 15)
                     {
                         if (CMOSProjectorMode == 0)
                         {
                             // Both projector modes use the same 10x10 sample area, here at the
                             // frame centre for type 15.
-                            rectangle1 = new Rectangle(315, 195, 10, 10);
+                            sampleArea = new Rectangle(315, 195, 10, 10);
                         }
                         else
                         {
-                            rectangle1 = new Rectangle(315, 195, 10, 10);
+                            sampleArea = new Rectangle(315, 195, 10, 10);
                         }
                     }
                     else if (SPType == 12)
@@ -83,19 +83,19 @@ namespace HIDSP15
                         {
                             // For type 12 the sample sits at X 635, which fits only a frame wider
                             // than 645 pixels. Clone throws if the rectangle leaves the image.
-                            rectangle1 = new Rectangle(635, 245, 10, 10);
+                            sampleArea = new Rectangle(635, 245, 10, 10);
                         }
                         else
                         {
-                            rectangle1 = new Rectangle(635, 245, 10, 10);
+                            sampleArea = new Rectangle(635, 245, 10, 10);
                         }
                     }
 
                     // This bitmap is released and replaced straight away by the clone, so the
                     // 10x10 image created here is never used.
-                    bitmap2 = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                    bitmap2.Dispose();
-                    bitmap2 = this._UVCWhiteBmp.Clone(rectangle1, System.Drawing.Imaging.PixelFormat.Undefined);
+                    sample = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    sample.Dispose();
+                    sample = this._UVCWhiteBmp.Clone(sampleArea, System.Drawing.Imaging.PixelFormat.Undefined);
 
                     // Indices 1 to 9 in each direction give 81 samples, which matches the divisor
                     // below. Row 0 and column 0 are skipped. x and y are fields, not locals.
@@ -103,17 +103,17 @@ namespace HIDSP15
                     {
                         for (x = 1; x < 10; x++)
                         {
-                            num14 += bitmap2.GetPixel(x, y).G;
+                            greenSum += sample.GetPixel(x, y).G;
                         }
                     }
-                    bitmap2.Dispose();
+                    sample.Dispose();
 
                     // The mean green value is in 0..255. For example, a green sum of 16200 over 81
                     // pixels gives 200.
-                    num11 = (int)(num14 / 81);
+                    brightness = (int)(greenSum / 81);
                     // Any non-zero brightness counts as a live frame and ends the retry loop at
                     // once.
-                    if (num11 != 0)
+                    if (brightness != 0)
                     {
                         break;
                     }
@@ -123,7 +123,7 @@ namespace HIDSP15
                     do
                     {
                         this.UVCdisconnect();
-                        System.Threading.Thread.Sleep(num2);
+                        System.Threading.Thread.Sleep(settleDelay);
                     } while (!this.UVCConnect() && ++errorcounter < 3);
                     errorcounter = errorcounter + 1;
                 }
@@ -133,7 +133,7 @@ namespace HIDSP15
                 // After three black frames the user gets an error box. OK tears down the
                 // calibration form, restores touch mode and resets USB. Cancel falls through and
                 // the run goes on with brightness 0.
-                if (num11 == 0)
+                if (brightness == 0)
                 {
                     System.Windows.Forms.Cursor.Show();
                     if (UserResetBoxFail("Info.", this.Msg_UVCERROR, this.OKStr, this.CancelStr, false, this.Language) == DialogResult.OK)
@@ -150,19 +150,19 @@ namespace HIDSP15
                         this.ImagePhotoMode(false);
                         System.Threading.Thread.Sleep(500);
                         this.SwitchPenTouchMode(PenMode, false);
-                        System.Threading.Thread.Sleep(num2 * 1);
+                        System.Threading.Thread.Sleep(settleDelay * 1);
                         this.calibrationState = 0;
                         this.buttonResetUSB_Click(null, null);
-                        return flag1;
+                        return failed;
                     }
                 }
 
                 int Xx = 0;
                 // The exposure level is chosen from the brightness: 0-150 gives 5, 151-190 gives
                 // 4, 191-244 gives 3, and 245-255 gives 2. A brighter image gets a lower value. A
-                // value of 0 still lands in the first branch, so Xx stays 0 only if num11 is
+                // value of 0 still lands in the first branch, so Xx stays 0 only if brightness is
                 // outside 0..255, which the average cannot produce.
-                if (num11 <= 150)
+                if (brightness <= 150)
                 {
                     Xx = 5;
                     MaskPhotoMode((byte)Xx);
@@ -171,21 +171,21 @@ namespace HIDSP15
                     // later used as the reference for the region mask.
                     _UVCWhiteBmp = NewFrameTest;
                 }
-                else if ((num11 > 150) && (num11 <= 190))
+                else if ((brightness > 150) && (brightness <= 190))
                 {
                     Xx = 4;
                     MaskPhotoMode((byte)Xx);
                     System.Threading.Thread.Sleep(200);
                     _UVCWhiteBmp = NewFrameTest;
                 }
-                else if ((num11 > 190) && (num11 < 245))
+                else if ((brightness > 190) && (brightness < 245))
                 {
                     Xx = 3;
                     MaskPhotoMode((byte)Xx);
                     System.Threading.Thread.Sleep(200);
                     _UVCWhiteBmp = NewFrameTest;
                 }
-                else if ((num11 >= 245) && (num11 <= 255))
+                else if ((brightness >= 245) && (brightness <= 255))
                 {
                     Xx = 2;
                     MaskPhotoMode((byte)Xx);
@@ -200,9 +200,9 @@ namespace HIDSP15
                 // "S" shows the nine-point pattern. Two frames are taken one delay apart and only
                 // the second is kept, so the camera has time to settle on the new image.
                 SendKeys.SendWait("S");
-                System.Threading.Thread.Sleep(num2);
+                System.Threading.Thread.Sleep(settleDelay);
                 this._UVCPointBmp = NewFrameTest;
-                System.Threading.Thread.Sleep(num2 );
+                System.Threading.Thread.Sleep(settleDelay );
                 this._UVCPointBmp = NewFrameTest;
 
                 // This maps input levels 30..250 to the full output range, which stretches
@@ -214,22 +214,22 @@ namespace HIDSP15
                 filterLevlinear.InBlue = new AForge.IntRange(30, 250);
                 if (EnableStretchfilter)
                 {
-                    filterLevlinear.ApplyInPlace((Bitmap)_UVCPointBmp);
+                    filterLevlinear.ApplyInPlace(_UVCPointBmp);
                 }
                 // "H" hides the points, which gives the background frame that is subtracted from
                 // the ON frame.
                 SendKeys.SendWait("H");
-                System.Threading.Thread.Sleep(num2);
+                System.Threading.Thread.Sleep(settleDelay);
                 this._UVCnoPointBmp = NewFrameTest;
                 if (EnableStretchfilter)
                 {
-                    filterLevlinear.ApplyInPlace((Bitmap)_UVCnoPointBmp);
+                    filterLevlinear.ApplyInPlace(_UVCnoPointBmp);
                 }
 
                 // The file-name stamp is month, day, hour, minute and second joined with no
                 // padding, so different times can give the same text.
                 DateTime now = DateTime.Now;
-                string text = string.Concat(new string[]
+                string stamp = string.Concat(new string[]
                 {
                     now.Month.ToString(),
                     now.Day.ToString(),
@@ -240,9 +240,9 @@ namespace HIDSP15
 
                 if (OutputResult)
                 {
-                    this._UVCWhiteBmp.Save(Application.StartupPath + "\\" + text + "_" + Xx.ToString() + "-White.PNG");
-                    this._UVCPointBmp.Save(Application.StartupPath + "\\" + text + "-" + num11.ToString() + "-ON.PNG");
-                    this._UVCnoPointBmp.Save(Application.StartupPath + "\\" + text + "-" + num11.ToString() + "-OFF.PNG");
+                    this._UVCWhiteBmp.Save(Application.StartupPath + "\\" + stamp + "_" + Xx.ToString() + "-White.PNG");
+                    this._UVCPointBmp.Save(Application.StartupPath + "\\" + stamp + "-" + brightness.ToString() + "-ON.PNG");
+                    this._UVCnoPointBmp.Save(Application.StartupPath + "\\" + stamp + "-" + brightness.ToString() + "-OFF.PNG");
                 }
 
                 // Touch handling is stopped, and the other pen programs are told by a private
@@ -270,7 +270,7 @@ namespace HIDSP15
                 if ((this._UVCnoPointBmp != null) && (this._UVCPointBmp != null))
                 {
                     GraphicsPath path = new GraphicsPath();
-                    Point[] pointArray1 = new Point[4];
+                    Point[] regionCorners = new Point[4];
 
                     // The screen region is the difference between the white frame and the blank
                     // frame, with threshold 30. It is then cleaned up with a median filter and one
@@ -281,10 +281,10 @@ namespace HIDSP15
                     this.ResearchPICGain = median.Apply(this.ResearchPICGain);
                     Erosion erosion = new Erosion();
                     this.ResearchPICGain = erosion.Apply(this.ResearchPICGain);
-                    Dilatation dilatation3 = new Dilatation();
-                    this.ResearchPICGain = dilatation3.Apply(this.ResearchPICGain);
-                    this.ResearchPICGain = dilatation3.Apply(this.ResearchPICGain);
-                    this.ResearchPICGain = dilatation3.Apply(this.ResearchPICGain);
+                    Dilatation regionDilatation = new Dilatation();
+                    this.ResearchPICGain = regionDilatation.Apply(this.ResearchPICGain);
+                    this.ResearchPICGain = regionDilatation.Apply(this.ResearchPICGain);
+                    this.ResearchPICGain = regionDilatation.Apply(this.ResearchPICGain);
                     BlobCounter counter = new BlobCounter();
                     // The blob filter drops anything narrower or shorter than 100 pixels. The loop
                     // below also needs a size strictly above 100.
@@ -295,73 +295,73 @@ namespace HIDSP15
                     counter.ObjectsOrder = AForge.Imaging.ObjectsOrder.Size;
                     counter.ProcessImage(this.ResearchPICGain);
                     Rectangle[] objectsRectangles = counter.GetObjectsRectangles();
-                    int num3 = 100;
-                    int num4 = 0;
-                    foreach (Rectangle rectangle2 in objectsRectangles)
+                    int minBlobSize = 100;
+                    int regionCount = 0;
+                    foreach (Rectangle blob in objectsRectangles)
                     {
                         // The detected rectangle is stored, but the search polygon is a fixed band
                         // per model and mode, not the blob outline. If no blob qualifies, the path
-                        // stays empty and pointArray1 stays all zeros.
-                        if ((rectangle2.Width > num3) && (rectangle2.Height > num3))
+                        // stays empty and regionCorners stays all zeros.
+                        if ((blob.Width > minBlobSize) && (blob.Height > minBlobSize))
                         {
-                            this.Active_recs = rectangle2;
+                            this.Active_recs = blob;
                             if (SPType == 15)
                             {
                                 if (CMOSProjectorMode == 0)
                                 {
-                                    pointArray1[0].X = 0;
-                                    pointArray1[0].Y = 60;
-                                    pointArray1[1].X = 640;
-                                    pointArray1[1].Y = 60;
-                                    pointArray1[2].X = 640;
-                                    pointArray1[2].Y = 380;
-                                    pointArray1[3].X = 0;
-                                    pointArray1[3].Y = 380;
+                                    regionCorners[0].X = 0;
+                                    regionCorners[0].Y = 60;
+                                    regionCorners[1].X = 640;
+                                    regionCorners[1].Y = 60;
+                                    regionCorners[2].X = 640;
+                                    regionCorners[2].Y = 380;
+                                    regionCorners[3].X = 0;
+                                    regionCorners[3].Y = 380;
                                 }
                                 else
                                 {
-                                    pointArray1[0].X = 0;
-                                    pointArray1[0].Y = 100;
-                                    pointArray1[1].X = 640;
-                                    pointArray1[1].Y = 100;
-                                    pointArray1[2].X = 640;
-                                    pointArray1[2].Y = 420;
-                                    pointArray1[3].X = 0;
-                                    pointArray1[3].Y = 420;
+                                    regionCorners[0].X = 0;
+                                    regionCorners[0].Y = 100;
+                                    regionCorners[1].X = 640;
+                                    regionCorners[1].Y = 100;
+                                    regionCorners[2].X = 640;
+                                    regionCorners[2].Y = 420;
+                                    regionCorners[3].X = 0;
+                                    regionCorners[3].Y = 420;
                                 }
                             }
                             else if (SPType == 12)
                             {
                                 if (CMOSProjectorMode == 0)
                                 {
-                                    pointArray1[0].X = 0;
-                                    pointArray1[0].Y = 50;
+                                    regionCorners[0].X = 0;
+                                    regionCorners[0].Y = 50;
                                     // For type 12 the band is 1280 wide, matching the wider frame
                                     // assumed by the sample area above.
-                                    pointArray1[1].X = 1280;
-                                    pointArray1[1].Y = 50;
-                                    pointArray1[2].X = 1280;
-                                    pointArray1[2].Y = 430;
-                                    pointArray1[3].X = 0;
-                                    pointArray1[3].Y = 430;
+                                    regionCorners[1].X = 1280;
+                                    regionCorners[1].Y = 50;
+                                    regionCorners[2].X = 1280;
+                                    regionCorners[2].Y = 430;
+                                    regionCorners[3].X = 0;
+                                    regionCorners[3].Y = 430;
                                 }
                                 else
                                 {
-                                    pointArray1[0].X = 0;
-                                    pointArray1[0].Y = 50;
-                                    pointArray1[1].X = 1280;
-                                    pointArray1[1].Y = 50;
-                                    pointArray1[2].X = 1280;
-                                    pointArray1[2].Y = 430;
+                                    regionCorners[0].X = 0;
+                                    regionCorners[0].Y = 50;
+                                    regionCorners[1].X = 1280;
+                                    regionCorners[1].Y = 50;
+                                    regionCorners[2].X = 1280;
+                                    regionCorners[2].Y = 430;
                                     // In mode 1 the bottom-left corner starts at X 50 instead of
                                     // 0, so the band is not a rectangle.
-                                    pointArray1[3].X = 50;
-                                    pointArray1[3].Y = 430;
+                                    regionCorners[3].X = 50;
+                                    regionCorners[3].Y = 430;
                                 }
                             }
 
-                            path.AddPolygon(pointArray1);
-                            num4++;
+                            path.AddPolygon(regionCorners);
+                            regionCount++;
                             break;
                         }
                     }
@@ -370,20 +370,20 @@ namespace HIDSP15
                         // Debug output only. The band is drawn into ResearchPICGain itself, so
                         // this changes that image after it has been used.
                         Graphics graphics = Graphics.FromImage(this.ResearchPICGain);
-                        Pen pen4 = new Pen(System.Drawing.Color.Yellow, 1f);
+                        Pen pen = new Pen(System.Drawing.Color.Yellow, 1f);
                         try
                         {
-                            graphics.DrawPolygon(pen4, pointArray1);
+                            graphics.DrawPolygon(pen, regionCorners);
                         }
                         finally
                         {
-                            if (pen4 != null)
+                            if (pen != null)
                             {
-                                pen4.Dispose();
+                                pen.Dispose();
                             }
                         }
                         graphics.Dispose();
-                        this.ResearchPICGain.Save(Application.StartupPath + "\\" + text + "-Region.PNG");
+                        this.ResearchPICGain.Save(Application.StartupPath + "\\" + stamp + "-Region.PNG");
                     }
 
                     List<Point> squares = new List<Point>();
@@ -393,27 +393,27 @@ namespace HIDSP15
                     // of each point.
                     this.ResearchPIC = this.PreImageDeltaProcess(this._UVCPointBmp, this._UVCnoPointBmp, imagedelta);
 
-                    Median median2 = new Median(imagefilter);
-                    this.ResearchPIC = median2.Apply(this.ResearchPIC);
+                    Median dotMedian = new Median(imagefilter);
+                    this.ResearchPIC = dotMedian.Apply(this.ResearchPIC);
                     Dilatation dilatation = new Dilatation();
                     this.ResearchPIC = dilatation.Apply(this.ResearchPIC);
                     this.ResearchPIC = dilatation.Apply(this.ResearchPIC);
 
                     // RectCenter collects point centres inside the path into squares and returns
                     // their count. Calibration goes on only when exactly nine are found.
-                    int num5 = this.RectCenter(this.ResearchPIC, ref path, ref squares);
+                    int dotCount = this.RectCenter(this.ResearchPIC, ref path, ref squares);
 
                     // If the calibration window is still open, it is closed here and the camera
                     // leaves photo mode. This happens whether or not detection succeeded.
-                    IntPtr ptr2 = Win32Api.FindWindow(null, "Auto Calibtation");
-                    if (ptr2 != IntPtr.Zero)
+                    IntPtr calibrationWindow = Win32Api.FindWindow(null, "Auto Calibtation");
+                    if (calibrationWindow != IntPtr.Zero)
                     {
                         this.WindowState = FormWindowState.Minimized;
                         System.Windows.Forms.Cursor.Show();
                         this.ImageCalibrationForm.timershow.Enabled = true;
                         this.ImageCalibrationForm.Close();
                         this.ImageCalibrationForm.Dispose();
-                        System.Threading.Thread.Sleep(num2);
+                        System.Threading.Thread.Sleep(settleDelay);
                         this.ImagePhotoMode(false);
                         checkBoxLens.Checked = true;
                         this.calibrationState = 0;
@@ -422,10 +422,10 @@ namespace HIDSP15
                     {
                         this.checkBoxShutter.Checked = false;
                     }
-                    if (num5 == 9)
+                    if (dotCount == 9)
                     {
-                        float[] numArray1 = new float[30];
-                        float[] numArray2 = new float[30];
+                        float[] pointsX = new float[30];
+                        float[] pointsY = new float[30];
                         // The points are sorted into a fixed grid order before the indices below
                         // are used, so the offset tables depend on this order.
                         this.SortPointToList(true, squares);
@@ -462,104 +462,104 @@ namespace HIDSP15
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[0] = squares[0].X * 16 - 25;
-                                            numArray2[0] = squares[0].Y * 16 + 6;
+                                            pointsX[0] = squares[0].X * 16 - 25;
+                                            pointsY[0] = squares[0].Y * 16 + 6;
                                         }
                                         else
                                         {
-                                            numArray1[0] = (squares[0].X * 16) - 10;
-                                            numArray2[0] = (squares[0].Y * 16) + 12;
+                                            pointsX[0] = (squares[0].X * 16) - 10;
+                                            pointsY[0] = (squares[0].Y * 16) + 12;
                                         }
                                     }
                                     if(i==2)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[6] = squares[2].X * 16 - 1;
-                                            numArray2[6] = squares[2].Y * 16 - 3;
+                                            pointsX[6] = squares[2].X * 16 - 1;
+                                            pointsY[6] = squares[2].Y * 16 - 3;
                                         }
                                         else
                                         {
-                                            numArray1[6] = (squares[2].X * 16) - 1;
-                                            numArray2[6] = (squares[2].Y * 16) + 1;
+                                            pointsX[6] = (squares[2].X * 16) - 1;
+                                            pointsY[6] = (squares[2].Y * 16) + 1;
                                         }
                                     }
                                     if(i==6)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[2] = (squares[6].X * 16) ;
-                                            numArray2[2] = (squares[6].Y * 16) ;
+                                            pointsX[2] = (squares[6].X * 16) ;
+                                            pointsY[2] = (squares[6].Y * 16) ;
                                         }
                                         else
                                         {
-                                            numArray1[2] = squares[6].X * 16;
-                                            numArray2[2] = squares[6].Y * 16;
+                                            pointsX[2] = squares[6].X * 16;
+                                            pointsY[2] = squares[6].Y * 16;
                                         }
                                     }
                                     if(i==8)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[8] = (squares[8].X * 16) - 15;
-                                            numArray2[8] = (squares[8].Y * 16) - 10;
+                                            pointsX[8] = (squares[8].X * 16) - 15;
+                                            pointsY[8] = (squares[8].Y * 16) - 10;
                                         }
                                         else
                                         {
-                                            numArray1[8] = (squares[8].X * 16) - 10;
-                                            numArray2[8] = squares[8].Y * 16;
+                                            pointsX[8] = (squares[8].X * 16) - 10;
+                                            pointsY[8] = squares[8].Y * 16;
                                         }
                                     }
                                     if (i == 1)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[5] = (squares[1].X * 16) - 5;
-                                            numArray2[5] = squares[1].Y * 16 - 10;
+                                            pointsX[5] = (squares[1].X * 16) - 5;
+                                            pointsY[5] = squares[1].Y * 16 - 10;
                                         }
                                         else
                                         {
-                                            numArray1[5] = squares[1].X * 16;
-                                            numArray2[5] = squares[1].Y * 16+10;
+                                            pointsX[5] = squares[1].X * 16;
+                                            pointsY[5] = squares[1].Y * 16+10;
                                         }
                                     }
                                     if (i == 3)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[1] = squares[3].X * 16 - 20;
-                                            numArray2[1] = squares[3].Y * 16 + 5;
+                                            pointsX[1] = squares[3].X * 16 - 20;
+                                            pointsY[1] = squares[3].Y * 16 + 5;
                                         }
                                         else
                                         {
-                                            numArray1[1] = (squares[3].X * 16) - 15;
-                                            numArray2[1] = (squares[3].Y * 16) + 35;
+                                            pointsX[1] = (squares[3].X * 16) - 15;
+                                            pointsY[1] = (squares[3].Y * 16) + 35;
                                         }
                                     }
                                     if (i == 4)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[4] = squares[4].X * 16 - 5;
-                                            numArray2[4] = (squares[4].Y * 16) + 10;
+                                            pointsX[4] = squares[4].X * 16 - 5;
+                                            pointsY[4] = (squares[4].Y * 16) + 10;
                                         }
                                         else
                                         {
-                                            numArray1[4] = squares[4].X * 16;
-                                            numArray2[4] = squares[4].Y * 16;
+                                            pointsX[4] = squares[4].X * 16;
+                                            pointsY[4] = squares[4].Y * 16;
                                         }
                                     }
                                     if (i == 5)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[7] = (squares[5].X * 16) - 10;
-                                            numArray2[7] = (squares[5].Y * 16) + 10;
+                                            pointsX[7] = (squares[5].X * 16) - 10;
+                                            pointsY[7] = (squares[5].Y * 16) + 10;
                                         }
                                         else
                                         {
-                                            numArray1[7] = (squares[5].X * 16) - 10;
-                                            numArray2[7] = (squares[5].Y * 16) + 10;
+                                            pointsX[7] = (squares[5].X * 16) - 10;
+                                            pointsY[7] = (squares[5].Y * 16) + 10;
                                         }
 
                                     }
@@ -567,13 +567,13 @@ namespace HIDSP15
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[3] = squares[7].X * 16 - 15;
-                                            numArray2[3] = squares[7].Y * 16;
+                                            pointsX[3] = squares[7].X * 16 - 15;
+                                            pointsY[3] = squares[7].Y * 16;
                                         }
                                         else
                                         {
-                                            numArray1[3] =squares[7].X * 16;
-                                            numArray2[3] = squares[7].Y * 16;
+                                            pointsX[3] =squares[7].X * 16;
+                                            pointsY[3] = squares[7].Y * 16;
                                         }
 
                                     }
@@ -584,104 +584,104 @@ namespace HIDSP15
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[0] = squares[0].X * 16 - 14;
-                                            numArray2[0] = squares[0].Y * 16 + 14;
+                                            pointsX[0] = squares[0].X * 16 - 14;
+                                            pointsY[0] = squares[0].Y * 16 + 14;
                                         }
                                         else
                                         {
-                                            numArray1[0] = (squares[0].X * 16) + 0;
-                                            numArray2[0] = (squares[0].Y * 16) + 00;
+                                            pointsX[0] = (squares[0].X * 16) + 0;
+                                            pointsY[0] = (squares[0].Y * 16) + 00;
                                         }
                                     }
                                     if (i == 2)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[6] = squares[2].X * 16 - 15;
-                                            numArray2[6] = squares[2].Y * 16 + 5;
+                                            pointsX[6] = squares[2].X * 16 - 15;
+                                            pointsY[6] = squares[2].Y * 16 + 5;
                                         }
                                         else
                                         {
-                                            numArray1[6] = (squares[2].X * 16) - 15;
-                                            numArray2[6] = (squares[2].Y * 16) + 5;
+                                            pointsX[6] = (squares[2].X * 16) - 15;
+                                            pointsY[6] = (squares[2].Y * 16) + 5;
                                         }
                                     }
                                     if (i == 6)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[2] = (squares[6].X * 16) - 25;
-                                            numArray2[2] = (squares[6].Y * 16) + 45;
+                                            pointsX[2] = (squares[6].X * 16) - 25;
+                                            pointsY[2] = (squares[6].Y * 16) + 45;
                                         }
                                         else
                                         {
-                                            numArray1[2] = (squares[6].X * 16) - 17;
-                                            numArray2[2] = (squares[6].Y * 16) + 10;
+                                            pointsX[2] = (squares[6].X * 16) - 17;
+                                            pointsY[2] = (squares[6].Y * 16) + 10;
                                         }
                                     }
                                     if (i == 8)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[8] = (squares[8].X * 16) + 30;
-                                            numArray2[8] = (squares[8].Y * 16) + 35;
+                                            pointsX[8] = (squares[8].X * 16) + 30;
+                                            pointsY[8] = (squares[8].Y * 16) + 35;
                                         }
                                         else
                                         {
-                                            numArray1[8] = (squares[8].X * 16) - 10;
-                                            numArray2[8] = (squares[8].Y * 16) + 13;
+                                            pointsX[8] = (squares[8].X * 16) - 10;
+                                            pointsY[8] = (squares[8].Y * 16) + 13;
                                         }
                                     }
                                     if (i == 1)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[5] = (squares[1].X * 16) + 15;
-                                            numArray2[5] = squares[1].Y * 16 + 5;
+                                            pointsX[5] = (squares[1].X * 16) + 15;
+                                            pointsY[5] = squares[1].Y * 16 + 5;
                                         }
                                         else
                                         {
-                                            numArray1[5] = squares[1].X * 16;
-                                            numArray2[5] = squares[1].Y * 16;
+                                            pointsX[5] = squares[1].X * 16;
+                                            pointsY[5] = squares[1].Y * 16;
                                         }
                                     }
                                     if (i == 3)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[1] = squares[3].X * 16 - 35;
-                                            numArray2[1] = squares[3].Y * 16 + 20;
+                                            pointsX[1] = squares[3].X * 16 - 35;
+                                            pointsY[1] = squares[3].Y * 16 + 20;
                                         }
                                         else
                                         {
-                                            numArray1[1] = (squares[3].X * 16) - 13;
-                                            numArray2[1] = (squares[3].Y * 16) + 11;
+                                            pointsX[1] = (squares[3].X * 16) - 13;
+                                            pointsY[1] = (squares[3].Y * 16) + 11;
                                         }
                                     }
                                     if (i == 4)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[4] = squares[4].X * 16;
-                                            numArray2[4] = squares[4].Y * 16;
+                                            pointsX[4] = squares[4].X * 16;
+                                            pointsY[4] = squares[4].Y * 16;
                                         }
                                         else
                                         {
-                                            numArray1[4] = squares[4].X * 16;
-                                            numArray2[4] = squares[4].Y * 16;
+                                            pointsX[4] = squares[4].X * 16;
+                                            pointsY[4] = squares[4].Y * 16;
                                         }
                                     }
                                     if (i == 5)
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[7] = (squares[5].X * 16) - 10;
-                                            numArray2[7] = (squares[5].Y * 16) + 10;
+                                            pointsX[7] = (squares[5].X * 16) - 10;
+                                            pointsY[7] = (squares[5].Y * 16) + 10;
                                         }
                                         else
                                         {
-                                            numArray1[7] = (squares[5].X * 16) - 10;
-                                            numArray2[7] = (squares[5].Y * 16) + 10;
+                                            pointsX[7] = (squares[5].X * 16) - 10;
+                                            pointsY[7] = (squares[5].Y * 16) + 10;
                                         }
 
                                     }
@@ -689,13 +689,13 @@ namespace HIDSP15
                                     {
                                         if (NewDistortion)
                                         {
-                                            numArray1[3] = (squares[7].X * 16) + 10;
-                                            numArray2[3] = (squares[7].Y * 16) + 35;
+                                            pointsX[3] = (squares[7].X * 16) + 10;
+                                            pointsY[3] = (squares[7].Y * 16) + 35;
                                         }
                                         else
                                         {
-                                            numArray1[3] = (squares[7].X * 16) - 0;
-                                            numArray2[3] = (squares[7].Y * 16) + 10;
+                                            pointsX[3] = (squares[7].X * 16) - 0;
+                                            pointsY[3] = (squares[7].Y * 16) + 10;
                                         }
 
                                     }
@@ -705,48 +705,48 @@ namespace HIDSP15
                             {
                                 if (i == 0)
                                 {
-                                    numArray1[0] = (squares[0].X * 16) - 18;
-                                    numArray2[0] = (squares[0].Y * 16) + 5;
+                                    pointsX[0] = (squares[0].X * 16) - 18;
+                                    pointsY[0] = (squares[0].Y * 16) + 5;
                                 }
                                 if (i == 2)
                                 {
-                                    numArray1[6] = (squares[2].X * 16) + 2;
-                                    numArray2[6] = (squares[2].Y * 16) + 3;
+                                    pointsX[6] = (squares[2].X * 16) + 2;
+                                    pointsY[6] = (squares[2].Y * 16) + 3;
                                 }
                                 if (i == 6)
                                 {
-                                    numArray1[2] = (squares[6].X * 16) - 14;
-                                    numArray2[2] = (squares[6].Y * 16) + 4;
+                                    pointsX[2] = (squares[6].X * 16) - 14;
+                                    pointsY[2] = (squares[6].Y * 16) + 4;
                                 }
                                 if (i == 8)
                                 {
-                                    numArray1[8] = (squares[8].X * 16) - 7;
-                                    numArray2[8] = (squares[8].Y * 16) + 3;
+                                    pointsX[8] = (squares[8].X * 16) - 7;
+                                    pointsY[8] = (squares[8].Y * 16) + 3;
                                 }
                                 if (i == 1)
                                 {
-                                    numArray1[5] = (squares[1].X * 16) - 2;
-                                    numArray2[5] = squares[1].Y * 16 - 3;
+                                    pointsX[5] = (squares[1].X * 16) - 2;
+                                    pointsY[5] = squares[1].Y * 16 - 3;
                                 }
                                 if (i == 3)
                                 {
-                                    numArray1[1] = (squares[3].X * 16) - 10;
-                                    numArray2[1] = (squares[3].Y * 16) + 9;
+                                    pointsX[1] = (squares[3].X * 16) - 10;
+                                    pointsY[1] = (squares[3].Y * 16) + 9;
                                 }
                                 if (i == 4)
                                 {
-                                    numArray1[4] = squares[4].X * 16;
-                                    numArray2[4] = squares[4].Y * 16 + 10;
+                                    pointsX[4] = squares[4].X * 16;
+                                    pointsY[4] = squares[4].Y * 16 + 10;
                                 }
                                 if (i == 5)
                                 {
-                                    numArray1[7] = (squares[5].X * 16) - 3;
-                                    numArray2[7] = (squares[5].Y * 16) + 2;
+                                    pointsX[7] = (squares[5].X * 16) - 3;
+                                    pointsY[7] = (squares[5].Y * 16) + 2;
                                 }
                                 if (i == 7)
                                 {
-                                    numArray1[3] = (squares[7].X * 16);
-                                    numArray2[3] = (squares[7].Y * 16) + 15;
+                                    pointsX[3] = (squares[7].X * 16);
+                                    pointsY[3] = (squares[7].Y * 16) + 15;
                                 }
 
                             }
@@ -754,48 +754,48 @@ namespace HIDSP15
                             {
                                 if (i == 0)
                                 {
-                                    numArray1[0] = (squares[0].X * 16) - 40;
-                                    numArray2[0] = (squares[0].Y * 16) + 0;
+                                    pointsX[0] = (squares[0].X * 16) - 40;
+                                    pointsY[0] = (squares[0].Y * 16) + 0;
                                 }
                                 if (i == 2)
                                 {
-                                    numArray1[6] = (squares[2].X * 16) + 13;
-                                    numArray2[6] = (squares[2].Y * 16) - 1;
+                                    pointsX[6] = (squares[2].X * 16) + 13;
+                                    pointsY[6] = (squares[2].Y * 16) - 1;
                                 }
                                 if (i == 6)
                                 {
-                                    numArray1[2] = (squares[6].X * 16) - 28;
-                                    numArray2[2] = (squares[6].Y * 16) + 35;
+                                    pointsX[2] = (squares[6].X * 16) - 28;
+                                    pointsY[2] = (squares[6].Y * 16) + 35;
                                 }
                                 if (i == 8)
                                 {
-                                    numArray1[8] = (squares[8].X * 16) + 5;
-                                    numArray2[8] = (squares[8].Y * 16) + 38;
+                                    pointsX[8] = (squares[8].X * 16) + 5;
+                                    pointsY[8] = (squares[8].Y * 16) + 38;
                                 }
                                 if (i == 1)
                                 {
-                                    numArray1[5] = (squares[1].X * 16) - 13;
-                                    numArray2[5] = squares[1].Y * 16 + 3;
+                                    pointsX[5] = (squares[1].X * 16) - 13;
+                                    pointsY[5] = squares[1].Y * 16 + 3;
                                 }
                                 if (i == 3)
                                 {
-                                    numArray1[1] = (squares[3].X * 16) - 35;
-                                    numArray2[1] = (squares[3].Y * 16) + 15;
+                                    pointsX[1] = (squares[3].X * 16) - 35;
+                                    pointsY[1] = (squares[3].Y * 16) + 15;
                                 }
                                 if (i == 4)
                                 {
-                                    numArray1[4] = squares[4].X * 16 - 8;
-                                    numArray2[4] = squares[4].Y * 16 + 5;
+                                    pointsX[4] = squares[4].X * 16 - 8;
+                                    pointsY[4] = squares[4].Y * 16 + 5;
                                 }
                                 if (i == 5)
                                 {
-                                    numArray1[7] = (squares[5].X * 16) + 13;
-                                    numArray2[7] = (squares[5].Y * 16) + 18;
+                                    pointsX[7] = (squares[5].X * 16) + 13;
+                                    pointsY[7] = (squares[5].Y * 16) + 18;
                                 }
                                 if (i == 7)
                                 {
-                                    numArray1[3] = (squares[7].X * 16) - 8;
-                                    numArray2[3] = (squares[7].Y * 16) + 32;
+                                    pointsX[3] = (squares[7].X * 16) - 8;
+                                    pointsY[3] = (squares[7].Y * 16) + 32;
                                 }
                             }
                         }
@@ -819,13 +819,13 @@ namespace HIDSP15
                         this.WindowState = FormWindowState.Normal;
                         if (OutputResult)
                         {
-                            this.DrawSrcXYPoint(numArray1, numArray2);
+                            this.DrawSrcXYPoint(pointsX, pointsY);
                         }
 
                         // The margin fraction is sent as a byte percentage, so 0.05 becomes 5.
                         // Values above 2.55 overflow the byte. Only the first nine entries of the
                         // 30-element arrays are filled.
-                        this.SetDriverLessCalibrationData(9, (byte)(calibrationMargin * 100f), numArray1, numArray2, true);
+                        this.SetDriverLessCalibrationData(9, (byte)(calibrationMargin * 100f), pointsX, pointsY, true);
 
                         // The save runs on a worker thread so the finish dialog is not blocked.
                         // Nothing waits for it to complete.
@@ -843,18 +843,18 @@ namespace HIDSP15
                     {
                         this.WindowState = FormWindowState.Normal;
                         this.TopMost = false;
-                        DialogResult result1 = DialogResult.Cancel;
+                        DialogResult result = DialogResult.Cancel;
                         // In full mode the failure box gets true as its extra argument. Choosing
                         // OK sets RedoCaliflag so the caller can run calibration again.
                         if (SimpleCalibrationMode)
                         {
-                            result1 = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
+                            result = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
                         }
                         else
                         {
-                            result1 = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
+                            result = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
                         }
-                        if (result1 == DialogResult.OK)
+                        if (result == DialogResult.OK)
                         {
                             this.RedoCaliflag = true;
                         }
@@ -867,7 +867,7 @@ namespace HIDSP15
                     this.SwitchPenTouchMode(PenMode, false);
                 }
             }
-            return flag1;
+            return failed;
         }
 
     }
