@@ -29,8 +29,8 @@ namespace HIDSP15
             // of 3. For 10 dots the side is still 3, so only the first 9 after the Y sort are
             // regrouped into rows, and the tenth stays last. An empty list gives 0 rows, and
             // nothing is done.
-            int num = (int)Math.Sqrt((double)centerPoint.Count);
-            this.flagArr = new Point[num];
+            int side = (int)Math.Sqrt(centerPoint.Count);
+            this.flagArr = new Point[side];
 
             // First pass: a bubble sort by Y alone splits the points into rows. Points with equal
             // Y are never swapped, so they keep their detection order until the X sort below.
@@ -38,8 +38,7 @@ namespace HIDSP15
             {
                 for (int k = 1; k <= centerPoint.Count - j; k++)
                 {
-                    bool flag2 = centerPoint[k].Y < centerPoint[k - 1].Y;
-                    if (flag2)
+                    if (centerPoint[k].Y < centerPoint[k - 1].Y)
                     {
                         Point point = centerPoint[k];
                         centerPoint[k] = centerPoint[k - 1];
@@ -47,14 +46,14 @@ namespace HIDSP15
                     }
                 }
             }
-            // Each block of num consecutive points is taken as one row. This only matches the
+            // Each block of side consecutive points is taken as one row. This only matches the
             // physical rows if every row's Y values sit below the next row's, i.e. if the dots are
             // not tilted by more than the row spacing.
-            while (i < num)
+            while (i < side)
             {
                 for (int j = 0; j < this.flagArr.Length; j++)
                 {
-                    this.flagArr[j] = centerPoint[num * i + j];
+                    this.flagArr[j] = centerPoint[side * i + j];
                 }
                 // Second pass: a bubble sort by X inside the row. The row is then written back to
                 // the same slots, so the rows never change order.
@@ -62,8 +61,7 @@ namespace HIDSP15
                 {
                     for (int k = 1; k <= this.flagArr.Length - j; k++)
                     {
-                        bool flag4 = this.flagArr[k].X < this.flagArr[k - 1].X;
-                        if (flag4)
+                        if (this.flagArr[k].X < this.flagArr[k - 1].X)
                         {
                             Point point = this.flagArr[k];
                             this.flagArr[k] = this.flagArr[k - 1];
@@ -71,9 +69,9 @@ namespace HIDSP15
                         }
                     }
                 }
-                for (int j = 0; j < num; j++)
+                for (int j = 0; j < side; j++)
                 {
-                    centerPoint[num * i + j] = this.flagArr[j];
+                    centerPoint[side * i + j] = this.flagArr[j];
                 }
                 i++;
             }
