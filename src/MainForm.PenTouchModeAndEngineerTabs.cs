@@ -9,60 +9,60 @@ namespace HIDSP15
     {
         /// <summary>
         /// Mask points are stored at 32 times pixel scale. For example, X = 6400 draws at 200 px.
-        /// num2 and num3 are both 1, so they leave the result unchanged. Type 0xf draws an 8-point
-        /// closed outline, type 0xc a 4-point one, and any other type draws nothing.
+        /// yScale and scale are both 1, so they leave the result unchanged. Type 15 draws an 8-point
+        /// closed outline, type 12 a 4-point one, and any other type draws nothing.
         /// </summary>
         private void pictureBoxMask_Paint(object sender, PaintEventArgs e)
         {
             Pen pen = new Pen(Brushes.Green, 2f);
             Font font = new Font("Arial", 10f);
-            SolidBrush brush = new SolidBrush(Color.White);
-            SolidBrush brush2 = new SolidBrush(Color.Red);
-            int num = 10;
-            double num2 = 1.0;
-            float num3 = 1f;
-            if (SPType == 0xf)
+            SolidBrush whiteBrush = new SolidBrush(Color.White);
+            SolidBrush redBrush = new SolidBrush(Color.Red);
+            int labelOffset = 10;
+            double yScale = 1.0;
+            float scale = 1f;
+            if (SPType == 15)
             {
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[0].X / 32d) * num3), (int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[1].X / 32d) * num3), (int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[1].X / 32d) * num3), (int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[2].X / 32d) * num3), (int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[2].X / 32d) * num3), (int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[3].X / 32d) * num3), (int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[3].X / 32d) * num3), (int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[4].X / 32d) * num3), (int) (((this.MaskBuffer[4].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[4].X / 32d) * num3), (int) (((this.MaskBuffer[4].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[5].X / 32d) * num3), (int) (((this.MaskBuffer[5].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[5].X / 32d) * num3), (int) (((this.MaskBuffer[5].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[6].X / 32d) * num3), (int) (((this.MaskBuffer[6].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[6].X / 32d) * num3), (int) (((this.MaskBuffer[6].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[7].X / 32d) * num3), (int) (((this.MaskBuffer[7].Y / 32d) * num2) * num3)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[0].X / 32d) * scale), (int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[1].X / 32d) * scale), (int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[1].X / 32d) * scale), (int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[2].X / 32d) * scale), (int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[2].X / 32d) * scale), (int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[3].X / 32d) * scale), (int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[3].X / 32d) * scale), (int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[4].X / 32d) * scale), (int) (((this.MaskBuffer[4].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[4].X / 32d) * scale), (int) (((this.MaskBuffer[4].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[5].X / 32d) * scale), (int) (((this.MaskBuffer[5].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[5].X / 32d) * scale), (int) (((this.MaskBuffer[5].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[6].X / 32d) * scale), (int) (((this.MaskBuffer[6].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[6].X / 32d) * scale), (int) (((this.MaskBuffer[6].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[7].X / 32d) * scale), (int) (((this.MaskBuffer[7].Y / 32d) * yScale) * scale)));
                 // The last segment joins P8 back to P1 to close the outline.
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[7].X / 32d) * num3), (int) (((this.MaskBuffer[7].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[0].X / 32d) * num3), (int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[7].X / 32d) * scale), (int) (((this.MaskBuffer[7].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[0].X / 32d) * scale), (int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale)));
                 // Labels sit 10 px below the point. P2, P3, P6 and P7 are shifted 10 px left, and
                 // the others 10 px right.
-                e.Graphics.DrawString("P1", font, brush2, new PointF(((this.MaskBuffer[0].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P2", font, brush2, new PointF(((this.MaskBuffer[1].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P3", font, brush2, new PointF(((this.MaskBuffer[2].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P4", font, brush2, new PointF(((this.MaskBuffer[3].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P5", font, brush2, new PointF(((this.MaskBuffer[4].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[4].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P6", font, brush2, new PointF(((this.MaskBuffer[5].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[5].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P7", font, brush2, new PointF(((this.MaskBuffer[6].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[6].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P8", font, brush2, new PointF(((this.MaskBuffer[7].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[7].Y / 32d) * num2) * num3) + num)));
+                e.Graphics.DrawString("P1", font, redBrush, new PointF(((this.MaskBuffer[0].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P2", font, redBrush, new PointF(((this.MaskBuffer[1].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P3", font, redBrush, new PointF(((this.MaskBuffer[2].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P4", font, redBrush, new PointF(((this.MaskBuffer[3].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P5", font, redBrush, new PointF(((this.MaskBuffer[4].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[4].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P6", font, redBrush, new PointF(((this.MaskBuffer[5].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[5].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P7", font, redBrush, new PointF(((this.MaskBuffer[6].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[6].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P8", font, redBrush, new PointF(((this.MaskBuffer[7].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[7].Y / 32d) * yScale) * scale) + labelOffset)));
             }
-            else if (SPType == 0xc)
+            else if (SPType == 12)
             {
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[0].X / 32d) * num3), (int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[1].X / 32d) * num3), (int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[1].X / 32d) * num3), (int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[2].X / 32d) * num3), (int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[2].X / 32d) * num3), (int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[3].X / 32d) * num3), (int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[0].X / 32d) * scale), (int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[1].X / 32d) * scale), (int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[1].X / 32d) * scale), (int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[2].X / 32d) * scale), (int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[2].X / 32d) * scale), (int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[3].X / 32d) * scale), (int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale)));
                 // Joins P4 back to P1 to close the quadrilateral.
-                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[3].X / 32d) * num3), (int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3)), new Point((int) ((this.MaskBuffer[0].X / 32d) * num3), (int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3)));
-                e.Graphics.DrawString("P1", font, brush2, new PointF(((this.MaskBuffer[0].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[0].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P2", font, brush2, new PointF(((this.MaskBuffer[1].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[1].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P3", font, brush2, new PointF(((this.MaskBuffer[2].X / 32) * num3) - num, (float) ((int) (((this.MaskBuffer[2].Y / 32d) * num2) * num3) + num)));
-                e.Graphics.DrawString("P4", font, brush2, new PointF(((this.MaskBuffer[3].X / 32) * num3) + num, (float) ((int) (((this.MaskBuffer[3].Y / 32d) * num2) * num3) + num)));
+                e.Graphics.DrawLine(pen, new Point((int) ((this.MaskBuffer[3].X / 32d) * scale), (int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale)), new Point((int) ((this.MaskBuffer[0].X / 32d) * scale), (int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale)));
+                e.Graphics.DrawString("P1", font, redBrush, new PointF(((this.MaskBuffer[0].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[0].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P2", font, redBrush, new PointF(((this.MaskBuffer[1].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[1].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P3", font, redBrush, new PointF(((this.MaskBuffer[2].X / 32) * scale) - labelOffset, ((int) (((this.MaskBuffer[2].Y / 32d) * yScale) * scale) + labelOffset)));
+                e.Graphics.DrawString("P4", font, redBrush, new PointF(((this.MaskBuffer[3].X / 32) * scale) + labelOffset, ((int) (((this.MaskBuffer[3].Y / 32d) * yScale) * scale) + labelOffset)));
             }
             pen.Dispose();
             font.Dispose();
-            brush.Dispose();
-            brush2.Dispose();
+            whiteBrush.Dispose();
+            redBrush.Dispose();
         }
 
         /// <summary>
-        /// Calibration points are at 64 times pixel scale and moved up by 160 px for type 0xc, 200
+        /// Calibration points are at 64 times pixel scale and moved up by 160 px for type 12, 200
         /// px otherwise. For example, srcY = 25600 gives 400 − 200 = 200. srcX and srcY need at
         /// least 9 entries.
         /// </summary>
@@ -70,26 +70,26 @@ namespace HIDSP15
         {
             Pen pen = new Pen(Brushes.Green, 2f);
             Font font = new Font("Arial", 10f);
-            SolidBrush brush = new SolidBrush(Color.White);
-            SolidBrush brush2 = new SolidBrush(Color.Red);
-            int num = 10;
+            SolidBrush whiteBrush = new SolidBrush(Color.White);
+            SolidBrush redBrush = new SolidBrush(Color.Red);
+            int labelOffset = 10;
             for (int i = 0; i < 9; i++)
             {
-                if (SPType == 0xc)
+                if (SPType == 12)
                 {
                     e.Graphics.DrawRectangle(pen, (int) (this.srcX[i] / 64f), ((int) (this.srcY[i] / 64f)) - 160, 5, 5);
-                    e.Graphics.DrawString("P" + (i + 1).ToString(), font, brush2, new PointF((float) (((int) (this.srcX[i] / 64f)) + num), (float) ((((int) (this.srcY[i] / 64f)) + num) - 160)));
+                    e.Graphics.DrawString("P" + (i + 1).ToString(), font, redBrush, new PointF((((int) (this.srcX[i] / 64f)) + labelOffset), ((((int) (this.srcY[i] / 64f)) + labelOffset) - 160)));
                 }
                 else
                 {
                     e.Graphics.DrawRectangle(pen, (int) (this.srcX[i] / 64f), ((int) (this.srcY[i] / 64f)) - 200, 5, 5);
-                    e.Graphics.DrawString("P" + (i + 1).ToString(), font, brush2, new PointF((float) (((int) (this.srcX[i] / 64f)) + num), (float) ((((int) (this.srcY[i] / 64f)) + num) - 200)));
+                    e.Graphics.DrawString("P" + (i + 1).ToString(), font, redBrush, new PointF((((int) (this.srcX[i] / 64f)) + labelOffset), ((((int) (this.srcY[i] / 64f)) + labelOffset) - 200)));
                 }
             }
             pen.Dispose();
             font.Dispose();
-            brush.Dispose();
-            brush2.Dispose();
+            whiteBrush.Dispose();
+            redBrush.Dispose();
         }
 
         private void manualToolStripMenuItem_Click(object sender, EventArgs e)
@@ -128,7 +128,7 @@ namespace HIDSP15
             HIDSP15.Properties.Settings.Default.Save();
             if (this.PenMode == 0)
             {
-                if (SPType == 0xc)
+                if (SPType == 12)
                 {
                     this.THMode = this.THModeSP12_Pen;
                 }
@@ -141,9 +141,9 @@ namespace HIDSP15
                 // assignment throws.
                 this.numeric_TH.Value = this.THMode[this.ThresholdtrackBar.Value];
                 this.numeric_exposure.Value = this.PenModeExposure;
-                if (SPType == 0xf)
+                if (SPType == 15)
                 {
-                    // On type 0xf the gain goes to numericUpGAGC2; on other types it goes to
+                    // On type 15 the gain goes to numericUpGAGC2; on other types it goes to
                     // numeric_AGain.
                     this.numericUpGAGC2.Value = this.PenModeGain;
                 }
@@ -165,7 +165,7 @@ namespace HIDSP15
             }
             else
             {
-                if (SPType == 0xc)
+                if (SPType == 12)
                 {
                     if (this.CurtainType == 1)
                     {
@@ -182,7 +182,7 @@ namespace HIDSP15
                 }
                 this.numeric_TH.Value = this.THMode[this.ThresholdtrackBar.Value];
                 this.numeric_exposure.Value = this.TouchModeExposure;
-                if (SPType == 0xf)
+                if (SPType == 15)
                 {
                     this.numericUpGAGC2.Value = this.TouchModeGain;
                 }
@@ -193,7 +193,7 @@ namespace HIDSP15
                 this.checkBoxBG.Checked = true;
                 this.checkBoxLaserSync.Checked = true;
                 this.checkBoxRegionGain.Checked = true;
-                this.numeric_Background.Value = new decimal(1);
+                this.numeric_Background.Value = 1;
                 this.DesktopToolStripMenuItem.Checked = false;
                 this.CeilingToolStripMenuItem.Checked = !this.DesktopToolStripMenuItem.Checked;
                 this.checkBoxMask.Checked = true;
@@ -289,7 +289,7 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 this.VID_List.SelectedIndex = 0;
-                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
                 // Each offset goes out as a low byte and a high byte. A negative value such as -5
                 // gives 0xFB, 0xFF, its two's-complement form, which the reply decoding below
                 // turns back into -5.
@@ -301,13 +301,13 @@ namespace HIDSP15
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num = 0;
+                byte status = 0;
                 // Polls the worker every 1 ms until it reports 0xff. After CmdTimeout rounds it
                 // stops the worker, so CmdTimeout works out to about that many milliseconds. This
                 // loop runs on the UI thread and blocks it while it waits.
-                for (int i = 0; num != 0xff; i++)
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(1);
                     if (i >= this.CmdTimeout)
                     {
@@ -315,19 +315,19 @@ namespace HIDSP15
                         break;
                     }
                 }
-                byte num3 = 0;
-                byte num4 = 0;
-                byte num5 = 0;
-                byte num6 = 0;
-                worker.RequestSetValue(ref num3, ref num4, ref num5, ref num6);
-                int num7 = 0;
-                int num8 = 0;
+                byte XOffsetL = 0;
+                byte XOffsetH = 0;
+                byte YOffsetL = 0;
+                byte YOffsetH = 0;
+                worker.RequestSetValue(ref XOffsetL, ref XOffsetH, ref YOffsetL, ref YOffsetH);
+                int XOffset = 0;
+                int YOffset = 0;
                 // The two reply bytes form a little-endian 16-bit value, and anything from 0x8000
                 // up is read as negative by subtracting 0x10000. For example, bytes 0xFB, 0xFF give
                 // 65531, shown as -5, and 0x8000 shows as -32768.
-                num7 = ((num4 * 0x100) + num3) >= 0x8000 ? (((num4 * 0x100) + num3) - 0x10000) : ((num4 * 0x100) + num3);
-                num8 = ((num6 * 0x100) + num5) >= 0x8000 ? (((num6 * 0x100) + num5) - 0x10000) : ((num6 * 0x100) + num5);
-                this.textBoxXYMSG.Text = this.textBoxMSG.Text = "X Offset >> " + num7.ToString() + " , Y Offset >> " + num8.ToString();
+                XOffset = ((XOffsetH * 0x100) + XOffsetL) >= 0x8000 ? (((XOffsetH * 0x100) + XOffsetL) - 0x10000) : ((XOffsetH * 0x100) + XOffsetL);
+                YOffset = ((YOffsetH * 0x100) + YOffsetL) >= 0x8000 ? (((YOffsetH * 0x100) + YOffsetL) - 0x10000) : ((YOffsetH * 0x100) + YOffsetL);
+                this.textBoxXYMSG.Text = this.textBoxMSG.Text = "X Offset >> " + XOffset.ToString() + " , Y Offset >> " + YOffset.ToString();
                 // The worker is aborted after its reply has been read, whether it finished or
                 // timed out.
                 thread.Abort();
@@ -346,10 +346,10 @@ namespace HIDSP15
             while (!thread.IsAlive && !thread.Join(0))
             {
             }
-            byte num = 0;
-            for (int i = 0; num != 0xff; i++)
+            byte status = 0;
+            for (int i = 0; status != 0xff; i++)
             {
-                num = worker.RequestWait();
+                status = worker.RequestWait();
                 System.Threading.Thread.Sleep(1);
                 if (i >= this.CmdTimeout)
                 {
@@ -357,12 +357,12 @@ namespace HIDSP15
                     break;
                 }
             }
-            byte num3 = 0;
-            byte num4 = 0;
-            byte num5 = 0;
-            byte num6 = 0;
-            worker.RequestSetValue(ref num3, ref num4, ref num5, ref num6);
-            this.textBoxMSG.Text = "XY Offset >> X :" + ((short) ((num4 * 0x100) + num3)).ToString() + " Y :" + ((short) ((num6 * 0x100) + num5)).ToString();
+            byte XOffsetL = 0;
+            byte XOffsetH = 0;
+            byte YOffsetL = 0;
+            byte YOffsetH = 0;
+            worker.RequestSetValue(ref XOffsetL, ref XOffsetH, ref YOffsetL, ref YOffsetH);
+            this.textBoxMSG.Text = "XY Offset >> X :" + ((short) ((XOffsetH * 0x100) + XOffsetL)).ToString() + " Y :" + ((short) ((YOffsetH * 0x100) + YOffsetL)).ToString();
             thread.Abort();
         }
 
@@ -429,7 +429,7 @@ namespace HIDSP15
         {
             if (this.downflag)
             {
-                if ((Math.Abs((int) (e.X - this.CheckPointPos[this.pindex].X)) <= Max) && (Math.Abs((int) (e.Y - this.CheckPointPos[this.pindex].Y)) <= Max))
+                if ((Math.Abs(e.X - this.CheckPointPos[this.pindex].X) <= Max) && (Math.Abs(e.Y - this.CheckPointPos[this.pindex].Y) <= Max))
                 {
                     this.checkPointflag[this.pindex] = 1;
                 }
@@ -445,8 +445,8 @@ namespace HIDSP15
 
         private void NewTest_KeyUp(object sender, KeyEventArgs e)
         {
-            // 0x1b is the Escape key code. Escape closes the test form.
-            if (((byte) e.KeyCode) == 0x1b)
+            // 27 is the Escape key code. Escape closes the test form.
+            if (((byte) e.KeyCode) == 27)
             {
                 this.buttonClose_Click(null, null);
             }
@@ -464,7 +464,7 @@ namespace HIDSP15
             if (this.b_IsDeviceOn && (this.VID_List.Items.Count > 0))
             {
                 this.VID_List.SelectedIndex = 0;
-                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(this.GainTableProcess));
                 thread.Start();
             }
@@ -476,14 +476,14 @@ namespace HIDSP15
         /// </summary>
         private void GainTableProcess()
         {
-            string path = System.Windows.Forms.Application.StartupPath + @"\binarydata2.dat";
-            string str2 = System.Windows.Forms.Application.StartupPath + @"\binarydata.dat";
-            string str3 = System.Windows.Forms.Application.StartupPath + @"\binarydata.dat";
+            string widePath = System.Windows.Forms.Application.StartupPath + @"\binarydata2.dat";
+            string defaultPath = System.Windows.Forms.Application.StartupPath + @"\binarydata.dat";
+            string gainPath = System.Windows.Forms.Application.StartupPath + @"\binarydata.dat";
             byte[] data = new byte[0x2000];
             if (this.DynamaicGain)
             {
-                int num = 0;
-                if (SPType == 0xc)
+                int index = 0;
+                if (SPType == 12)
                 {
                     // Copied row by row into one flat array. NewRegionGain must hold no more than
                     // 0x2000 entries, or the write runs past data.
@@ -491,8 +491,8 @@ namespace HIDSP15
                     {
                         for (int m = 0; m < this.NewRegionGain.GetLength(1); m++)
                         {
-                            data[num] = this.NewRegionGain[i, m];
-                            num++;
+                            data[index] = this.NewRegionGain[i, m];
+                            index++;
                         }
                     }
                 }
@@ -505,8 +505,8 @@ namespace HIDSP15
                             // Each entry is multiplied by the DataArrayCitrine entry at the same
                             // flat index. The byte cast keeps only the low 8 bits, so a product
                             // such as 20 × 20 = 400 becomes 144.
-                            data[num] = (byte) (this.NewRegionGain[j, k] * this.DataArrayCitrine[num]);
-                            num++;
+                            data[index] = (byte) (this.NewRegionGain[j, k] * this.DataArrayCitrine[index]);
+                            index++;
                         }
                     }
                 }
@@ -518,13 +518,13 @@ namespace HIDSP15
                 // binarydata.dat. The chosen file must exist next to the executable.
                 if ((screenWidth == 1920f) && (screenHeight == 720f))
                 {
-                    str3 = path;
+                    gainPath = widePath;
                 }
                 else
                 {
-                    str3 = str2;
+                    gainPath = defaultPath;
                 }
-                using (System.IO.FileStream input = new System.IO.FileStream(str3, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                using (System.IO.FileStream input = new System.IO.FileStream(gainPath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     System.IO.BinaryReader reader = new System.IO.BinaryReader(input);
                     // A file shorter than 0x2000 bytes gives a shorter array, and that shorter
@@ -549,10 +549,10 @@ namespace HIDSP15
             while (!thread.IsAlive && !thread.Join(0))
             {
             }
-            byte num = 0;
-            for (int i = 0; num != 0xff; i++)
+            byte status = 0;
+            for (int i = 0; status != 0xff; i++)
             {
-                num = worker.RequestWait();
+                status = worker.RequestWait();
                 System.Threading.Thread.Sleep(this.CmdTimeout);
                 if (i >= 200)
                 {
@@ -570,7 +570,7 @@ namespace HIDSP15
         private byte[] GetRegionGainByteValue()
         {
             byte length = 0x40;
-            byte[] array = new byte[0x2000];
+            byte[] table = new byte[0x2000];
             Worker worker = new Worker(this.USBDevicePID, length);
             if (this.b_IsDeviceOn)
             {
@@ -579,10 +579,10 @@ namespace HIDSP15
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num = 0;
-                for (int i = 0; num != 0xff; i++)
+                byte status = 0;
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(this.CmdTimeout);
                     if (i >= 200)
                     {
@@ -592,10 +592,10 @@ namespace HIDSP15
                 }
                 // The message shows the requested length of 64, not table contents.
                 this.textBoxMSG.Text = "GetRegionGainTable >> raw:" + length.ToString();
-                worker.RequestRawValue(ref array);
+                worker.RequestRawValue(ref table);
                 thread.Abort();
             }
-            return array;
+            return table;
         }
 
         /// <summary>
@@ -605,9 +605,9 @@ namespace HIDSP15
         /// </summary>
         private void buttonGetRegionGain_Click(object sender, EventArgs e)
         {
-            string str = System.Windows.Forms.Application.StartupPath + @"\outputbinarydata.dat";
+            string outputPath = System.Windows.Forms.Application.StartupPath + @"\outputbinarydata.dat";
             System.Drawing.Bitmap image = new System.Drawing.Bitmap(0x80, 0x40, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            int num = 0;
+            int index = 0;
             byte length = 0x40;
             Worker worker = new Worker(this.USBDevicePID, length);
             if (this.b_IsDeviceOn)
@@ -617,10 +617,10 @@ namespace HIDSP15
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num3 = 0;
-                for (int i = 0; num3 != 0xff; i++)
+                byte status = 0;
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num3 = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(this.CmdTimeout);
                     if (i >= 200)
                     {
@@ -636,8 +636,8 @@ namespace HIDSP15
                 {
                     for (int m = 0; m < 0x80; m++)
                     {
-                        image.SetPixel(m, j, System.Drawing.Color.FromArgb(data[num], data[num], data[num]));
-                        num++;
+                        image.SetPixel(m, j, System.Drawing.Color.FromArgb(data[index], data[index], data[index]));
+                        index++;
                     }
                 }
                 this.pictureBoxGray.Image = image;
@@ -670,7 +670,7 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 this.VID_List.SelectedIndex = 0;
-                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
                 // The lens and driver checkboxes and MouseorPoint go out in the same command, so
                 // changing smoothing sends all of them again. Converting the decimal to byte
                 // throws OverflowException outside 0..255, so the control's range must stay inside
@@ -681,10 +681,10 @@ namespace HIDSP15
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num = 0;
-                for (int i = 0; num != 0xff; i++)
+                byte status = 0;
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(1);
                     if (i >= this.CmdTimeout)
                     {
@@ -692,10 +692,10 @@ namespace HIDSP15
                         break;
                     }
                 }
-                byte num3 = 0;
-                byte num4 = 0;
-                worker.RequestSetValue(ref num4, ref num3);
-                this.textBoxMSG.Text = "Smooth >> :" + num4.ToString();
+                byte gain = 0;
+                byte smooth = 0;
+                worker.RequestSetValue(ref smooth, ref gain);
+                this.textBoxMSG.Text = "Smooth >> :" + smooth.ToString();
                 thread.Abort();
             }
         }
@@ -723,17 +723,17 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 this.VID_List.SelectedIndex = 0;
-                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
                 Worker worker = new Worker(this.OpenHIDHandle, m_SerialNumber);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoSaveDeviceSerial));
                 thread.Start();
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num = 0;
-                for (int i = 0; num != 0xff; i++)
+                byte status = 0;
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(1);
                     if (i >= this.CmdTimeout)
                     {
@@ -744,16 +744,16 @@ namespace HIDSP15
                 // The reply buffer is 65 bytes (0x41). Only a reply whose byte 1 is 0xfe counts:
                 // its 16 bytes from offset 5 are copied, and the other 44 bytes of the 60-byte
                 // array stay zero. Any other reply leaves all zeros.
-                byte[] dst = new byte[0x41];
-                byte[] array = new byte[60];
-                string str = string.Empty;
-                worker.RequestValue(ref dst);
-                if (dst[1] == 0xfe)
+                byte[] reply = new byte[0x41];
+                byte[] serial = new byte[60];
+                string serialText = string.Empty;
+                worker.RequestValue(ref reply);
+                if (reply[1] == 0xfe)
                 {
-                    System.Array.Copy(dst, 5, array, 0, 0x10);
+                    System.Array.Copy(reply, 5, serial, 0, 0x10);
                 }
-                str = System.Text.Encoding.Default.GetString(array);
-                this.textBoxMSG.Text = "SaveDeviceSerial >> :" + str;
+                serialText = System.Text.Encoding.Default.GetString(serial);
+                this.textBoxMSG.Text = "SaveDeviceSerial >> :" + serialText;
                 thread.Abort();
             }
         }
@@ -767,17 +767,17 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 this.VID_List.SelectedIndex = 0;
-                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+                this.ListForHidDevice(this.CompareDevice, this.DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
                 Worker worker = new Worker(this.OpenHIDHandle, m_SerialNumber);
                 System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(worker.DoGetDeviceSerial));
                 thread.Start();
                 while (!thread.IsAlive && !thread.Join(0))
                 {
                 }
-                byte num = 0;
-                for (int i = 0; num != 0xff; i++)
+                byte status = 0;
+                for (int i = 0; status != 0xff; i++)
                 {
-                    num = worker.RequestWait();
+                    status = worker.RequestWait();
                     System.Threading.Thread.Sleep(1);
                     if (i >= this.CmdTimeout)
                     {
@@ -785,17 +785,17 @@ namespace HIDSP15
                         break;
                     }
                 }
-                byte[] dst = new byte[0x41];
-                byte[] array = new byte[60];
-                string str = string.Empty;
-                worker.RequestValue(ref dst);
-                if (dst[1] == 0xfe)
+                byte[] reply = new byte[0x41];
+                byte[] serial = new byte[60];
+                string serialText = string.Empty;
+                worker.RequestValue(ref reply);
+                if (reply[1] == 0xfe)
                 {
-                    System.Array.Copy(dst, 5, array, 0, 0x10);
+                    System.Array.Copy(reply, 5, serial, 0, 0x10);
                 }
-                m_SerialNumber = array;
-                str = System.Text.Encoding.Default.GetString(array);
-                this.textBoxMSG.Text = "GetDeviceSerial >> :" + str;
+                m_SerialNumber = serial;
+                serialText = System.Text.Encoding.Default.GetString(serial);
+                this.textBoxMSG.Text = "GetDeviceSerial >> :" + serialText;
                 thread.Abort();
             }
         }
@@ -834,18 +834,18 @@ namespace HIDSP15
         {
             Pen pen = new Pen(Brushes.Green, 2f);
             Font font = new Font("Arial", 10f);
-            SolidBrush brush = new SolidBrush(Color.White);
-            SolidBrush brush2 = new SolidBrush(Color.Red);
-            int num = 10;
-            for (int i = 0; i < 0x19; i++)
+            SolidBrush whiteBrush = new SolidBrush(Color.White);
+            SolidBrush redBrush = new SolidBrush(Color.Red);
+            int labelOffset = 10;
+            for (int i = 0; i < 25; i++)
             {
                 e.Graphics.DrawRectangle(pen, (int) (this.srcX[i] / 64f), ((int) (this.srcY[i] / 64f)) - 200, 5, 5);
-                e.Graphics.DrawString("P" + (i + 1).ToString(), font, brush2, new PointF((float) (((int) (this.srcX[i] / 64f)) + num), (float) ((((int) (this.srcY[i] / 64f)) + num) - 200)));
+                e.Graphics.DrawString("P" + (i + 1).ToString(), font, redBrush, new PointF((((int) (this.srcX[i] / 64f)) + labelOffset), ((((int) (this.srcY[i] / 64f)) + labelOffset) - 200)));
             }
             pen.Dispose();
             font.Dispose();
-            brush.Dispose();
-            brush2.Dispose();
+            whiteBrush.Dispose();
+            redBrush.Dispose();
         }
 
         private void buttonGet25Point_Click(object sender, EventArgs e)
