@@ -236,10 +236,8 @@ namespace HIDSP15
             NoDevice = "No TouchDriver+ devices found.";
             // These are primary-screen pixel sizes captured at construction. Set60HZ refreshes
             // them from the current primary screen.
-            Rectangle bounds = Screen.PrimaryScreen.Bounds;
-            screenWidth = bounds.Width;
-            bounds = Screen.PrimaryScreen.Bounds;
-            screenHeight = bounds.Height;
+            screenWidth = Screen.PrimaryScreen.Bounds.Width;
+            screenHeight = Screen.PrimaryScreen.Bounds.Height;
             // GetOS must return an integer string, or int.Parse throws and the form is never
             // built.
             OSVersionNum = int.Parse(GetOS());
