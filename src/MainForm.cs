@@ -212,24 +212,23 @@ namespace HIDSP15
             srcX = new float[0x1e];
             srcY = new float[0x1e];
             InputPacketBufferUART = new byte[0x41];
-            // CP_NOCLOSE_BUTTON is passed as the bitmap height here; all capture buffers share the
-            // same 0x500 width and that height.
-            _UVCPointBmpTemp1 = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmpTemp2 = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmpTemp3 = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmpTempFinal = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
+            // All capture buffers share the same 0x500 width and 0x200 height.
+            _UVCPointBmpTemp1 = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmpTemp2 = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmpTemp3 = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmpTempFinal = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
             calibrationMargin = .05f;
             this.autoMsgDialg = new AutoMsgForm();
             dstX = new float[30];
             dstY = new float[30];
             AutoPoints = new Point[0x1a];
-            this.ResearchPIC = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this.ResearchPICGain = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCnoPointBmp = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmp = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmp2 = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCPointBmp3 = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
-            this._UVCWhiteBmp = new Bitmap(0x500, CP_NOCLOSE_BUTTON, PixelFormat.Format24bppRgb);
+            this.ResearchPIC = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this.ResearchPICGain = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCnoPointBmp = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmp = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmp2 = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCPointBmp3 = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
+            this._UVCWhiteBmp = new Bitmap(0x500, 0x200, PixelFormat.Format24bppRgb);
             NewRegionGain = new byte[0x40, 0x80];
             MyDocumentsfildir = "";
             detectlanguage = "HIDSP15.Res.LangStr." + System.Globalization.CultureInfo.CurrentCulture.Name;
