@@ -254,8 +254,8 @@ namespace HIDSP15
         {
             // SM_DIGITIZER bit 0x01 marks integrated touch, and bit 0x40 marks multi-input;
             // SM_MAXIMUMTOUCHES gives the contact count.
-            int TouchCount =Win32Api.GetSystemMetrics(95);//SM_MAXIMUMTOUCHES
-            int  caps = Win32Api.GetSystemMetrics(94);//SM_DIGITIZER
+            int TouchCount =Win32Api.GetSystemMetrics(Win32Api.SM_MAXIMUMTOUCHES);
+            int  caps = Win32Api.GetSystemMetrics(Win32Api.SM_DIGITIZER);
             // The first and last branches test the same bit both ways, so one of the three
             // messages is always written.
             if ((caps & 0xFF & 0x01) == 0)
