@@ -449,23 +449,23 @@ namespace HIDSP15
                     case Win32Api.DBT_DEVNODES_CHANGED:
                         try
                         {
-                            // num is counted but never read afterwards. Presence is decided only
-                            // by flag, which is set when any HID path contains the configured PID
-                            // substring.
+                            // deviceIndex is counted but never read afterwards. Presence is
+                            // decided only by deviceFound, which is set when any HID path contains
+                            // the configured PID substring.
                             List<HIDInfo> infos = HIDBrowse.Browse();
-                            int num = 0;
-                            bool flag = false;
+                            int deviceIndex = 0;
+                            bool deviceFound = false;
                             foreach (HIDInfo infoitem in infos)
                             {
-                                num++;
+                                deviceIndex++;
                                 if (infoitem.Path.Contains(this.USBDevicePID))
                                 {
-                                    num--;
-                                    flag = true;
+                                    deviceIndex--;
+                                    deviceFound = true;
                                     break;
                                 }
                             }
-                            if (infos.Count > 0 && flag != false)
+                            if (infos.Count > 0 && deviceFound != false)
                             {
                                 // The reload happens only on the transition from off to on. This
                                 // keeps repeated node-change events from reloading a device that
