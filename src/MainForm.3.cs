@@ -512,7 +512,7 @@ namespace HIDSP15
 
            // WParam holds the hotkey id only in a WM_HOTKEY (0x0312) message. Values 111 to 113
            // match the hotkey ids unregistered on exit.
-           if (m.Msg == 0x0312 && b_IsDeviceOn == true)
+           if (m.Msg == Win32Api.WM_HOTKEY && b_IsDeviceOn == true)
            { 
                switch (m.WParam.ToInt32())
                {
@@ -538,7 +538,7 @@ namespace HIDSP15
                        break;
                }
            }
-           else if (m.Msg == 0x0312)
+           else if (m.Msg == Win32Api.WM_HOTKEY)
            { 
                  switch (m.WParam.ToInt32())
                {
@@ -592,7 +592,7 @@ namespace HIDSP15
             {
                 // 0x0010 is WM_CLOSE. Closing the window runs the same cleanup as the tray exit
                 // and then ends the process.
-                case 0x0010:
+                case Win32Api.WM_CLOSE:
                     notifyIcon1.Visible = false;
                     HotKey.UnRegKey(Handle, 111);
                     HotKey.UnRegKey(Handle, 112);
