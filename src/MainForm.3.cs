@@ -841,7 +841,7 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 VID_List.SelectedIndex = 0;
-                ListForHidDevice(this.CompareDevice, DeviceType_List.Text, (uint)(Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE), (uint)(Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE), false, false, 1);
+                ListForHidDevice(this.CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
                 Worker Worker2 = new Worker(this.OpenHIDHandle, checkBoxLaserSync.Checked, lasertype);
                 Thread WorkerThread = new Thread(Worker2.DoLaserSyncModeWork);
                 WorkerThread.Start();

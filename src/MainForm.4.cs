@@ -1029,7 +1029,7 @@ namespace HIDSP15
                 w.RequestSetValue(ref l, ref h);
                 // Rebuilds the 16-bit exposure. For example h = 1 and l = 44 give 1 × 256 + 44 =
                 // 300.
-                textBoxMSG.Text = "Exposure >> " + ((int)(h * 256 + l)).ToString();
+                textBoxMSG.Text = "Exposure >> " + (h * 256 + l).ToString();
 
                 t.Abort();
             }

@@ -60,7 +60,7 @@ namespace HIDSP15
         {
             // The frame is shown as is, and Refresh repaints it at once instead of waiting for the
             // next paint cycle.
-            pictureBox1.Image = (Image)NewFrameTest;
+            pictureBox1.Image = NewFrameTest;
             pictureBox1.Refresh();
             labelPOINT.Text = (redpoints.ToString());
             
@@ -85,7 +85,7 @@ namespace HIDSP15
             whitepen.Dispose();
             greenpen.Dispose();
             blackpen.Dispose();
-            pictureBox1.Image = (Image)bmp;
+            pictureBox1.Image = bmp;
             pictureBox1.Refresh();
         }
         

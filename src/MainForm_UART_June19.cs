@@ -161,7 +161,7 @@ namespace HIDSP15
                             // The pressed image is shown on the first report of a touch only in
                             // PenMode 0 and only when calibrationState is above 0.
                             if(calibrationState>0&&PenMode == 0)
-                             CalibrationForm.target.Image = (Image)this.bmpDOWN;
+                             CalibrationForm.target.Image = this.bmpDOWN;
                         }
                         // pointindex goes back to 0 after 28, so NewPoint is used as a ring of 29
                         // slots and a long press overwrites its oldest samples.
@@ -253,7 +253,7 @@ namespace HIDSP15
                             }
 
                             if (calibrationState > 0)
-                                CalibrationForm.target.Image = (Image)this.bmpUP;
+                                CalibrationForm.target.Image = this.bmpUP;
                         }
                         else           //PenMode==1   TouchMode------------------>Touch down 
                         {
@@ -266,7 +266,7 @@ namespace HIDSP15
                           
                                 calibrationPencount++;
                                 if (calibrationPencount >= 13)
-                                    CalibrationForm.target.Image = (Image)this.bmpDOWN;
+                                    CalibrationForm.target.Image = this.bmpDOWN;
 
                                 if (calibrationPencount > 15)
                                 {
