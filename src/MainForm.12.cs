@@ -132,7 +132,7 @@ namespace HIDSP15
                 {
                     // SendMessage is synchronous and waits until the target window has handled the
                     // message.
-                    Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                    Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                 }
                 else
                 {
@@ -140,7 +140,7 @@ namespace HIDSP15
 
                     if (hwnd != IntPtr.Zero)
                     {
-                        Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                        Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                     }
                 } 
 
@@ -276,7 +276,7 @@ namespace HIDSP15
             if (hwnd != IntPtr.Zero)
             {
                 // 0x8017 pairs with the 0x8016 sent when masking or calibration starts.
-                Win32Api.SendMessage(hwnd, (uint)0x8017, IntPtr.Zero, IntPtr.Zero);
+                Win32Api.SendMessage(hwnd, 0x8017, IntPtr.Zero, IntPtr.Zero);
             }
             else
             {
@@ -284,7 +284,7 @@ namespace HIDSP15
 
                 if (hwnd != IntPtr.Zero)
                 {
-                    Win32Api.SendMessage(hwnd, (uint)0x8017, IntPtr.Zero, IntPtr.Zero);
+                    Win32Api.SendMessage(hwnd, 0x8017, IntPtr.Zero, IntPtr.Zero);
                 }
             } 
 
@@ -360,7 +360,7 @@ namespace HIDSP15
 
                             if (hwnd != IntPtr.Zero)
                             {
-                                Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                             }
                             else
                             {
@@ -368,7 +368,7 @@ namespace HIDSP15
 
                                 if (hwnd != IntPtr.Zero)
                                 {
-                                    Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                    Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                                 }
                             }  
                         Thread.Sleep(1000);
@@ -392,7 +392,7 @@ namespace HIDSP15
 
                                 if (hwnd != IntPtr.Zero)
                                 {
-                                    Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                    Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                                 }
                                 else
                                 {
@@ -400,7 +400,7 @@ namespace HIDSP15
 
                                     if (hwnd != IntPtr.Zero)
                                     {
-                                        Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                        Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                                     }
                                 }  
                                 // Unlike the first attempt in this branch, the retry also clears
@@ -447,7 +447,7 @@ namespace HIDSP15
                             IntPtr hwnd = Win32Api.FindWindow(null, "Touch Painter");
                             if (hwnd != IntPtr.Zero)
                             {
-                                Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                             }
                             Thread.Sleep(500);
 
@@ -472,7 +472,7 @@ namespace HIDSP15
                                 IntPtr hwnd = Win32Api.FindWindow(null, "Touch Painter");
                                 if (hwnd != IntPtr.Zero)
                                 {
-                                    Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                                    Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                                 }
 
                                 checkBoxDriver.Checked = false;
@@ -524,7 +524,7 @@ namespace HIDSP15
 
                 if (hwnd != IntPtr.Zero)
                 {
-                    Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                    Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                 }
                 else
                 {
@@ -532,7 +532,7 @@ namespace HIDSP15
 
                     if (hwnd != IntPtr.Zero)
                     {
-                        Win32Api.SendMessage(hwnd, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                        Win32Api.SendMessage(hwnd, 0x8016, IntPtr.Zero, IntPtr.Zero);
                     }
                 } 
 

@@ -49,7 +49,7 @@ namespace HIDSP15
 						OutputPacketBuffer[3] = (Byte)(offset&0xff);
 						OutputPacketBuffer[4] = (Byte)((offset>>8)&0xff);
 						for(var j=0; j<32; j++){
-							OutputPacketBuffer[5+j] = (Byte)(rawdata[loop]);
+							OutputPacketBuffer[5+j] = rawdata[loop];
 							loop++;
 						}
 						
@@ -556,8 +556,8 @@ namespace HIDSP15
 				OutputPacketBuffer[0] = (Byte)(0);
 				OutputPacketBuffer[1] = (Byte)(0x03);
 				OutputPacketBuffer[2] = (Byte)(0x41);
-				OutputPacketBuffer[3] = (Byte)(SetValue1);
-				OutputPacketBuffer[4] = (Byte)(SetValue2);
+				OutputPacketBuffer[3] = SetValue1;
+				OutputPacketBuffer[4] = SetValue2;
 
 				Win32Api.WriteFile(DeviceHandle, OutputPacketBuffer, 65, out BytesWritten, IntPtr.Zero);
 				Thread.Sleep(50);
@@ -644,7 +644,7 @@ namespace HIDSP15
 				}else{
 					OutputPacketBuffer[6] = (Byte)(0x00);
 				}
-				OutputPacketBuffer[7] = (Byte)(SetValue1);
+				OutputPacketBuffer[7] = SetValue1;
 				Win32Api.WriteFile(DeviceHandle, OutputPacketBuffer, 65, out BytesWritten, IntPtr.Zero);
 				Thread.Sleep(50);
 				Win32Api.ReadFile(DeviceHandle, InputPacketBuffer, 65, out  NumberOfBytesRead, ref MyOverlapped);
@@ -744,7 +744,7 @@ namespace HIDSP15
 									// than their table offset.
 									if(InputPacketBuffer[1] == 0x12){
 										for(Int32 loop2=0; loop2<32; loop2++){
-											rawdata[count] = (Byte)InputPacketBuffer[5+loop2];
+											rawdata[count] = InputPacketBuffer[5+loop2];
 											count++;
 										}
 									}
