@@ -690,9 +690,9 @@ namespace HIDSP15
                         break;
                     }
                 }
-                byte byte1 = 0, byte2 = 0;
-                workerObject.RequestSetValue(ref byte1, ref byte2);
-                textBoxMSG.Text = "Set CMOS >> D/C :" + byte1.ToString() + " ,F/R :" + byte2.ToString();
+                byte DCMode = 0, FRMModel = 0;
+                workerObject.RequestSetValue(ref DCMode, ref FRMModel);
+                textBoxMSG.Text = "Set CMOS >> D/C :" + DCMode.ToString() + " ,F/R :" + FRMModel.ToString();
                 // Request the worker thread to stop.
                 workerThread.Abort();
 
@@ -737,26 +737,26 @@ namespace HIDSP15
                 }
                 // These start at 0xff so that a field the worker leaves unset stands out from a
                 // real zero in the message.
-                byte byte1 = 0xff, byte2 = 0xff, result = 0xff;
+                byte DCMode = 0xff, FRMModel = 0xff, result = 0xff;
 
-                result = workerObject.RequestGetValue(ref byte1, ref byte2);
+                result = workerObject.RequestGetValue(ref DCMode, ref FRMModel);
 
 
-                textBoxMSG.Text =  "0=OK: "+ result.ToString()+ " Get CMOS >> D/C :" + byte1.ToString() + " ,F/R :" + byte2.ToString();
+                textBoxMSG.Text =  "0=OK: "+ result.ToString()+ " Get CMOS >> D/C :" + DCMode.ToString() + " ,F/R :" + FRMModel.ToString();
 
                 // Request the worker thread to stop.
                 workerThread.Abort();
                 // A zero result is treated as success. The serial box then becomes "5" followed by
-                // the D/C byte, e.g. byte1 = 1 gives "51". It is written through the button
+                // the D/C byte, e.g. DCMode = 1 gives "51". It is written through the button
                 // handler with null sender and args, so that handler must not use them.
                 if (result == 0)
                 {
-                    textBoxSerial.Text = "5" + byte1.ToString();
+                    textBoxSerial.Text = "5" + DCMode.ToString();
                     buttonWriteSN_Click(null, null);
                 }
-                // byte1 is returned whatever result was. The no-device path also returns 0, so
+                // DCMode is returned whatever result was. The no-device path also returns 0, so
                 // callers cannot tell it from a D/C value of 0.
-                return byte1;
+                return DCMode;
             }
             return 0;
         }
@@ -795,9 +795,9 @@ namespace HIDSP15
                         break;
                     }
                 }
-                byte byte1 = 0, byte2 = 0;
-                workerObject.RequestSetValue(ref byte1, ref byte2);
-                textBoxMSG.Text = "Set CMOS >> D/C :" + byte1.ToString() + " ,F/R :" + byte2.ToString();
+                byte DCMode = 0, FRMModel = 0;
+                workerObject.RequestSetValue(ref DCMode, ref FRMModel);
+                textBoxMSG.Text = "Set CMOS >> D/C :" + DCMode.ToString() + " ,F/R :" + FRMModel.ToString();
                 // Request the worker thread to stop.
                 workerThread.Abort();
 
