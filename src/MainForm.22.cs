@@ -891,7 +891,7 @@ namespace HIDSP15
 
 				ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xC0000000u, 3u, false, false, 1);
 
-				MainForm.Worker worker = new HIDSP15.MainForm.Worker(OpenHIDHandle, 0, 0, 0, 0);
+				MainForm.Worker worker = new MainForm.Worker(OpenHIDHandle, 0, 0, 0, 0);
 				Thread t = new Thread(new ThreadStart(worker.DoSetOffsetXYWork));
 
 				t.Start();
@@ -942,7 +942,7 @@ namespace HIDSP15
 
 				ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xC0000000u, 3u, false, false, 1);
 
-				MainForm.Worker worker = new HIDSP15.MainForm.Worker(OpenHIDHandle);
+				MainForm.Worker worker = new MainForm.Worker(OpenHIDHandle);
 				Thread t = new Thread(new ThreadStart(worker.DoSaveParamWork));
 
 				t.Start();
@@ -987,7 +987,7 @@ namespace HIDSP15
 				// Each spinner value is split into low and high bytes. For example X=-10 becomes
 				// 0xF6, 0xFF, because the int is masked after the shift. This handler fires on
 				// every change of the Y spinner, so each step writes to the device.
-				MainForm.Worker worker = new HIDSP15.MainForm.Worker(OpenHIDHandle, (byte)((int)numericUpDownX.Value & 0xFF),
+				MainForm.Worker worker = new MainForm.Worker(OpenHIDHandle, (byte)((int)numericUpDownX.Value & 0xFF),
 							(byte)(((int)numericUpDownX.Value >> 8) & 0xFF), (byte)((int)numericUpDownY.Value & 0xFF), (byte)(((int)numericUpDownY.Value >> 8) & 0xFF));
 				Thread t = new Thread(new ThreadStart(worker.DoSetOffsetXYWork));
 
