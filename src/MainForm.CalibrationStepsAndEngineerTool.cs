@@ -449,23 +449,23 @@ namespace HIDSP15
                     case Win32Api.DBT_DEVNODES_CHANGED:
                         try
                         {
-                            // num is counted but never read afterwards. Presence is decided only
-                            // by flag, which is set when any HID path contains the configured PID
-                            // substring.
+                            // deviceIndex is counted but never read afterwards. Presence is
+                            // decided only by deviceFound, which is set when any HID path contains
+                            // the configured PID substring.
                             List<HIDInfo> infos = HIDBrowse.Browse();
-                            int num = 0;
-                            bool flag = false;
+                            int deviceIndex = 0;
+                            bool deviceFound = false;
                             foreach (HIDInfo infoitem in infos)
                             {
-                                num++;
+                                deviceIndex++;
                                 if (infoitem.Path.Contains(this.USBDevicePID))
                                 {
-                                    num--;
-                                    flag = true;
+                                    deviceIndex--;
+                                    deviceFound = true;
                                     break;
                                 }
                             }
-                            if (infos.Count > 0 && flag != false)
+                            if (infos.Count > 0 && deviceFound != false)
                             {
                                 // The reload happens only on the transition from off to on. This
                                 // keeps repeated node-change events from reloading a device that
@@ -512,7 +512,7 @@ namespace HIDSP15
 
            // WParam holds the hotkey id only in a WM_HOTKEY (0x0312) message. Values 111 to 113
            // match the hotkey ids unregistered on exit.
-           if (m.Msg == 0x0312 && b_IsDeviceOn == true)
+           if (m.Msg == Win32Api.WM_HOTKEY && b_IsDeviceOn == true)
            { 
                switch (m.WParam.ToInt32())
                {
@@ -538,7 +538,7 @@ namespace HIDSP15
                        break;
                }
            }
-           else if (m.Msg == 0x0312)
+           else if (m.Msg == Win32Api.WM_HOTKEY)
            { 
                  switch (m.WParam.ToInt32())
                {
@@ -592,7 +592,7 @@ namespace HIDSP15
             {
                 // 0x0010 is WM_CLOSE. Closing the window runs the same cleanup as the tray exit
                 // and then ends the process.
-                case 0x0010:
+                case Win32Api.WM_CLOSE:
                     notifyIcon1.Visible = false;
                     HotKey.UnRegKey(Handle, 111);
                     HotKey.UnRegKey(Handle, 112);
@@ -841,7 +841,7 @@ namespace HIDSP15
             if (this.VID_List.Items.Count > 0)
             {
                 VID_List.SelectedIndex = 0;
-                ListForHidDevice(this.CompareDevice, DeviceType_List.Text, (uint)(Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE), (uint)(Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE), false, false, 1);
+                ListForHidDevice(this.CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
                 Worker Worker2 = new Worker(this.OpenHIDHandle, checkBoxLaserSync.Checked, lasertype);
                 Thread WorkerThread = new Thread(Worker2.DoLaserSyncModeWork);
                 WorkerThread.Start();
