@@ -137,29 +137,29 @@ namespace HIDSP15
                     Point[] ptBlobPoints = new Point[4];
                     if (CMOSProjectorMode == 0) // Full screen
                     {
-                        ptBlobPoints[0].X = (int)(2);
+                        ptBlobPoints[0].X = 2;
                         ptBlobPoints[0].Y = (int)(60 * heightradio);
-                        ptBlobPoints[1].X = (int)(636);
+                        ptBlobPoints[1].X = 636;
                         ptBlobPoints[1].Y = (int)(60 * heightradio);
-                        ptBlobPoints[2].X = (int)(636);
+                        ptBlobPoints[2].X = 636;
                         ptBlobPoints[2].Y = (int)(380 * heightradio);
-                        ptBlobPoints[3].X = (int)(2);
+                        ptBlobPoints[3].X = 2;
                         ptBlobPoints[3].Y = (int)(380 * heightradio);
                     }
                     else // Non-full screen
                     {
-                        ptBlobPoints[0].X = (int)(2);
+                        ptBlobPoints[0].X = 2;
                         ptBlobPoints[0].Y = (int)(100 * heightradio);
-                        ptBlobPoints[1].X = (int)(636);
+                        ptBlobPoints[1].X = 636;
                         ptBlobPoints[1].Y = (int)(100 * heightradio);
-                        ptBlobPoints[2].X = (int)(636);
+                        ptBlobPoints[2].X = 636;
                         ptBlobPoints[2].Y = (int)(420 * heightradio);
-                        ptBlobPoints[3].X = (int)(2);
+                        ptBlobPoints[3].X = 2;
                         ptBlobPoints[3].Y = (int)(420 * heightradio);
                     }
                     // Width and height come from corners 1 and 3 relative to corner 0, so the four
                     // points must form an axis-aligned rectangle in this order.
-                    Rectangle rect = new Rectangle((int)ptBlobPoints[0].X, (int)ptBlobPoints[0].Y, (int)(ptBlobPoints[1].X - ptBlobPoints[0].X), (int)(ptBlobPoints[3].Y - ptBlobPoints[0].Y));
+                    Rectangle rect = new Rectangle(ptBlobPoints[0].X, ptBlobPoints[0].Y, ptBlobPoints[1].X - ptBlobPoints[0].X, ptBlobPoints[3].Y - ptBlobPoints[0].Y);
                     g.DrawRectangle(pen4, rect);
                 }
             }
@@ -309,7 +309,7 @@ namespace HIDSP15
 
         private void ViewMasktimer1_Tick(object sender, EventArgs e)
         {
-            if ((object)videoDevice != null)
+            if (videoDevice != null)
             {
                 if (videoDevice.IsRunning)
                 {
@@ -318,7 +318,7 @@ namespace HIDSP15
                     // here. The preview only updates while the video device exists and is running.
                     _UVCnoPointBmp = NewFrameTest;
 
-                    installationDialg.picturePreviewBox.Image = (Image)_UVCnoPointBmp;
+                    installationDialg.picturePreviewBox.Image = _UVCnoPointBmp;
                     installationDialg.picturePreviewBox.Update();
 
                     // TopMost is reasserted on every tick so the dialog stays above the main

@@ -234,15 +234,15 @@ namespace HIDSP15
                                 MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X) * 16 / SCoeffPreview);
                                 // For example, e.Y 150 gives 150 / 0.75 = 200, then 200 * 16 =
                                 // 3200 at factor 1.0.
-                                MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeffD15) * 16 / SCoeffPreview);
+                                MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeffD15) * 16 / SCoeffPreview);
                             }
                         }
                         else
                         {
                             // Dividing by 0.5 doubles X compared with SPType 15. For example, e.X
                             // 200 gives 6400 at factor 1.0 and 9142 at 0.7.
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(((float)(e.X / 0.5f) * 16) / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeff) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(((e.X / 0.5f) * 16) / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeff) * 16 / SCoeffPreview);
                         }
                     }
                     else
@@ -253,13 +253,13 @@ namespace HIDSP15
                         if (SPType == 15)
                         {
                             MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X) * 16 / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeffD15) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeffD15) * 16 / SCoeffPreview);
                         }
                         else
                         {
 
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(((float)(e.X / 0.5f) * 16) / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeff) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(((e.X / 0.5f) * 16) / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeff) * 16 / SCoeffPreview);
                         }
                     }
                     // Refresh repaints at once, so the moved point is redrawn on every drag step.
@@ -490,15 +490,15 @@ namespace HIDSP15
                                 // This uses the same conversion as MouseMove. For example, e.X 200
                                 // gives 3200 at factor 1.0.
                                 MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X) * 16 / SCoeffPreview);
-                                MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeffD15) * 16 / SCoeffPreview);
+                                MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeffD15) * 16 / SCoeffPreview);
                             }
                         }
                         else
                         {
                             // The grouping differs from MouseMove but gives the same result. For
                             // example, e.X 200 gives 6400 at factor 1.0.
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)(e.X / 0.5f * 16) / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeff) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / 0.5f * 16) / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeff) * 16 / SCoeffPreview);
                         }
                     }
                     else
@@ -508,12 +508,12 @@ namespace HIDSP15
                         if (SPType == 15)
                         {
                             MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X) * 16 / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeffD15) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeffD15) * 16 / SCoeffPreview);
                         }
                         else
                         {
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)(e.X / 0.5f * 16) / SCoeffPreview);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((float)e.Y / yCoeff) * 16 / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / 0.5f * 16) / SCoeffPreview);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / yCoeff) * 16 / SCoeffPreview);
                         }
                     }
                     // Repaint so the new selection and position show right after the click.
