@@ -270,34 +270,34 @@ namespace HIDSP15
                     if ((A + m) <= (ymin + pixelRatioCol * HoleRows[0]))
                     {
                         if ((B + i) <= (zy + pixelRatioRow * temp[0]))
-                            DataArrayCitrine[n] = (float)GainValues[1];
+                            DataArrayCitrine[n] = GainValues[1];
                         else if ((B + i) > (zy + pixelRatioRow * temp[0]) && (B + i) <= (zy + pixelRatioRow * temp[1]))
-                            DataArrayCitrine[n] = (float)GainValues[2];
+                            DataArrayCitrine[n] = GainValues[2];
                         else if ((B + i) > (zy + pixelRatioRow * temp[1]) && (B + i) <= (zy + pixelRatioRow * temp[2]))
-                            DataArrayCitrine[n] = (float)GainValues[3];
+                            DataArrayCitrine[n] = GainValues[3];
                         else if ((B + i) > (zy + pixelRatioRow * temp[2]) && (B + i) <= (zy + pixelRatioRow * temp[3]))
-                            DataArrayCitrine[n] = (float)GainValues[4];
+                            DataArrayCitrine[n] = GainValues[4];
                         else if ((B + i) > (zy + pixelRatioRow * temp[3]) && (B + i) <= (zy + pixelRatioRow * temp[4]))
-                            DataArrayCitrine[n] = (float)GainValues[5];
+                            DataArrayCitrine[n] = GainValues[5];
                         else if ((B + i) > (zy + pixelRatioRow * temp[4]) && (B + i) <= (zy + pixelRatioRow * temp[5]))
-                            DataArrayCitrine[n] = (float)GainValues[6];
+                            DataArrayCitrine[n] = GainValues[6];
                         else
                             DataArrayCitrine[n] = 1;
                     }
                     else if ((A + m) > (ymin + pixelRatioCol * HoleRows[0]) && (A + m) <= (ymin + pixelRatioCol * HoleRows[1]))
                     {
                         if ((B + i) <= (zy + pixelRatioRow * temp[0]))
-                            DataArrayCitrine[n] = (float)GainValues[7];
+                            DataArrayCitrine[n] = GainValues[7];
                         else if ((B + i) > (zy + pixelRatioRow * temp[0]) && (B + i) <= (zy + pixelRatioRow * temp[1]))
-                            DataArrayCitrine[n] = (float)GainValues[8];
+                            DataArrayCitrine[n] = GainValues[8];
                         else if ((B + i) > (zy + pixelRatioRow * temp[1]) && (B + i) <= (zy + pixelRatioRow * temp[2]))
-                            DataArrayCitrine[n] = (float)GainValues[9];
+                            DataArrayCitrine[n] = GainValues[9];
                         else if ((B + i) > (zy + pixelRatioRow * temp[2]) && (B + i) <= (zy + pixelRatioRow * temp[3]))
-                            DataArrayCitrine[n] = (float)GainValues[10];
+                            DataArrayCitrine[n] = GainValues[10];
                         else if ((B + i) > (zy + pixelRatioRow * temp[3]) && (B + i) <= (zy + pixelRatioRow * temp[4]))
-                            DataArrayCitrine[n] = (float)GainValues[11];
+                            DataArrayCitrine[n] = GainValues[11];
                         else if ((B + i) > (zy + pixelRatioRow * temp[4]) && (B + i) <= (zy + pixelRatioRow * temp[5]))
-                            DataArrayCitrine[n] = (float)GainValues[12];
+                            DataArrayCitrine[n] = GainValues[12];
                         else
                             DataArrayCitrine[n] = 1;
                     }
@@ -305,17 +305,17 @@ namespace HIDSP15
                     else if ((A + m) > (ymin + pixelRatioCol * HoleRows[1]) && (A + m) <= (ymin + pixelRatioCol * HoleRows[2]))
                     {
                         if ((B + i) <= (zy + pixelRatioRow * temp[0]))
-                            DataArrayCitrine[n] = (float)GainValues[13];
+                            DataArrayCitrine[n] = GainValues[13];
                         else if ((B + i) > (zy + pixelRatioRow * temp[0]) && (B + i) <= (zy + pixelRatioRow * temp[1]))
-                            DataArrayCitrine[n] = (float)GainValues[14];
+                            DataArrayCitrine[n] = GainValues[14];
                         else if ((B + i) > (zy + pixelRatioRow * temp[1]) && (B + i) <= (zy + pixelRatioRow * temp[2]))
-                            DataArrayCitrine[n] = (float)GainValues[15];
+                            DataArrayCitrine[n] = GainValues[15];
                         else if ((B + i) > (zy + pixelRatioRow * temp[2]) && (B + i) <= (zy + pixelRatioRow * temp[3]))
-                            DataArrayCitrine[n] = (float)GainValues[16];
+                            DataArrayCitrine[n] = GainValues[16];
                         else if ((B + i) > (zy + pixelRatioRow * temp[3]) && (B + i) <= (zy + pixelRatioRow * temp[4]))
-                            DataArrayCitrine[n] = (float)GainValues[17];
+                            DataArrayCitrine[n] = GainValues[17];
                         else if ((B + i) > (zy + pixelRatioRow * temp[4]) && (B + i) <= (zy + pixelRatioRow * temp[5]))
-                            DataArrayCitrine[n] = (float)GainValues[18];
+                            DataArrayCitrine[n] = GainValues[18];
                         else
                             DataArrayCitrine[n] = 1;
                     }
@@ -323,17 +323,17 @@ namespace HIDSP15
                     else if ((A + m) > (ymin + pixelRatioCol * HoleRows[2]) && (A + m) <= (ymin + pixelRatioCol * HoleRows[3]))
                     {
                         if ((B + i) <= (zy + pixelRatioRow * temp[0]))
-                            DataArrayCitrine[n] = (float)GainValues[19];
+                            DataArrayCitrine[n] = GainValues[19];
                         else if ((B + i) > (zy + pixelRatioRow * temp[0]) && (B + i) <= (zy + pixelRatioRow * temp[1]))
-                            DataArrayCitrine[n] = (float)GainValues[20];
+                            DataArrayCitrine[n] = GainValues[20];
                         else if ((B + i) > (zy + pixelRatioRow * temp[1]) && (B + i) <= (zy + pixelRatioRow * temp[2]))
-                            DataArrayCitrine[n] = (float)GainValues[21];
+                            DataArrayCitrine[n] = GainValues[21];
                         else if ((B + i) > (zy + pixelRatioRow * temp[2]) && (B + i) <= (zy + pixelRatioRow * temp[3]))
-                            DataArrayCitrine[n] = (float)GainValues[22];
+                            DataArrayCitrine[n] = GainValues[22];
                         else if ((B + i) > (zy + pixelRatioRow * temp[3]) && (B + i) <= (zy + pixelRatioRow * temp[4]))
-                            DataArrayCitrine[n] = (float)GainValues[23];
+                            DataArrayCitrine[n] = GainValues[23];
                         else if ((B + i) > (zy + pixelRatioRow * temp[4]) && (B + i) <= (zy + pixelRatioRow * temp[5]))
-                            DataArrayCitrine[n] = (float)GainValues[24];
+                            DataArrayCitrine[n] = GainValues[24];
                         else
                             DataArrayCitrine[n] = 1;
                     }
@@ -488,14 +488,14 @@ namespace HIDSP15
                     IntPtr ptr = Win32Api.FindWindow(null, "LightPenIII");
                     if (ptr != IntPtr.Zero)
                     {
-                        Win32Api.SendMessage(ptr, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                        Win32Api.SendMessage(ptr, 0x8016, IntPtr.Zero, IntPtr.Zero);
                     }
                     else
                     {
                         ptr = Win32Api.FindWindow(null, "LightPen Plus");
                         if (ptr != IntPtr.Zero)
                         {
-                            Win32Api.SendMessage(ptr, (uint)0x8016, IntPtr.Zero, IntPtr.Zero);
+                            Win32Api.SendMessage(ptr, 0x8016, IntPtr.Zero, IntPtr.Zero);
                         }
                     }
                     Thread.Sleep(200);
