@@ -30,11 +30,11 @@ namespace HIDSP15
             int dLeft = 0;
             // 1024 is the grid width in cells, and width is a quarter of it. The model-12 branch
             // never changes dLeft or dRight, so these starting values are its horizontal limits.
-            int dRight = (int)1024;
+            int dRight = 1024;
             int dHeight = 0;
-            int width = (int)256;
+            int width = 256;
             int dUnitH = 0;
-            float per = (float)0;
+            float per = 0;
             int i = 0;
             int m = 0;
             int n = 0;
@@ -97,31 +97,31 @@ namespace HIDSP15
                 // MaskBuffer must hold at least as many points as GainMaskBuffer, and at least 8
                 // are read below. SPType 15 corrects over a 1280 wide sensor, any other type over
                 // a 2560 wide one.
-                for (int l1 = 0; l1 < GainMaskBuffer.Length; l1++)
+                for (int pointIndex = 0; pointIndex < GainMaskBuffer.Length; pointIndex++)
                 {
-                    float fl2 = 0f;
-                    float fl3 = 0f;
+                    float correctedX = 0f;
+                    float correctedY = 0f;
                     int iOffest = 10;
                     if (SPType == 15)
                     {
-                        DistortionCorrection((int)(1280 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
+                        DistortionCorrection(1280 * 8, 960 * 8, 0, 0, MaskBuffer[pointIndex].X, MaskBuffer[pointIndex].Y, -iOffest, ref correctedX, ref correctedY);
                     }
                     else
                     {
-                        DistortionCorrection((int)(2560 * 8), (int)(960 * 8), 0, 0, MaskBuffer[l1].X, MaskBuffer[l1].Y, -iOffest, ref fl2, ref fl3);
+                        DistortionCorrection(2560 * 8, 960 * 8, 0, 0, MaskBuffer[pointIndex].X, MaskBuffer[pointIndex].Y, -iOffest, ref correctedX, ref correctedY);
                     }
-                    GainMaskBuffer[l1].X = (int)fl2;
-                    GainMaskBuffer[l1].Y = (int)fl3;
+                    GainMaskBuffer[pointIndex].X = (int)correctedX;
+                    GainMaskBuffer[pointIndex].Y = (int)correctedY;
                 }
 
                 // Top is the smallest Y of points 0, 1 and 2, bottom the largest Y of 4, 5 and 6,
                 // left the smallest X of 0, 7 and 6, and right the largest X of 2, 3 and 4. Each
                 // is divided by 16 into the cell scale used for n and p. Only left and top are
                 // clamped at 0.
-                dTop = (System.Math.Min(((int)(GainMaskBuffer[0].Y)), ((int)(GainMaskBuffer[1].Y))) < (int)(GainMaskBuffer[2].Y)) ? ((int)(System.Math.Min(((int)(GainMaskBuffer[0].Y)), ((int)(GainMaskBuffer[1].Y)))) / 16) : (GainMaskBuffer[2].Y / 16);
-                dBottom = (System.Math.Max(((int)(GainMaskBuffer[4].Y)), ((int)(GainMaskBuffer[5].Y))) > (int)(GainMaskBuffer[6].Y)) ? ((int)(System.Math.Max(((int)(GainMaskBuffer[4].Y)), ((int)(GainMaskBuffer[5].Y)))) / 16) : (GainMaskBuffer[6].Y / 16);
-                dLeft = (System.Math.Min(((int)(GainMaskBuffer[0].X)), ((int)(GainMaskBuffer[7].X))) < (int)(GainMaskBuffer[6].X)) ? ((int)(System.Math.Min(((int)(GainMaskBuffer[0].X)), ((int)(GainMaskBuffer[7].X)))) / 16) : (GainMaskBuffer[6].X / 16);
-                dRight = (System.Math.Max(((int)(GainMaskBuffer[2].X)), ((int)(GainMaskBuffer[3].X))) > (int)(GainMaskBuffer[4].X)) ? ((int)(System.Math.Max(((int)(GainMaskBuffer[2].X)), ((int)(GainMaskBuffer[3].X)))) / 16) : (GainMaskBuffer[4].X / 16);
+                dTop = (System.Math.Min(GainMaskBuffer[0].Y, GainMaskBuffer[1].Y) < GainMaskBuffer[2].Y) ? (System.Math.Min(GainMaskBuffer[0].Y, GainMaskBuffer[1].Y) / 16) : (GainMaskBuffer[2].Y / 16);
+                dBottom = (System.Math.Max(GainMaskBuffer[4].Y, GainMaskBuffer[5].Y) > GainMaskBuffer[6].Y) ? (System.Math.Max(GainMaskBuffer[4].Y, GainMaskBuffer[5].Y) / 16) : (GainMaskBuffer[6].Y / 16);
+                dLeft = (System.Math.Min(GainMaskBuffer[0].X, GainMaskBuffer[7].X) < GainMaskBuffer[6].X) ? (System.Math.Min(GainMaskBuffer[0].X, GainMaskBuffer[7].X) / 16) : (GainMaskBuffer[6].X / 16);
+                dRight = (System.Math.Max(GainMaskBuffer[2].X, GainMaskBuffer[3].X) > GainMaskBuffer[4].X) ? (System.Math.Max(GainMaskBuffer[2].X, GainMaskBuffer[3].X) / 16) : (GainMaskBuffer[4].X / 16);
                 dLeft = (dLeft) > 0 ? (dLeft) : 0;
                 dTop = (dTop) > 0 ? (dTop) : 0;
                 // Each k value is the negated slope of one outline edge, so the edge is evaluated
@@ -182,26 +182,26 @@ namespace HIDSP15
                             // block.
                             if ((p >= dTop) && (p <= dBottom) && (n >= dLeft) && (n <= dRight))
                             {
-                                if (p >= y12 && n <= ((int)GainMaskBuffer[1].X / 16) && n >= x68 && p <= ((int)GainMaskBuffer[7].Y / 16))
+                                if (p >= y12 && n <= (GainMaskBuffer[1].X / 16) && n >= x68 && p <= (GainMaskBuffer[7].Y / 16))
                                 {
                                     done = 1;
                                     new_xy.X = x26 - x68; x0 = x68; new_xy.Y = y47 - dTop;
                                 }
-                                else if (p >= y23 && n >= ((int)GainMaskBuffer[1].X / 16) && n <= x26 && p <= ((int)GainMaskBuffer[3].Y / 16))
+                                else if (p >= y23 && n >= (GainMaskBuffer[1].X / 16) && n <= x26 && p <= (GainMaskBuffer[3].Y / 16))
                                 {
                                     done = 1;
                                     new_xy.X = x26 - x68; x0 = x68; new_xy.Y = y56 - dTop;
                                 }
-                                else if ((p < ((int)GainMaskBuffer[7].Y / 16)) && (p < ((int)GainMaskBuffer[3].Y / 16)))
+                                else if ((p < (GainMaskBuffer[7].Y / 16)) && (p < (GainMaskBuffer[3].Y / 16)))
                                 {
                                     continue;
                                 }
-                                else if ((n <= ((int)GainMaskBuffer[5].X / 16)) && (n >= x58) && (p <= y47))
+                                else if ((n <= (GainMaskBuffer[5].X / 16)) && (n >= x58) && (p <= y47))
                                 {
                                     done = 1;
                                     new_xy.X = x39 - x58; x0 = x58; new_xy.Y = y47 - dTop;
                                 }
-                                else if ((n >= ((int)GainMaskBuffer[5].X / 16)) && (n <= x39) && (p <= y56))
+                                else if ((n >= (GainMaskBuffer[5].X / 16)) && (n <= x39) && (p <= y56))
                                 {
                                     done = 1;
                                     new_xy.X = x39 - x58; x0 = x58; new_xy.Y = y56 - dTop;
