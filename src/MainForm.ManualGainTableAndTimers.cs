@@ -917,7 +917,7 @@ namespace HIDSP15
                 int parser = 0;
                 // Takes the sample two thirds of the way through the collected points. 9 points
                 // give index 6; 0 points give index 0.
-                parser = (int)((float)(pointindex) * 2.0f / 3.0f);
+                parser = (int)(pointindex * 2.0f / 3.0f);
                 calibrationstateNew(NewPoint[parser]);
                 pointindex = 0;
                 calibrationPencount = 0;
