@@ -47,7 +47,7 @@ namespace HIDSP15
                     rbyte = w.RequestWait();
                     System.Threading.Thread.Sleep(CmdTimeout); count++;
 
-                    this.pictureBox1.Image = (System.Drawing.Image)w.RequestFullImageValue();
+                    this.pictureBox1.Image = w.RequestFullImageValue();
                     pictureBox1.Refresh();
                     if (count > 10)
                     {
@@ -128,7 +128,7 @@ namespace HIDSP15
                 rbyte = w.RequestWait();
                 System.Threading.Thread.Sleep(CmdTimeout); count++;
 
-                this.pictureBox1.Image = (System.Drawing.Image)w.RequestFullImageValue();
+                this.pictureBox1.Image = w.RequestFullImageValue();
                 pictureBox1.Refresh();
                 // Stopping the preview allows up to 201 polls before forcing a stop.
                 if (count > 200)
@@ -137,7 +137,7 @@ namespace HIDSP15
                     break;
                 }
             }
-            pictureBox1.Image = (System.Drawing.Image)w.RequestFullImageValue();
+            pictureBox1.Image = w.RequestFullImageValue();
             textBoxMSG.Text = "Stop Full Preview >> Done ";
             RetP.Abort();
             pictureBox1.Refresh();
