@@ -151,7 +151,7 @@ namespace HIDSP15
                     ArrayTouchDownCount[ib] = 0;
                 }
 
-                    this.installGainDialog.buttonGP1S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP1S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                 // TouchDown is set only after the counters are cleared. The next press then takes
@@ -189,7 +189,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP1S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP1S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
              
 
@@ -243,7 +243,7 @@ namespace HIDSP15
                     ArrayTouchDownCount[ib] = 0;
                 }
 
-                    this.installGainDialog.buttonGP24S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP24S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -268,7 +268,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP24S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP24S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
 
@@ -311,7 +311,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP23S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP23S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -337,7 +337,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP23S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP23S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
                 if (Tempb > 0)
@@ -381,7 +381,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP22S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP22S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -406,7 +406,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP22S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP22S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
 
@@ -453,7 +453,7 @@ namespace HIDSP15
                     ArrayTouchDownCount[ib] = 0;
                 }
 
-                    this.installGainDialog.buttonGP21S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP21S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -478,7 +478,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP21S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP21S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr, CancelStr, false, Language);
@@ -522,7 +522,7 @@ namespace HIDSP15
                 }
 
 
-                  this.installGainDialog.buttonGP20S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                  this.installGainDialog.buttonGP20S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -549,7 +549,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP20S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP20S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
                 if (Tempb > 0)
@@ -593,7 +593,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP19S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP19S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -618,7 +618,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP19S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP19S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
@@ -662,7 +662,7 @@ namespace HIDSP15
                     ArrayTouchDownCount[ib] = 0;
                 }
 
-                    this.installGainDialog.buttonGP18S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP18S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -688,7 +688,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP18S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP18S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
@@ -732,7 +732,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP17S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP17S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -757,7 +757,7 @@ namespace HIDSP15
 
                 installGainDialog.labelAllData.Text = a1;
 
-                this.installGainDialog.buttonGP17S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP17S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
@@ -801,7 +801,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP16S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP16S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -827,7 +827,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP16S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP16S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr, CancelStr, false, Language);
@@ -871,7 +871,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP15S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP15S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -897,7 +897,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP15S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP15S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
                 if (Tempb > 0)
@@ -939,7 +939,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP14S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP14S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -965,7 +965,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP14S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP14S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
                 if (Tempb > 0)
@@ -1006,7 +1006,7 @@ namespace HIDSP15
                     ArrayTouchDownCount[ib] = 0;
                 }
 
-                    this.installGainDialog.buttonGP13S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP13S.Image = HIDSP15.Properties.Resources.S4_2_1;
 
                 TouchDown = true;
                 SetTargrtPointMode(true);
@@ -1032,7 +1032,7 @@ namespace HIDSP15
                 installGainDialog.labelAllData.Text = a1;
 
 
-                this.installGainDialog.buttonGP13S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP13S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
@@ -1075,7 +1075,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP12S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP12S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -1101,7 +1101,7 @@ namespace HIDSP15
 
                 installGainDialog.labelAllData.Text = a1;
 
-                this.installGainDialog.buttonGP12S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP12S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
                
 
@@ -1147,7 +1147,7 @@ namespace HIDSP15
                 }
 
 
-                    this.installGainDialog.buttonGP11S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.S4_2_1));
+                    this.installGainDialog.buttonGP11S.Image = HIDSP15.Properties.Resources.S4_2_1;
  
 
                     TouchDown = true;
@@ -1172,7 +1172,7 @@ namespace HIDSP15
 
                 installGainDialog.labelAllData.Text = a1;
 
-                this.installGainDialog.buttonGP11S.Image = ((System.Drawing.Image)(HIDSP15.Properties.Resources.ins_ico_chk));
+                this.installGainDialog.buttonGP11S.Image = HIDSP15.Properties.Resources.ins_ico_chk;
 
 
                 UserResetBoxOK("Anto Info.", AutoFinishStr, OKStr,  CancelStr, false, Language);
