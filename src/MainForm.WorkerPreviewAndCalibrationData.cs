@@ -40,12 +40,10 @@ namespace HIDSP15
                 OutputPacketBuffer[2] = 1;
                 OutputPacketBuffer[3] = 1;
                 OutputPacketBuffer[4] = 0;
-                // Each value is cast to byte, so only its low 8 bits are sent; an int of 300 goes
-                // out as 44.
-                OutputPacketBuffer[5] = (byte)SetValue1;
-                OutputPacketBuffer[6] = (byte)SetValue2;
-                OutputPacketBuffer[7] = (byte)SetValue3;
-                OutputPacketBuffer[8] = (byte)SetValue4;
+                OutputPacketBuffer[5] = SetValue1;
+                OutputPacketBuffer[6] = SetValue2;
+                OutputPacketBuffer[7] = SetValue3;
+                OutputPacketBuffer[8] = SetValue4;
 
                 Win32Api.WriteFile(DeviceHandle, OutputPacketBuffer, 65, out BytesWritten, IntPtr.Zero);
                 Thread.Sleep(50);
@@ -125,11 +123,11 @@ namespace HIDSP15
             {
             byte[] OutputPacketBuffer = new byte[65];
             byte[] InputPacketBuffer = new byte[65];
-            // Columns are 0x280 = 640, matching the bitmap width. The first dimension,
-            // CP_NOCLOSE_BUTTON, must be at least 480 for the copy into the bitmap, and above 64 *
-            // SetValue3 + 63 for the fetched band. ImageArray is new on every call, so everything
+            // Columns are 640, matching the bitmap width. The first dimension, 512, must be at
+            // least 480 for the copy into the bitmap, and above 64 * SetValue3 + 63 for the
+            // fetched band. ImageArray is new on every call, so everything
             // outside the two fetched tiles shows black.
-            byte[,] ImageArray = new byte[CP_NOCLOSE_BUTTON, 0x280];
+            byte[,] ImageArray = new byte[512, 640];
             Bitmap bitmap = new Bitmap(640, 480, PixelFormat.Format24bppRgb);
             List<HIDInfo> HIDInfos = HIDBrowse.Browse();
             int HIDIndex = 0;
@@ -192,7 +190,7 @@ namespace HIDSP15
                                         OutputPacketBuffer[6] = (byte)((h >> 8) & 0xff);
                                         OutputPacketBuffer[7] = (byte)(j & 0xff);
                                         OutputPacketBuffer[8] = (byte)((j >> 8) & 0xff);
-                                        OutputPacketBuffer[64] = (byte)(SetValue1);
+                                        OutputPacketBuffer[64] = SetValue1;
                                         HIDDevice.Write(OutputPacketBuffer);
 
                                         int Xindex = 0;
@@ -365,7 +363,7 @@ namespace HIDSP15
                                         OutputPacketBuffer[6] = (byte)((h >> 8) & 0xff);
                                         OutputPacketBuffer[7] = (byte)(j & 0xff);
                                         OutputPacketBuffer[8] = (byte)((j >> 8) & 0xff);
-                                        OutputPacketBuffer[64] = (byte)(SetValue1);
+                                        OutputPacketBuffer[64] = SetValue1;
                                         HIDDevice.Write(OutputPacketBuffer);
 
                                         int Xindex = 0;
@@ -514,12 +512,12 @@ namespace HIDSP15
                                 OutputPacketBuffer[4] = 25;
 
                             //CPXLeftTop
-                            OutputPacketBuffer[5] = (byte)((decimal.ToInt32((decimal)m_srcX[(int)SetValue2]) & 255));
-                            OutputPacketBuffer[6] = (byte)(((decimal.ToInt32((decimal)m_srcX[(int)SetValue2]) >> 8) & 255));
+                            OutputPacketBuffer[5] = (byte)((decimal.ToInt32((decimal)m_srcX[SetValue2]) & 255));
+                            OutputPacketBuffer[6] = (byte)(((decimal.ToInt32((decimal)m_srcX[SetValue2]) >> 8) & 255));
 
                             //CPYLeftTop
-                            OutputPacketBuffer[7] = (byte)((decimal.ToInt32((decimal)m_srcY[(int)SetValue2]) & 255));
-                            OutputPacketBuffer[8] = (byte)(((decimal.ToInt32((decimal)m_srcY[(int)SetValue2]) >> 8) & 255));
+                            OutputPacketBuffer[7] = (byte)((decimal.ToInt32((decimal)m_srcY[SetValue2]) & 255));
+                            OutputPacketBuffer[8] = (byte)(((decimal.ToInt32((decimal)m_srcY[SetValue2]) >> 8) & 255));
 
                             // The grid bytes place the 25 points on a 5 x 5 grid whose lines are
                             // SetValue1, 25, 50, 75 and 100 - SetValue1. The first grid byte stays
@@ -985,12 +983,11 @@ namespace HIDSP15
                 OutputPacketBuffer[3] = 0x28;
 
                 // 0x3c = 60 bytes, at positions 5..64, fill the report to its 65-byte end, and
-                // byte 4 stays 0. SerialPacketBuffer needs at least 60 entries, and each is cast
-                // to a byte.
+                // byte 4 stays 0. SerialPacketBuffer needs at least 60 entries.
                 for (int i = 0; i < 0x3c; i++)
                 {
 
-                    OutputPacketBuffer[5 + i] = (byte)SerialPacketBuffer[i];
+                    OutputPacketBuffer[5 + i] = SerialPacketBuffer[i];
                 }
 
                 Win32Api.WriteFile(DeviceHandle, OutputPacketBuffer, 65, out BytesWritten, IntPtr.Zero);
