@@ -757,7 +757,7 @@ namespace HIDSP15
                 {
                     if (flag)
                     {
-                        DistortionCorrection((int)10240, (int)7680,
+                        DistortionCorrection(10240, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -766,7 +766,7 @@ namespace HIDSP15
                     }
                     else
                     {
-                        DistortionCorrection((int)10240, (int)7680,
+                        DistortionCorrection(10240, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -781,21 +781,21 @@ namespace HIDSP15
 
                     // The result is kept inside the sensor's coordinate range before it is sent to
                     // the device.
-                    if (MaskBuffer[i].X > (int)10240)
+                    if (MaskBuffer[i].X > 10240)
                     {
-                        MaskBuffer[i].X = (int)10240;
+                        MaskBuffer[i].X = 10240;
                     }
-                    if (MaskBuffer[i].X < (int)0)
+                    if (MaskBuffer[i].X < 0)
                     {
-                        MaskBuffer[i].X = (int)16;
+                        MaskBuffer[i].X = 16;
                     }
-                    if (MaskBuffer[i].Y < (int)0)
+                    if (MaskBuffer[i].Y < 0)
                     {
-                        MaskBuffer[i].Y = (int)16;
+                        MaskBuffer[i].Y = 16;
                     }
-                    if (MaskBuffer[i].Y > (int)7680)
+                    if (MaskBuffer[i].Y > 7680)
                     {
-                        MaskBuffer[i].Y = (int)7680;
+                        MaskBuffer[i].Y = 7680;
                     }
                 }
             }
@@ -805,7 +805,7 @@ namespace HIDSP15
                 {
                     if (flag)
                     {
-                        DistortionCorrection((int)20480, (int)7680,
+                        DistortionCorrection(20480, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -814,7 +814,7 @@ namespace HIDSP15
                     }
                     else
                     {
-                        DistortionCorrection((int)20480, (int)7680,
+                        DistortionCorrection(20480, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -825,21 +825,21 @@ namespace HIDSP15
                     MaskBuffer[i].X = (int)pOriginX;
                     MaskBuffer[i].Y = (int)pOriginY;
 
-                    if (MaskBuffer[i].X > (int)20480)
+                    if (MaskBuffer[i].X > 20480)
                     {
-                        MaskBuffer[i].X = (int)20480;
+                        MaskBuffer[i].X = 20480;
                     }
-                    if (MaskBuffer[i].X < (int)0)
+                    if (MaskBuffer[i].X < 0)
                     {
-                        MaskBuffer[i].X = (int)16;
+                        MaskBuffer[i].X = 16;
                     }
-                    if (MaskBuffer[i].Y < (int)0)
+                    if (MaskBuffer[i].Y < 0)
                     {
-                        MaskBuffer[i].Y = (int)16;
+                        MaskBuffer[i].Y = 16;
                     }
-                    if (MaskBuffer[i].Y > (int)7680)
+                    if (MaskBuffer[i].Y > 7680)
                     {
-                        MaskBuffer[i].Y = (int)7680;
+                        MaskBuffer[i].Y = 7680;
                     }
                 }
             }
@@ -893,7 +893,7 @@ namespace HIDSP15
 
             for (int i = 0; i < 4; i++)
             {
-                DistortionCorrection((int)20480, (int)7680,
+                DistortionCorrection(20480, 7680,
                     Origin.X,
                     Origin.Y,
                     MaskBuffer[i].X,
@@ -950,7 +950,7 @@ namespace HIDSP15
 
             for (int i = 0; i < 8; i++)
             {
-                DistortionCorrection((int)10240, (int)7680,
+                DistortionCorrection(10240, 7680,
                     Origin.X - 00,
                     Origin.Y - 00,
                     MaskBuffer[i].X,
@@ -1011,8 +1011,8 @@ namespace HIDSP15
 
             float ReOriginx, ReOriginy;
 
-            ReOriginx = (float)offsetx;
-            ReOriginy = (float)offsety;
+            ReOriginx = offsetx;
+            ReOriginy = offsety;
 
             float refX = (float)(0.5 * screenwidth);
             float refY = (float)(0.5 * screenheight);
@@ -1067,7 +1067,7 @@ namespace HIDSP15
 
                     if ((snapshotCapabilities != null) && (snapshotCapabilities.Length != 0))
                     {
-                        videoDevice.ProvideSnapshots = (bool)(false);
+                        videoDevice.ProvideSnapshots = false;
                         videoDevice.SnapshotResolution = snapshotCapabilities[snapshotResolutionsCombo.SelectedIndex];
                     }
 
@@ -1106,7 +1106,7 @@ namespace HIDSP15
 
                         if ((snapshotCapabilities != null) && (snapshotCapabilities.Length != 0))
                         {
-                            videoDevice.ProvideSnapshots = (bool)true;
+                            videoDevice.ProvideSnapshots = true;
                             videoDevice.SnapshotResolution = snapshotCapabilities[snapshotResolutionsCombo.SelectedIndex];
                         }
 
