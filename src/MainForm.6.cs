@@ -735,11 +735,11 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// flag picks the sign of N passed to DistortionCorrection: true gives +10, false gives
+        /// entering picks the sign of N passed to DistortionCorrection: true gives +10, false gives
         /// -10. SPType 15 corrects 8 points on a 10240 x 7680 area. SPType 12 corrects only the
         /// first 4 on 20480 x 7680. Any other SPType sends MaskBuffer unchanged.
         /// </summary>
-        private void ManualReduceMask(bool flag)
+        private void ManualReduceMask(bool entering)
         {
             int distanceC = -10;
 
@@ -755,7 +755,7 @@ namespace HIDSP15
             {
                 for (i = 0; i < 8; i++)
                 {
-                    if (flag)
+                    if (entering)
                     {
                         DistortionCorrection(10240, 7680,
                             Origin.X - 00,
@@ -803,7 +803,7 @@ namespace HIDSP15
             {
                 for (i = 0; i < 4; i++)
                 {
-                    if (flag)
+                    if (entering)
                     {
                         DistortionCorrection(20480, 7680,
                             Origin.X - 00,
@@ -1054,7 +1054,7 @@ namespace HIDSP15
         /// </summary>
         private bool UVCConnect()
         {
-            bool flag = false;
+            bool started = false;
 
             if (LoadUVC() == true)
             {
@@ -1083,7 +1083,7 @@ namespace HIDSP15
 
                     this.timer1.Enabled = true;
 
-                    flag = true;
+                    started = true;
                 }
                 else
                 {
@@ -1122,12 +1122,12 @@ namespace HIDSP15
 
                         this.timer1.Enabled = true;
 
-                        flag = true;
+                        started = true;
                     }
                 }
             }
 
-            return flag;
+            return started;
         }
 
         private void pictureBox2_Click(object sender, EventArgs e)
@@ -1165,15 +1165,15 @@ namespace HIDSP15
 
                 // PID1 must contain at least one '&'. The text after the first '&' is shown next
                 // to the version, for example "A&B" shows "B".
-                string[] strArray2 = this.PID1.Split(new char[] { '&' });
+                string[] pidParts = this.PID1.Split(new char[] { '&' });
 
                 if (CurtainType == 1)
                 {
-                    version = version + "  " + strArray2[1];
+                    version = version + "  " + pidParts[1];
                 }
                 else
                 {
-                    version = version + "  " + strArray2[1];
+                    version = version + "  " + pidParts[1];
                 }
 
                 DeviceInfo = GetFWVersion(false);
