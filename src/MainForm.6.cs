@@ -606,7 +606,7 @@ namespace HIDSP15
         /// </summary>
         private void pictureBoxmin_Click(object sender, EventArgs e)
         {
-            if (MaskOrCalibration != 0)
+            if (MaskOrCalibration != (int)MaskOrCalibrationState.NORMAL)
             {
                 if (MaskOrCalibration == (int)MaskOrCalibrationState.LANG_MODE)
                 {
@@ -642,7 +642,7 @@ namespace HIDSP15
         /// </summary>
         private void Userpanel_MouseDown(object sender, MouseEventArgs e)
         {
-            if (MaskOrCalibration != 0)
+            if (MaskOrCalibration != (int)MaskOrCalibrationState.NORMAL)
             {
                 if (MaskOrCalibration == (int)MaskOrCalibrationState.LANG_MODE)
                 {
