@@ -606,7 +606,7 @@ namespace HIDSP15
         /// </summary>
         private void pictureBoxmin_Click(object sender, EventArgs e)
         {
-            if (MaskOrCalibration != 0)
+            if (MaskOrCalibration != (int)MaskOrCalibrationState.NORMAL)
             {
                 if (MaskOrCalibration == (int)MaskOrCalibrationState.LANG_MODE)
                 {
@@ -642,7 +642,7 @@ namespace HIDSP15
         /// </summary>
         private void Userpanel_MouseDown(object sender, MouseEventArgs e)
         {
-            if (MaskOrCalibration != 0)
+            if (MaskOrCalibration != (int)MaskOrCalibrationState.NORMAL)
             {
                 if (MaskOrCalibration == (int)MaskOrCalibrationState.LANG_MODE)
                 {
@@ -735,11 +735,11 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// flag picks the sign of N passed to DistortionCorrection: true gives +10, false gives
+        /// entering picks the sign of N passed to DistortionCorrection: true gives +10, false gives
         /// -10. SPType 15 corrects 8 points on a 10240 x 7680 area. SPType 12 corrects only the
         /// first 4 on 20480 x 7680. Any other SPType sends MaskBuffer unchanged.
         /// </summary>
-        private void ManualReduceMask(bool flag)
+        private void ManualReduceMask(bool entering)
         {
             int distanceC = -10;
 
@@ -755,9 +755,9 @@ namespace HIDSP15
             {
                 for (i = 0; i < 8; i++)
                 {
-                    if (flag)
+                    if (entering)
                     {
-                        DistortionCorrection((int)10240, (int)7680,
+                        DistortionCorrection(10240, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -766,7 +766,7 @@ namespace HIDSP15
                     }
                     else
                     {
-                        DistortionCorrection((int)10240, (int)7680,
+                        DistortionCorrection(10240, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -781,21 +781,21 @@ namespace HIDSP15
 
                     // The result is kept inside the sensor's coordinate range before it is sent to
                     // the device.
-                    if (MaskBuffer[i].X > (int)10240)
+                    if (MaskBuffer[i].X > 10240)
                     {
-                        MaskBuffer[i].X = (int)10240;
+                        MaskBuffer[i].X = 10240;
                     }
-                    if (MaskBuffer[i].X < (int)0)
+                    if (MaskBuffer[i].X < 0)
                     {
-                        MaskBuffer[i].X = (int)16;
+                        MaskBuffer[i].X = 16;
                     }
-                    if (MaskBuffer[i].Y < (int)0)
+                    if (MaskBuffer[i].Y < 0)
                     {
-                        MaskBuffer[i].Y = (int)16;
+                        MaskBuffer[i].Y = 16;
                     }
-                    if (MaskBuffer[i].Y > (int)7680)
+                    if (MaskBuffer[i].Y > 7680)
                     {
-                        MaskBuffer[i].Y = (int)7680;
+                        MaskBuffer[i].Y = 7680;
                     }
                 }
             }
@@ -803,9 +803,9 @@ namespace HIDSP15
             {
                 for (i = 0; i < 4; i++)
                 {
-                    if (flag)
+                    if (entering)
                     {
-                        DistortionCorrection((int)20480, (int)7680,
+                        DistortionCorrection(20480, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -814,7 +814,7 @@ namespace HIDSP15
                     }
                     else
                     {
-                        DistortionCorrection((int)20480, (int)7680,
+                        DistortionCorrection(20480, 7680,
                             Origin.X - 00,
                             Origin.Y - 00,
                             MaskBuffer[i].X,
@@ -825,21 +825,21 @@ namespace HIDSP15
                     MaskBuffer[i].X = (int)pOriginX;
                     MaskBuffer[i].Y = (int)pOriginY;
 
-                    if (MaskBuffer[i].X > (int)20480)
+                    if (MaskBuffer[i].X > 20480)
                     {
-                        MaskBuffer[i].X = (int)20480;
+                        MaskBuffer[i].X = 20480;
                     }
-                    if (MaskBuffer[i].X < (int)0)
+                    if (MaskBuffer[i].X < 0)
                     {
-                        MaskBuffer[i].X = (int)16;
+                        MaskBuffer[i].X = 16;
                     }
-                    if (MaskBuffer[i].Y < (int)0)
+                    if (MaskBuffer[i].Y < 0)
                     {
-                        MaskBuffer[i].Y = (int)16;
+                        MaskBuffer[i].Y = 16;
                     }
-                    if (MaskBuffer[i].Y > (int)7680)
+                    if (MaskBuffer[i].Y > 7680)
                     {
-                        MaskBuffer[i].Y = (int)7680;
+                        MaskBuffer[i].Y = 7680;
                     }
                 }
             }
@@ -893,7 +893,7 @@ namespace HIDSP15
 
             for (int i = 0; i < 4; i++)
             {
-                DistortionCorrection((int)20480, (int)7680,
+                DistortionCorrection(20480, 7680,
                     Origin.X,
                     Origin.Y,
                     MaskBuffer[i].X,
@@ -950,7 +950,7 @@ namespace HIDSP15
 
             for (int i = 0; i < 8; i++)
             {
-                DistortionCorrection((int)10240, (int)7680,
+                DistortionCorrection(10240, 7680,
                     Origin.X - 00,
                     Origin.Y - 00,
                     MaskBuffer[i].X,
@@ -1011,8 +1011,8 @@ namespace HIDSP15
 
             float ReOriginx, ReOriginy;
 
-            ReOriginx = (float)offsetx;
-            ReOriginy = (float)offsety;
+            ReOriginx = offsetx;
+            ReOriginy = offsety;
 
             float refX = (float)(0.5 * screenwidth);
             float refY = (float)(0.5 * screenheight);
@@ -1054,7 +1054,7 @@ namespace HIDSP15
         /// </summary>
         private bool UVCConnect()
         {
-            bool flag = false;
+            bool started = false;
 
             if (LoadUVC() == true)
             {
@@ -1067,7 +1067,7 @@ namespace HIDSP15
 
                     if ((snapshotCapabilities != null) && (snapshotCapabilities.Length != 0))
                     {
-                        videoDevice.ProvideSnapshots = (bool)(false);
+                        videoDevice.ProvideSnapshots = false;
                         videoDevice.SnapshotResolution = snapshotCapabilities[snapshotResolutionsCombo.SelectedIndex];
                     }
 
@@ -1083,7 +1083,7 @@ namespace HIDSP15
 
                     this.timer1.Enabled = true;
 
-                    flag = true;
+                    started = true;
                 }
                 else
                 {
@@ -1106,7 +1106,7 @@ namespace HIDSP15
 
                         if ((snapshotCapabilities != null) && (snapshotCapabilities.Length != 0))
                         {
-                            videoDevice.ProvideSnapshots = (bool)true;
+                            videoDevice.ProvideSnapshots = true;
                             videoDevice.SnapshotResolution = snapshotCapabilities[snapshotResolutionsCombo.SelectedIndex];
                         }
 
@@ -1122,12 +1122,12 @@ namespace HIDSP15
 
                         this.timer1.Enabled = true;
 
-                        flag = true;
+                        started = true;
                     }
                 }
             }
 
-            return flag;
+            return started;
         }
 
         private void pictureBox2_Click(object sender, EventArgs e)
@@ -1165,15 +1165,15 @@ namespace HIDSP15
 
                 // PID1 must contain at least one '&'. The text after the first '&' is shown next
                 // to the version, for example "A&B" shows "B".
-                string[] strArray2 = this.PID1.Split(new char[] { '&' });
+                string[] pidParts = this.PID1.Split(new char[] { '&' });
 
                 if (CurtainType == 1)
                 {
-                    version = version + "  " + strArray2[1];
+                    version = version + "  " + pidParts[1];
                 }
                 else
                 {
-                    version = version + "  " + strArray2[1];
+                    version = version + "  " + pidParts[1];
                 }
 
                 DeviceInfo = GetFWVersion(false);
