@@ -11,7 +11,6 @@ namespace HIDSP15
     {
         private const int CP_NOCLOSE_BUTTON = 0x200;
         private const int WS_EX_NOACTIVATE = 0x08000000;
-        private const int WM_COPYDATA = 0x004A;
         private const uint WM_AP = 0x8000;
 
         private string defaultKOLangFont, defaultLangFont, detectlanguage, ModelName, MyDocumentsfildir, NoDevice;

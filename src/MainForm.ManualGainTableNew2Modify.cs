@@ -548,9 +548,9 @@ namespace HIDSP15
                                     NewRegionGain[i, j] = gainArrayP1[3];
                                 }
 
-                                // In the upper half of the first band, columns 55 up to
-                                // WM_COPYDATA are forced to 15, overriding the grid value.
-                                if (j > 54 && j < WM_COPYDATA && i * 8 < offsetStartbtm + interval * 0.5f)
+                                // In the upper half of the first band, columns 55 to 73
+                                // are forced to 15, overriding the grid value.
+                                if (j > 54 && j < 74 && i * 8 < offsetStartbtm + interval * 0.5f)
                                 {
                                     NewRegionGain[i, j] = 15;
                                 }
