@@ -197,8 +197,18 @@ namespace HIDSP15.Tests
                 app.Set("NewRegionGain", map);
                 app.Set("DataArrayCitrine", weights);
 
+                byte[] expected = new byte[8192];
+                for (int i = 0; i < 8192; i++)
+                {
+                    expected[i] = (byte)(i / 128 + i % 128);
+                }
+                decimal threshold = app.Value("numeric_TH");
                 app.Click("buttonRegionGain_Click");
-                Assert.True(ProgramHost.WaitFor(() => ((byte[])app.CallBusy("GetRegionGainByteValue"))[8191] == 63 + 127, 15000), "the table was not written");
+                // Another command while the table is written opens a handle of its own; the writer's stays open.
+                Thread.Sleep(500);
+                app.SetValue("numeric_TH", threshold == 77 ? 78 : 77);
+                app.SetValue("numeric_TH", threshold);
+                Assert.True(ProgramHost.WaitFor(() => ((byte[])app.CallBusy("GetRegionGainByteValue")).SequenceEqual(expected), 15000), "the table was not written whole");
 
                 app.WhileBusy(() => app.Post(() => app.Call("buttonGetRegionGain_Click", null, EventArgs.Empty)));
                 Assert.Equal("finish", app.TakeMessageBox());
