@@ -591,12 +591,18 @@ namespace HIDSP15
             switch (m.Msg)
             {
                 // 0x0010 is WM_CLOSE. Closing the window runs the same cleanup as the tray exit
-                // and then ends the process.
+                // and then ends the process. base.WndProc has disposed the form by then, so the hot
+                // keys are released by the message's handle. A reload hides the tray icon before
+                // Application.Restart closes the forms, and that close is left to the restart.
                 case Win32Api.WM_CLOSE:
+                    if (!notifyIcon1.Visible)
+                    {
+                        break;
+                    }
                     notifyIcon1.Visible = false;
-                    HotKey.UnRegKey(Handle, 111);
-                    HotKey.UnRegKey(Handle, 112);
-                    HotKey.UnRegKey(Handle, 113);
+                    HotKey.UnRegKey(m.HWnd, 111);
+                    HotKey.UnRegKey(m.HWnd, 112);
+                    HotKey.UnRegKey(m.HWnd, 113);
                     Environment.Exit(Environment.ExitCode);
                   
                     System.Windows.Forms.Application.Exit();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using HIDSP15;
 
@@ -132,6 +133,33 @@ namespace HIDSP15.Tests
         /// <summary>A left click at a point of a window, in its client coordinates.</summary>
         public void Click(string window, int x, int y) =>
             Xdotool(display, "mousemove", "--window", window, x.ToString(), y.ToString(), "click", "1");
+
+        /// <summary>Asks a window to close as a window manager does (its close box, Alt+F4): the ICCCM WM_DELETE_WINDOW message.</summary>
+        public void CloseFromWindowManager(string window)
+        {
+            IntPtr x = XOpenDisplay(display);
+            // An XClientMessageEvent as longs: type ClientMessage, serial, send_event, display, window, message_type, format, data.
+            var message = new IntPtr[24];
+            message[0] = (IntPtr)33;
+            message[4] = (IntPtr)long.Parse(window);
+            message[5] = XInternAtom(x, "WM_PROTOCOLS", false);
+            message[6] = (IntPtr)32;
+            message[7] = XInternAtom(x, "WM_DELETE_WINDOW", false);
+            XSendEvent(x, message[4], false, IntPtr.Zero, message);
+            XCloseDisplay(x);
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr eventMask, IntPtr[] xevent);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
 
         /// <summary>A line added to the touches file, e.g. "unplug".</summary>
         public void Touch(string line) => File.AppendAllText(TouchFile, line + "\n");

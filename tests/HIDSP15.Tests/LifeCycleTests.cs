@@ -139,13 +139,24 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
-        public void TheClosePictureEndsTheProgram()
+        public void TheClosePictureAndAWindowManagerCloseEndTheProgram()
         {
-            using (var child = new ChildProgram(display))
+            foreach (bool fromWindowManager in new[] { false, true })
             {
-                Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window");
-                child.Click(child.Window().Value.Id, 615, 15);
-                Assert.True(ProgramHost.WaitFor(() => child.Pids().Length == 0, 5000), "the program is still running");
+                using (var child = new ChildProgram(display))
+                {
+                    Assert.True(ProgramHost.WaitFor(() => child.Window() != null), "no window");
+                    if (fromWindowManager)
+                    {
+                        Assert.True(ProgramHost.WaitFor(() => Regex.IsMatch(child.Settings(), "\"GGcounter\"[^<]*<value>0</value>")), "the start did not finish");
+                        child.CloseFromWindowManager(child.Window().Value.Id);
+                    }
+                    else
+                    {
+                        child.Click(child.Window().Value.Id, 615, 15);
+                    }
+                    Assert.True(ProgramHost.WaitFor(() => child.Pids().Length == 0, 5000), "the program is still running");
+                }
             }
         }
 
