@@ -123,6 +123,8 @@ namespace HIDSP15
         /// <summary>
         /// Waits up to two seconds for the top-level X window holding the window handle to be
         /// viewable, then raises it, focuses it and sets it as _NET_ACTIVE_WINDOW of the root.
+        /// Under a window manager the focus goes to the program's own window that it manages (the
+        /// one carrying WM_STATE), not to the manager's frame around it.
         /// </summary>
         private static void Foreground(IntPtr handle)
         {
@@ -134,11 +136,22 @@ namespace HIDSP15
                     return;
                 }
                 IntPtr root = XDefaultRootWindow(display);
+                IntPtr wmState = XInternAtom(display, "WM_STATE", false);
                 IntPtr top = handle;
+                IntPtr managed = IntPtr.Zero;
                 while (true)
                 {
-                    IntPtr treeRoot, parent, children;
-                    int count;
+                    IntPtr treeRoot, parent, children, type, items, after, property;
+                    int count, format;
+                    XGetWindowProperty(display, top, wmState, IntPtr.Zero, IntPtr.Zero, false, IntPtr.Zero, out type, out format, out items, out after, out property);
+                    if (property != IntPtr.Zero)
+                    {
+                        XFree(property);
+                    }
+                    if (managed == IntPtr.Zero && type != IntPtr.Zero)
+                    {
+                        managed = top;
+                    }
                     if (XQueryTree(display, top, out treeRoot, out parent, out children, out count) == 0)
                     {
                         return;
@@ -171,7 +184,7 @@ namespace HIDSP15
                     return;
                 }
                 XRaiseWindow(display, top);
-                XSetInputFocus(display, top, RevertToParent, IntPtr.Zero);
+                XSetInputFocus(display, managed != IntPtr.Zero ? managed : top, RevertToParent, IntPtr.Zero);
                 IntPtr activeWindow = XInternAtom(display, "_NET_ACTIVE_WINDOW", false);
                 IntPtr[] data = { top };
                 XChangeProperty(display, root, activeWindow, XA_WINDOW, 32, PropModeReplace, data, 1);
@@ -444,6 +457,9 @@ namespace HIDSP15
 
         [DllImport("libX11.so.6")]
         private static extern int XFree(IntPtr data);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XGetWindowProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr offset, IntPtr length, bool delete, IntPtr reqType, out IntPtr actualType, out int actualFormat, out IntPtr items, out IntPtr bytesAfter, out IntPtr data);
 
         [DllImport("libX11.so.6")]
         private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, ref XWindowAttributes attributes);
