@@ -57,7 +57,8 @@ namespace HIDSP15.Tests
                         app.Get<Control>("textBoxMSG").Text = "";
                         Raise(menu.LangENG, "OnClick", EventArgs.Empty);
                     });
-                    log.WaitFor(l => l.Contains(Saved));
+                    // the save after this choice, not the one before it
+                    log.WaitFor(l => l.LastIndexOf(Saved) > l.LastIndexOf(""));
                 }
                 Assert.Equal("Language", app.Text("labelLanguage"));
                 Assert.Equal("1", SavedSetting("ActiveLanguage"));
