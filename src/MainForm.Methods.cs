@@ -15,13 +15,13 @@ namespace HIDSP15
         /// Opens every HID device with the given access and share flags and lists its IDs through
         /// ShowHIDAttributes. Mode 0 only lists. Mode 1 also keeps the device whose path holds
         /// USBDevicePID open in OpenHIDHandle, and reads its capabilities into OpenCapabilities. The
-        /// handle kept before stays open, for a worker that was handed it may still be using it.
+        /// handle kept before stays open, since a worker that was handed it may still be using it.
         /// Every other handle is closed again. The handles are
         /// synchronous, so a ReadFile on OpenHIDHandle returns only when a report is there.
         /// </summary>
         private void ListForHidDevice(Win32Api.HIDD_ATTRIBUTES compareDevice, string deviceType, uint desiredAccess, uint shareMode, bool showDeviceType, bool showDescriptor, int mode)
         {
-            if (mode == 1 && OpenHIDHandle != IntPtr.Zero)
+            if (mode == 1)
             {
                 OpenHIDHandle = IntPtr.Zero;
             }

@@ -186,22 +186,19 @@ namespace HIDSP15.Tests
                 // A gain map as the calibration leaves it: 128 columns by 64 rows.
                 byte[,] map = new byte[64, 128];
                 float[] weights = new float[8192];
+                byte[] expected = new byte[8192];
                 for (int row = 0; row < 64; row++)
                 {
                     for (int column = 0; column < 128; column++)
                     {
                         map[row, column] = (byte)(row + column);
                         weights[row * 128 + column] = 1f;
+                        expected[row * 128 + column] = map[row, column];
                     }
                 }
                 app.Set("NewRegionGain", map);
                 app.Set("DataArrayCitrine", weights);
 
-                byte[] expected = new byte[8192];
-                for (int i = 0; i < 8192; i++)
-                {
-                    expected[i] = (byte)(i / 128 + i % 128);
-                }
                 decimal threshold = app.Value("numeric_TH");
                 app.Click("buttonRegionGain_Click");
                 // Another command while the table is written opens a handle of its own; the writer's stays open.
