@@ -244,9 +244,12 @@ namespace HIDSP15.Tests
         /// <summary>Disconnect only with a camera running: without one the handler ends the program.</summary>
         private void Disconnect()
         {
-            if (app.Ui(() => app.Get<VideoCaptureDevice>("videoDevice")?.IsRunning == true))
+            VideoCaptureDevice camera = app.Ui(() => app.Get<VideoCaptureDevice>("videoDevice"));
+            if (camera?.IsRunning == true)
             {
                 app.Call("disconnectButton_Click", null, EventArgs.Empty);
+                // the capture thread may still show the frame it holds; no frame comes once it has ended
+                Assert.True(ProgramHost.WaitFor(() => !camera.IsRunning), "the camera did not stop");
             }
         }
 
